@@ -1,0 +1,99 @@
+using WELVOLIN.Utils.Logger;
+using System;
+using System.IO.Ports;
+
+namespace WELVOLIN.Common.WeightScale.ComWeightScale
+{
+    /// <summary>
+    /// Hsun_T76的ScaleBase实现
+    /// </summary>
+    public class Hsun_T76 : ComWeightScaleBase
+    {
+        /// <summary>
+        /// 对应设备名称
+        /// </summary>
+        public override string ScaleRemark 
+        {
+            get { return "雄菱海尚T76计重仪表"; }
+        }
+
+        #region 对象方法
+
+        /// <summary>
+        /// 默认配置信息
+        /// </summary>
+        public override ComWeightScaleSetting defualiDefaultSetting
+        {
+            get
+            {
+                ComWeightScaleSetting result = new ComWeightScaleSetting();
+                result.BaudRate = 9600;
+                result.DataLength = 8;
+                result.Parity = Parity.None;
+                result.StopLength = StopBits.One;
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// 称重仪表初始化
+        /// </summary>
+        public override void InitMyScale()
+        {
+            base.InitMyScale();
+            // The event fires only once at least 22 bytes are buffered.
+            m_serialPort.ReceivedBytesThreshold = 22;
+            m_serialPort.DataReceived += new SerialDataReceivedEventHandler(m_serialPort_DataReceived);
+        }
+
+        private void m_serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            // Each event replaces the stored result, so GetResult returns the last frame read.
+            m_result = new WeightResult();
+            string readData = m_serialPort.ReadExisting();
+            if (readData.Trim() != "")
+            {
+                //雄菱海尚T76称重显示仪表
+                m_result.Weight = System.Convert.ToDecimal(readData.Substring(2, 6));
+                // Any non-blank frame is marked stable; no stability flag is read from the data.
+                m_result.IsStable = true;
+                // The indicator reports the reading divided by 1000 to get tonnes, so a field of
+                // "012345" gives 12.345.
+                m_result.Weight = m_result.Weight / 1000;
+            }
+            else
+            {
+                // A blank read is reported as zero weight and not stable.
+                m_result.Weight = 0;
+                m_result.IsStable = false;
+            }
+            m_result.IsZero = m_result.Weight == 0;
+        }
+
+        /// <summary>
+        /// 获取仪表重量
+        /// </summary>
+        /// <returns>仪表中的数值</returns>
+        public override WeightResult GetResult()
+        {
+            return m_result;
+        }
+
+        /// <summary>
+        /// 置零
+        /// </summary>
+        public override void Zero()
+        {
+            SendDataToScale("J");
+        }
+
+        /// <summary>
+        /// 去皮
+        /// </summary>
+        public override void Tare()
+        {
+            SendDataToScale("X");
+        }
+        #endregion
+    }
+}

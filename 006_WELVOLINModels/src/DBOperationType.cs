@@ -1,0 +1,29 @@
+using WELVOLIN.Utils;
+using SqlSugar;
+using static WELVOLIN.Utils.HZCXDBUtils;
+
+namespace WELVOLIN.Models
+{
+    /// <summary>
+    /// 数据库操作行为
+    /// </summary>
+    public enum DBOperationType
+    { 
+        /// <summary>
+        /// 插入
+        /// </summary>
+        INSERT = 1,
+        /// <summary>
+        /// 删除
+        /// </summary>
+        DELETE = 1 << 1,
+        /// <summary>
+        /// 修改
+        /// </summary>
+        UPDATE = 1 << 2,
+        /// <summary>
+        /// 查询
+        /// </summary>
+        SELECT = 1 << 3
+    }
+}

@@ -1,0 +1,278 @@
+using WELVOLIN.Common.WeightScale;
+using WELVOLIN.Common.WeightScale.ComWeightScale;
+using WELVOLIN.POS.Helpers;
+using WELVOLIN.Utils;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace WELVOLIN.POS.Forms.Settings
+{
+    public partial class UCPeripheral : UserControl
+    {
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (OPLKKPFMELNKCNBBADBFFJIFNGFEGLFBEHFC != null))
+            {
+                OPLKKPFMELNKCNBBADBFFJIFNGFEGLFBEHFC.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// 秤名称
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_Name_SelectedChangedEvent(object sender, EventArgs e)
+        {
+            // The brand is parsed by name from the selected value; "-1" marks no selection and
+            // skips filling the port defaults.
+            string weighColumn = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.GetSelectItemValue();
+
+            if (!string.IsNullOrEmpty(weighColumn) && weighColumn != "-1")
+            {
+                // Enum.Parse throws ArgumentException if the value is not a ComWeightScaleBrand
+                // member, so the combo values must match the enum names.
+                IComWeightScale weightScale = ComWeightScaleFactory.Create((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), weighColumn));
+                if (weightScale != null)
+                {
+                    // Picking a brand overwrites baud rate, data bits, stop bits and parity with
+                    // that model's defaults; those controls then raise their own change events,
+                    // which save each value unless the flag is set.
+                    JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.Text = weightScale.ComWeightScaleSetting.BaudRate.ToString();
+                    LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.SelectedValue = weightScale.ComWeightScaleSetting.DataLength.ToString();
+                    // Stop bits and parity are stored as the numeric enum values of
+                    // System.IO.Ports, e.g. StopBits.One is "1" and Parity.None is "0".
+                    KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.SelectedValue = ((int)weightScale.ComWeightScaleSetting.StopBits).ToString();
+                    AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.SelectedValue = ((int)weightScale.ComWeightScaleSetting.ParityBit).ToString();
+                    DNEIEKPBLGBDIOLJIAHKILPLBKPLADEDMNFP.Text = weightScale.Weight_Vendor;
+                }
+            }
+
+            // While the flag is set (presumably while controls are being filled from stored
+            // settings) no handler saves, so loading values does not write them back.
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["WeighColumn"] = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.GetSelectItemValue();
+            // Saving happens only when the value differs from the current workstation setting, so
+            // reselecting the same scale does not reinitialise it.
+            if (WorkStation.Current.WeighColumn != dic["WeighColumn"])
+            {
+                // After saving, the shared scale is reinitialised so the new setting takes effect
+                // without a restart.
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 测试称重
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ucBtnExt1_BtnClick(object sender, EventArgs e)
+        {
+            string power_column = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.GetSelectItemValue();
+            // Unlike the name handler this does not check for null or empty, so an empty value
+            // reaches Enum.Parse, which throws outside the try block.
+            if (power_column == "-1") return;
+
+            IComWeightScale weightScale = ComWeightScaleFactory.Create((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), power_column));
+            if (weightScale == null) return;
+
+            // The test uses the values currently on screen, not the saved settings, so a
+            // configuration can be tried before it is stored.
+            ComWeightScaleSetting setting = new ComWeightScaleSetting();//从界面获取配置
+            setting.CurrentPortName = CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ.GetSelectItemValue();//通讯口
+            setting.BaudRate = JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.Text.ToInt();//波特率
+            setting.DataLength = LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.GetSelectItemValue().ToInt();//数据位
+            setting.StopBits = (System.IO.Ports.StopBits)KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.GetSelectItemValue().ToInt();//停止位
+            setting.ParityBit = (System.IO.Ports.Parity)AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.GetSelectItemValue().ToInt();//校验
+            // Timeout is in seconds, as the combo's own description says; ToInt converts each
+            // field from its text.
+            setting.TimeOut = ANCMIAGCILINCHMCFKDEPKFKAENHCCKGOBAP.GetSelectItemValue().ToInt();//超时
+            weightScale.ComWeightScaleSetting = setting;
+
+            try
+            {
+                // 打开串口
+                weightScale.OpenWeight();
+                // Read first, then fetch: GetCurrentScale returns the result of the read just
+                // taken.
+                weightScale.ReadGoodsWeight();
+                WeightResult result = weightScale.GetCurrentScale();
+                // The weight is shown with at least three and at most eight decimals, e.g. 1.5
+                // shows as 1.500 and 0.1234 as 0.1234.
+                lblResult.Text = string.Format("读取成功！{0}{1}", result.IsZero ? "零点" : "不是零点", result.Weight.ToString("0.000#####"));
+            }
+            catch (Exception exe)
+            {
+                lblResult.Text = "读取秤重读取失败。请检查配置及设备状态。:" + exe.Message;
+            }
+            finally
+            {
+                // Close and dispose are wrapped separately so a failure there does not replace the
+                // read result or error already shown, and the port is released whether the read
+                // succeeded or not.
+                try
+                {
+                    weightScale.ClosWeight();
+                    weightScale.Dispose();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// 称重类型
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void rdoWeight_Type1_CheckedChangeEvent(object sender, EventArgs e)
+        {
+            // The auto-read checkbox follows the weighing type: selecting this type turns
+            // auto-reading on, otherwise off, which also fires its own save handler.
+            GCALLMKLADNFIDGMNNALFEFOBOJGFANDDKCH.Checked = AIFKJBLDLIIPKAIBOFKJBDCAACCKHIPONHCL.Checked;
+
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            // Weighing type is stored as "1" when this radio button is checked and "0" otherwise.
+            dic["WeighType"] = AIFKJBLDLIIPKAIBOFKJBDCAACCKHIPONHCL.Checked ? "1" : "0";
+
+            if (WorkStation.Current.WeighType != dic["WeighType"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 串口
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_Com_SelectedChangedEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["WeighComPort"] = CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ.GetSelectItemValue();
+            if (WorkStation.Current.WeighComPort != dic["WeighComPort"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 波特
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_BaudRate_TextChangedEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            // Baud rate is saved from the raw text on every change, so each keystroke can save and
+            // reinitialise the scale once it differs from the stored value.
+            dic["WeighBaudRate"] = JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.Text;
+            if (WorkStation.Current.WeighBaudRate != dic["WeighBaudRate"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 数据位
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_DataLength_SelectedChangedEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["WeighDataLength"] = LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.GetSelectItemValue();
+            if (WorkStation.Current.WeighDataLength != dic["WeighDataLength"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 停止位
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_Stop_SelectedChangedEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["WeighStopBits"] = KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.GetSelectItemValue();
+            if (WorkStation.Current.WeighStopBits != dic["WeighStopBits"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 奇偶位
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_OE_SelectedChangedEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["WeighParityBits"] = AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.GetSelectItemValue();
+            if (WorkStation.Current.WeighParityBits != dic["WeighParityBits"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 超时秒数,串口称重专用
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void comWeight_Time_SelectedChangedEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["WeighTimeOut"] = ANCMIAGCILINCHMCFKDEPKFKAENHCCKGOBAP.GetSelectItemValue();
+            if (WorkStation.Current.WeighTimeOut != dic["WeighTimeOut"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+
+        /// <summary>
+        /// 是否自动获取称重信息
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void chbAutoGetWeight_CheckedChangeEvent(object sender, EventArgs e)
+        {
+            if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
+
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            // Stored as "1" or "0", matching the format compared against WorkStation.Current.
+            dic["IsAutoGetWeigh"] = (this.GCALLMKLADNFIDGMNNALFEFOBOJGFANDDKCH.Checked ? "1" : "0");
+            if (WorkStation.Current.IsAutoGetWeigh != dic["IsAutoGetWeigh"])
+            {
+                SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
+            }
+        }
+    }
+}
