@@ -14,6 +14,7 @@ namespace Updater
         public FrmUpdate()
         {
             this.InitializeComponent();
+            downEndAction = ReplaceFiles;
         }
 
         private void FrmUpdate_Load(object sender, EventArgs e)

@@ -14,6 +14,11 @@ namespace Updater
         private IContainer components;
         private Panel panel;
 
+        public ProcessExt()
+        {
+            InitializeComponent();
+        }
+
         public int Value
         {
             get => value;

@@ -24,6 +24,9 @@ namespace WELVOLIN.Models
         /// <summary>
         /// 查询
         /// </summary>
-        SELECT = 1 << 3
+        SELECT = 1 << 3,
+        Insert = INSERT,
+        Delete = DELETE,
+        Update = UPDATE
     }
 }
