@@ -22,6 +22,16 @@ namespace WELVOLIN.Bll
         public BaseDal<TEntity> m_dalBase;
         #endregion
 
+        public BaseBll() : this(true)
+        {
+        }
+
+        public BaseBll(bool blnUseTran)
+        {
+            m_blnUseTran = blnUseTran;
+            m_dalBase = new BaseDal<TEntity>();
+        }
+
         #region 数据查询相关方法
         /// <summary>
         /// Returns the row count as success, or -1 inside an error message when the query throws.

@@ -391,7 +391,7 @@ namespace WELVOLIN.Bll
             m_dalBase.BeginTran();
 
             //订单主表
-            List<WELVOLIN_Order> lstOrder = m_dalBase.QueryList(p=>(p.IsFinish==1 && p.IsReturnOrder==0),1, "LastOptionDate");
+            List<WELVOLIN_Order> lstOrder = m_dalBase.QueryList(p=>(p.IsFinish==1 && p.IsReturnOrder==0),1, "LastOptionDate desc");
 
             if (lstOrder!=null && lstOrder.Count>0)
             {

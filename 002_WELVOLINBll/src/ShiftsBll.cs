@@ -7,7 +7,6 @@ using SqlSugar;
 using WELVOLIN.Utils.ID;
 using System.Data;
 using WELVOLIN.Utils; 
-using WELVOLIN.Utils.log;
 using System.Transactions; 
 
 namespace WELVOLIN.Bll

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using WELVOLIN.Utils;
 using WELVOLIN.Models;
-using WELVOLIN.Models.Product;
 
 namespace WELVOLIN.DBUpdater
 {

@@ -10,7 +10,7 @@ namespace WELVOLIN.DBUpdater
     /// <summary>
     /// 大库数据库升级类库
     /// </summary>
-    public class UpgradeHelper
+    public partial class UpgradeHelper
     {
         protected BaseBll<WELVOLIN_Goods> m_bll = new BaseBll<WELVOLIN_Goods>();
 

@@ -1,9 +1,6 @@
 using System.Data.Common;
 using System.Collections;
 using WELVOLIN.Models;
-using WELVOLIN.Models.CommonModel;
-using PetaPoco;
-using WELVOLIN.Models.IDModels;
 
 namespace WELVOLIN.DBUpdater
 {

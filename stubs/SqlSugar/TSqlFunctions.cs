@@ -25,13 +25,16 @@ namespace SqlSugar
 
         internal static void OnOpen(IDbConnection connection)
         {
-            if (!s_registered)
+            lock (typeof(TSqlFunctions))
             {
-                SqliteFunction.RegisterFunction(typeof(ConvertFunction));
-                s_registered = true;
-                // functions are bound when a connection opens: reopen this one
-                connection.Close();
-                connection.Open();
+                if (!s_registered)
+                {
+                    SqliteFunction.RegisterFunction(typeof(ConvertFunction));
+                    s_registered = true;
+                    // functions are bound when a connection opens: reopen this one
+                    connection.Close();
+                    connection.Open();
+                }
             }
             using (var cmd = connection.CreateCommand())
             {
@@ -40,7 +43,10 @@ namespace SqlSugar
             }
         }
 
-        /// <summary>CONVERT(type, value[, style]): int types give an integer, char types text, decimal types a number.</summary>
+        /// <summary>
+        /// CONVERT(type, value[, style]): int types give an integer, char types text, decimal types a
+        /// number. Text that is no number gives NULL: an exception thrown in here hangs Mono.Data.Sqlite.
+        /// </summary>
         [SqliteFunction(Name = "CONVERT", Arguments = -1, FuncType = FunctionType.Scalar)]
         private class ConvertFunction : SqliteFunction
         {
