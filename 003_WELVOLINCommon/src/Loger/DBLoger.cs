@@ -8,14 +8,14 @@ namespace WELVOLIN.Common.Loger
     {
         private static readonly IDBLoger instance = new DBLoger();
 
-        private DBLoger() { }
+        private DBLoger() { insertFunc = log => new WELVOLIN.Bll.BaseBll<WELVOLIN_Log>().Insert(log); }
 
         public static IDBLoger Instance { get { return instance; } }
 
-        public event EventHandler NewErrorOccured;
+        public event EventHandler InsertLoged;
         Func<WELVOLIN_Log, ExcuteResultMsg<bool>> insertFunc;
         /// <summary>
-        /// Must run before any Write; until then insertFunc is null and every write throws.
+        /// Replaces the default insert, which stores the row through BaseBll<WELVOLIN_Log>.
         /// </summary>
         public void InitLog(Func<WELVOLIN_Log, ExcuteResultMsg<bool>> insert)
         {
@@ -54,10 +54,10 @@ namespace WELVOLIN.Common.Loger
             {
                  this.insertFunc(log);
             }
-            if (this.NewErrorOccured != null)
+            if (this.InsertLoged != null)
             {
                 // Raised after each stored entry, with a null sender and null args.
-                this.NewErrorOccured(null, null);
+                this.InsertLoged(null, null);
             }
         }
     }

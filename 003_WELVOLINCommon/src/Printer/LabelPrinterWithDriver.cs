@@ -8,7 +8,6 @@ using WELVOLIN.Common.Loger;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Utils;
 using log4net;
-using WELVOLIN.Common.Services;
 using System.Drawing.Drawing2D;
 
 namespace WELVOLIN.Common.Printer

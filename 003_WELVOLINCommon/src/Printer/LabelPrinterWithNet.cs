@@ -1,4 +1,3 @@
-using WELVOLIN.Models.Entity;
 using WELVOLIN.Utils;
 using WELVOLIN.Common.Loger;
 using System;
@@ -67,12 +66,12 @@ namespace WELVOLIN.Common.Printer
                 {
                     List<Byte> lstPrintBytes = new List<Byte>();
                     //重置打印机指各指令
-                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("SIZE {0} mm,{1} mm", CurrentPrinter.LabelSize.Width,CurrentPrinter.LabelSize.Height)));
-                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("GAP {0} mm", CurrentPrinter.GAP)));
-                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("DENSITY {0}", CurrentPrinter.Density)));
+                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("SIZE {0} mm,{1} mm\r\n", CurrentPrinter.LabelSize.Width,CurrentPrinter.LabelSize.Height)));
+                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("GAP {0} mm\r\n", CurrentPrinter.GAP)));
+                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("DENSITY {0}\r\n", CurrentPrinter.Density)));
                     // Direction true sends 1 and false sends 0; for example a 60x40 label with gap
                     // 2 produces "SIZE 60 mm,40 mm", "GAP 2 mm" and then this line.
-                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("DIRECTION {0}", CurrentPrinter.Direction ? 1 : 0)));
+                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("DIRECTION {0}\r\n", CurrentPrinter.Direction ? 1 : 0)));
                     //DIRECTION 0: 0°反印（出纸 0mm 对应印头最后一个打印点）
                     //DIRECTION 1: 0°正印（出纸 0mm 对应印头第 1 个打印点）
                     //内容   
@@ -80,7 +79,7 @@ namespace WELVOLIN.Common.Printer
                     byte[] bContentData = PrinterCommon.Convert2LabelPrintBytes(lstPrintData);
                     lstPrintBytes.AddRange(bContentData);
                     //打印数量
-                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("PRINT {0}", intPrintCount)));
+                    lstPrintBytes.AddRange(Ext.ToBytes(String.Format("PRINT {0}\r\n", intPrintCount)));
                     bool blnResult = WriteToPrinter(lstPrintBytes.ToArray());
                     if (blnResult)
                     {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
-using WELVOLIN.Common.SerialPortHelper;
 using WELVOLIN.Common.Sys;
-using WELVOLIN.Models.Enums;
 using log4net;
 using WELVOLIN.Utils;
 namespace WELVOLIN.Common.Printer

@@ -89,13 +89,13 @@ namespace WELVOLIN.Common.Printer
                                     List<byte> CommandList = new List<byte>();
                                     #region 添加通用命令
                                     //  标签宽高
-                                    CommandList.AddRange(string.Format("SIZE {0} mm,{1} mm", CurrentPrinter.LabelSize.Width, CurrentPrinter.LabelSize.Height).ToBytes());
+                                    CommandList.AddRange(string.Format("SIZE {0} mm,{1} mm\r\n", CurrentPrinter.LabelSize.Width, CurrentPrinter.LabelSize.Height).ToBytes());
                                     //  间隙
-                                    CommandList.AddRange(string.Format("GAP {0} mm,0", CurrentPrinter.GAP).ToBytes());
+                                    CommandList.AddRange(string.Format("GAP {0} mm,0\r\n", CurrentPrinter.GAP).ToBytes());
                                     //  浓度
-                                    CommandList.AddRange(string.Format("DENSITY {0}", CurrentPrinter.Density).ToBytes());
+                                    CommandList.AddRange(string.Format("DENSITY {0}\r\n", CurrentPrinter.Density).ToBytes());
                                     //  打印方向
-                                    CommandList.AddRange(string.Format("DIRECTION {0}", CurrentPrinter.Direction ? 1 : 0).ToBytes());
+                                    CommandList.AddRange(string.Format("DIRECTION {0}\r\n", CurrentPrinter.Direction ? 1 : 0).ToBytes());
                                     #endregion
                                     #region 主打印体
                                     var sendData = PrinterCommon.Convert2LabelPrintBytes(lstPrintData);
@@ -104,7 +104,7 @@ namespace WELVOLIN.Common.Printer
                                     #region 标签数量以及执行
                                     // intPrintCount is written into PRINT as given, with no range
                                     // check.
-                                    CommandList.AddRange(string.Format("PRINT {0}", intPrintCount).ToBytes());
+                                    CommandList.AddRange(string.Format("PRINT {0}\r\n", intPrintCount).ToBytes());
                                     #endregion
 
                                     usb.SendData2USB(CommandList.ToArray(), CommandList.Count);

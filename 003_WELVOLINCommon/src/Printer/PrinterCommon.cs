@@ -500,7 +500,7 @@ namespace WELVOLIN.Common.Printer
         {
             List<byte> lstBytes = new List<byte>();
 
-            lstBytes.AddRange(Ext.ToBytes("LABEL_HEADER"));
+            lstBytes.AddRange(Ext.ToBytes("LABEL_HEADER\r\n"));
 
             foreach (KeyValuePair<string, LabelPrintItem> pairValue in lstData)
             {
@@ -522,7 +522,7 @@ namespace WELVOLIN.Common.Printer
                     strPrintString = string.Format("TEXT,{0},{1},1,{2},{3},\"{4}\"",
                         pairValue.Value.X, pairValue.Value.Y, (pairValue.Value.FontType == InstructFontType.DoubleWidth || pairValue.Value.FontType == InstructFontType.DoubleHeightWidth) ? "2" : "1", (pairValue.Value.FontType == InstructFontType.DoubleHeight || pairValue.Value.FontType == InstructFontType.DoubleHeightWidth) ? "2" : "1", pairValue.Key.Replace("\"", "“"));
                 }
-                lstBytes.AddRange(Ext.ToBytes(strPrintString));
+                lstBytes.AddRange(Ext.ToBytes(strPrintString + "\r\n"));
             }
             return lstBytes.ToArray();
         }

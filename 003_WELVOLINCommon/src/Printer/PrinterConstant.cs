@@ -186,6 +186,11 @@ namespace WELVOLIN.Common.Printer
         }
 
         /// <summary>
+        /// 移动指令长度；ToStart 为 ESC @（回到起始状态）
+        /// </summary>
+        public static class MoveType { public const int ToStart = 2; }
+
+        /// <summary>
         /// 转成需要传递的字节数组
         /// </summary>
         /// <param name="intLength">数组长度</param>

@@ -1,6 +1,4 @@
-using WELVOLIN.Models.Entity;
 using WELVOLIN.Utils;
-using WELVOLIN.Utils.CFG;
 
 namespace WELVOLIN.Common.Printer
 {

@@ -51,7 +51,9 @@ namespace WELVOLIN.Common.Printer
         [Description("指令")]
         Instruct = 0x001,
         [Description("驱动")]
-        Drive = 0x002
+        Drive = 0x002,
+        [Description("Usb发卡器")]
+        UsbControl = 0x004
     }
 
     /// <summary>

@@ -78,6 +78,14 @@ namespace WELVOLIN.Common.Printer
             return boolResult;
         }
 
+        /// <summary>
+        /// 驱动打印机无状态查询：打印机已安装为 0，否则 -1
+        /// </summary>
+        public int CheckPrinterStatus()
+        {
+            return new PrinterSettings { PrinterName = CurrentPrinter.PrinterName }.IsValid ? 0 : -1;
+        }
+
         public PaperSize GetPrintMaxSize(string printerName)
         {
             PaperSize ret = null;

@@ -56,7 +56,7 @@ namespace WELVOLIN.Common.Printer
         /// </summary>
         /// <param name="printer"></param>
         /// <returns></returns>
-        private int CheckState_9100(PrinterEntity printer)
+        internal int CheckState_9100(PrinterEntity printer)
         {
             int result = -1;
             // 运行状态检查是否失败

@@ -1,4 +1,3 @@
-using WELVOLIN.Common.Helper;
 using libUsbContorl;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using WELVOLIN.Common.WeightScale.BarCodeWeightScale;
-using WELVOLIN.Models.PublicDevice;
 
 namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
 {

@@ -1,5 +1,3 @@
-using WELVOLIN.Common.WeightScale.BarCodeWeightScale.Entities;
-using WELVOLIN.Utils.WeightScale;
 using System.IO.Ports;
 using System.Collections.Generic;
 using log4net;

@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Text;
-using WeightResult = WELVOLIN.Models.Entity.WeightResult;
 
 
 namespace WELVOLIN.Common.WeightScale.ComWeightScale

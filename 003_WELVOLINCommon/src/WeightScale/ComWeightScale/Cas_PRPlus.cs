@@ -93,6 +93,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         #endregion
         public override WeightResult GetResult()
         {
+            if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
             return m_result;
         }
 

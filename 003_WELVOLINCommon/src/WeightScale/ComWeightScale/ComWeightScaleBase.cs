@@ -226,6 +226,14 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
 
 		protected SerialPort m_serialPort;
 
+		/// <summary>
+		/// Lookup of the scale's protected strings; that table is not part of the source, so the text is returned as written.
+		/// </summary>
+		protected string J(string str)
+		{
+			return str;
+		}
+
 		private bool m_isOpened;
 
 		private string m_scaleRemark;

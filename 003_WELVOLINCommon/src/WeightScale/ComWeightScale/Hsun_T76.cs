@@ -1,4 +1,3 @@
-using WELVOLIN.Utils.Logger;
 using System;
 using System.IO.Ports;
 
@@ -76,6 +75,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         /// <returns>仪表中的数值</returns>
         public override WeightResult GetResult()
         {
+            if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
             return m_result;
         }
 

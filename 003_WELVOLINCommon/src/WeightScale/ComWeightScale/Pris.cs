@@ -33,6 +33,13 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         }
         private string weight_1 = string.Empty;
 
+        public override WeightResult GetResult()
+        {
+            m_result = new WeightResult();
+            GetWeight(m_serialPort.ReadExisting());
+            return m_result;
+        }
+
         private void GetWeight(string resultByte)
         {
             string[] str2 = null;

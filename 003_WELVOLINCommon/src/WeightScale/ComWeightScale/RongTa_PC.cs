@@ -137,6 +137,7 @@ override WeightResult GetResult()
         {
             
 // This returns the result of the latest DataReceived event, which may still be in progress.
+if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
 return m_result;
         }
 
