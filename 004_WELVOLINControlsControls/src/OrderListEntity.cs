@@ -2,7 +2,7 @@ namespace WELVOLIN.Controls.Controls {
     /// <summary>
     /// 订单记录
     /// </summary>
-    public class OrderListEntity {
+    public partial class OrderListEntity {
         /// <summary>
         /// Plain data holder with no validation: every field starts null or false and any value is
         /// accepted, so callers must handle null text and unparsed amounts or dates.

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WELVOLIN.Utils;
 using System.Collections.Generic;
-using WELVOLIN.Utils.Helps;
 
 namespace WELVOLIN.Controls.Controls
 {
@@ -12,7 +11,7 @@ namespace WELVOLIN.Controls.Controls
     /// 订单列表
     /// </summary>
     [DefaultEvent("ItemClick")]
-    public class UCOrderList : UserControl
+    public partial class UCOrderList : UserControl
     {
         /// <summary>
         /// 订单选择事件

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace WELVOLIN.Controls.Controls
 {
-    public partial class UCShopingCart : System.Windows.Forms.UserControl
+    public partial class UCShopingCart : UCControlBase
     {
         private ShopingCartType carType = ShopingCartType.Line;
 
@@ -35,7 +35,7 @@ namespace WELVOLIN.Controls.Controls
 
         [Category("自定义")]
         [Description("购物车样式")]
-        public ShopingCartType CarType
+        public ShopingCartType CartType
         {
             get
             {

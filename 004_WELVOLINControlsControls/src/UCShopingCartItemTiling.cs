@@ -10,6 +10,14 @@ namespace WELVOLIN.Controls.Controls
     /// </summary>
     public class UCShopingCartItemTiling : UCShopingCartItemBase
     {
+        public UCShopingCartItemTiling()
+        {
+            InitializeComponent();
+            ucNum.AddClick += new EventHandler(ucNum_AddClick);
+            ucNum.MinusClick += new EventHandler(ucNum_MinusClick);
+            SetControlMouseDown(lblSort, lblGoodsName, lblPrice1, lblPrice2, lblMoney);
+        }
+
         /// <summary>
         /// 设置购物车实体
         /// </summary>

@@ -52,6 +52,7 @@ namespace WELVOLIN.Controls.Controls
 
                 //保存数据
                 Source = entity;
+                Tag = entity;
 
                 //编号
                 lblID.Text = string.Format("编号：{0}", entity.OrderTime);
@@ -297,7 +298,7 @@ namespace WELVOLIN.Controls.Controls
             // 
             this.pictureBox2.Dock = System.Windows.Forms.DockStyle.Left;
             this.pictureBox2.ErrorImage = global::WELVOLIN.Controls.Properties.Resources.Image;
-            this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+            this.pictureBox2.Image = global::WELVOLIN.Controls.Properties.Resources.Image;
             this.pictureBox2.InitialImage = global::WELVOLIN.Controls.Properties.Resources.Image;
             this.pictureBox2.Location = new System.Drawing.Point(5, 0);
             this.pictureBox2.Name = "pictureBox2";
@@ -392,7 +393,7 @@ namespace WELVOLIN.Controls.Controls
             // 
             // imagesTitle
             // 
-            this.imagesTitle.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imagesTitle.ImageStream")));
+            this.imagesTitle.Images.AddRange(new System.Drawing.Image[] { global::WELVOLIN.Controls.Properties.Resources.Image, global::WELVOLIN.Controls.Properties.Resources.Image });
             this.imagesTitle.TransparentColor = System.Drawing.Color.Transparent;
             this.imagesTitle.Images.SetKeyName(0, "顾客_待发送.jpg");
             this.imagesTitle.Images.SetKeyName(1, "自提_待发送");

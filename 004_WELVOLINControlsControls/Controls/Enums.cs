@@ -1,0 +1,64 @@
+namespace WELVOLIN.Controls.Controls
+{
+    /// <summary>Input rule of TextBoxEx / UCTextBoxEx / UCNumTextBox.</summary>
+    public enum TextInputType
+    {
+        /// <summary>No rule.</summary>
+        NotControl,
+        /// <summary>No rule (same as NotControl).</summary>
+        All,
+        /// <summary>A number, sign and decimals allowed.</summary>
+        Number,
+        /// <summary>A number of zero or more.</summary>
+        UnsignNumber,
+        /// <summary>A whole number, sign allowed.</summary>
+        Integer,
+        /// <summary>A whole number of zero or more.</summary>
+        PositiveInteger,
+        /// <summary>A number with decimals, sign allowed.</summary>
+        Decmal,
+        /// <summary>A number with decimals, of zero or more.</summary>
+        PositivePointFloat,
+        /// <summary>Text matching RegexPattern.</summary>
+        Regex,
+        /// <summary>Text matching RegexPattern (same as Regex).</summary>
+        Regular,
+        /// <summary>No built-in rule; the owner checks the text.</summary>
+        Custom
+    }
+
+    /// <summary>Soft keyboard a text box pops up.</summary>
+    public enum KeyBoardType
+    {
+        UCKeyBorderNum,
+        UCKeyBorderAll_EN,
+        UCKeyBorderAll_Num,
+        UCKeyBorderHand,
+        All,
+        Number,
+        NumberForm,
+        NumberPoint,
+        Numeric,
+        Nume,
+        QwertyUpper,
+        UniversalChars
+    }
+
+    /// <summary>Layout of UCShopingCart's rows: Line gives one-line rows, every other type tiled rows.</summary>
+    public enum ShopingCartType
+    {
+        Line,
+        Tiling,
+        OrdinaryCart,
+        SmallCart,
+        Sale,
+        Type3
+    }
+
+    /// <summary>The input types under the names the settings designer uses.</summary>
+    public static class FormsTextBoxTypes
+    {
+        public const TextInputType Normal = TextInputType.NotControl;
+        public const TextInputType Number = TextInputType.Number;
+    }
+}
