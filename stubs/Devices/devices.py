@@ -6,11 +6,11 @@
 #   serial --dev D --out F               serial device (pole display, serial printer, drawer):
 #          a socat pty pair, D is the program's end; stores what arrives, answers DLE EOT n.
 #   scale  --dev D --brand B --weight-file W   serial scale on a socat pty pair: streams frames
-#          of brand B (DaHua_Asc30AB, Toledo_VIVA, LinLuo_15) with the weight in W
+#          of brand B (DaHua_Asc30AB, Toledo_VIVA, LinLuo_15, Jianyu) with the weight in W
 #          ("1.234" stable, "1.234 U" unstable), read again before every frame.
 #   settings --db F KEY=VALUE ...        points the program's settings (WELVOLIN_Sys_Parameter
 #          rows, ParaCode = SystemParas property name) at the stand-ins.
-# Mono's SerialPort needs stubs/DevicesSerial/libptyshim.so in LD_PRELOAD to open a pty.
+# Mono's SerialPort needs libptyshim.so (stubs/Devices/ptyshim.c) in LD_PRELOAD to open a pty.
 import argparse, ctypes, os, signal, socket, subprocess, sys, threading, time
 
 
@@ -75,6 +75,8 @@ def frame(brand, weight, stable):
         return ('%7.3f' % weight + ' ' * 12 + '\r\n').encode()
     if brand == 'Toledo_VIVA':        # STX, status at 4 ('0' stable), 5 digits at 6..10, ETX at 25
         return b'\x02' + b'   ' + (b'0' if stable else b'1') + b' ' + ('%06.3f' % weight).replace('.', '').encode() + b' ' * 14 + b'\x03'
+    if brand == 'Jianyu':             # '=' then the weight's 8 characters reversed: 1.234 -> =432.1000
+        return ('=' + ('%08.3f' % weight)[::-1]).encode()
     if brand == 'LinLuo_15':          # STABLE/UNSTAB,NET,+001.234kg
         return (('STABLE' if stable else 'UNSTAB') + ',NET,%+08.3fkg\r\n' % weight).encode()
     raise SystemExit('unknown brand ' + brand)

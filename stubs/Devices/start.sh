@@ -4,6 +4,8 @@
 # The program folder holds WELVOLIN.db (created by the program's first start) and the libraries
 # that Devices.targets builds (libptyshim.so, libDrawcash.so, ...). Start the POS afterwards with
 #   LD_PRELOAD=<program folder>/libptyshim.so MONO_IOMAP=all mono <program folder>/<pos exe>
+# and, for the scales and the drawer reached through vendor SDKs (native/*.c), with
+#   SCALE_WEIGHT=<program folder>/devices/weight DEVICES_LOG=<program folder>/devices/sdk.log
 # What each device received is in <program folder>/devices/*.bin; the scale's weight is set by
 # writing e.g. "1.234" (stable) or "1.234 U" (unstable) to <program folder>/devices/weight.
 # Stop with: kill $(cat <program folder>/devices/pids)

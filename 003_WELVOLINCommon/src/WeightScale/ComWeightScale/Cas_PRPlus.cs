@@ -35,7 +35,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             base.InitMyScale();
 
             //连续监听，读完数据，开始等待后续数据
-            m_serialPort.ReceivedBytesThreshold = 25;
+            try { m_serialPort.ReceivedBytesThreshold = 25; } catch (NotImplementedException) { } // Mono has no threshold: GetResult reads 25 bytes itself
             m_serialPort.DataReceived += new SerialDataReceivedEventHandler(m_serialPort_DataReceived);
         }
 
@@ -93,7 +93,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         #endregion
         public override WeightResult GetResult()
         {
-            if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
+            if (m_serialPort.BytesToRead >= 25) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
             return m_result;
         }
 

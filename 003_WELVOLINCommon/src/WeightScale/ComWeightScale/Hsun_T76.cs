@@ -41,7 +41,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         {
             base.InitMyScale();
             // The event fires only once at least 22 bytes are buffered.
-            m_serialPort.ReceivedBytesThreshold = 22;
+            try { m_serialPort.ReceivedBytesThreshold = 22; } catch (NotImplementedException) { } // Mono has no threshold: GetResult reads 22 bytes itself
             m_serialPort.DataReceived += new SerialDataReceivedEventHandler(m_serialPort_DataReceived);
         }
 
@@ -75,7 +75,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         /// <returns>仪表中的数值</returns>
         public override WeightResult GetResult()
         {
-            if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
+            if (m_serialPort.BytesToRead >= 22) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
             return m_result;
         }
 

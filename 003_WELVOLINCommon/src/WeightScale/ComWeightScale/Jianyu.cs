@@ -34,7 +34,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             base.InitMyScale();
 
             // Raises DataReceived only once at least 16 bytes are waiting.
-            m_serialPort.ReceivedBytesThreshold = 16;
+            try { m_serialPort.ReceivedBytesThreshold = 16; } catch (NotImplementedException) { } // Mono has no threshold: GetResult reads 16 bytes itself
             m_serialPort.DataReceived += new SerialDataReceivedEventHandler(m_serialPort_DataReceived);
         }
 
@@ -123,7 +123,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
 
         public override WeightResult GetResult()
         {
-            if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
+            if (m_serialPort.BytesToRead >= 16) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
             return m_result;
         }
     }

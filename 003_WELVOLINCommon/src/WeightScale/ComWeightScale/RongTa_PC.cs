@@ -59,7 +59,7 @@ base.InitMyScale();
 
             
 // DataReceived is raised only once at least 11 bytes are buffered.
-m_serialPort.ReceivedBytesThreshold = 11;
+try { m_serialPort.ReceivedBytesThreshold = 11; } catch (NotImplementedException) { } // Mono has no threshold: GetResult reads 11 bytes itself
             
 m_serialPort.DataReceived += new SerialDataReceivedEventHandler(m_serialPort_DataReceived);
        }
@@ -137,7 +137,7 @@ override WeightResult GetResult()
         {
             
 // This returns the result of the latest DataReceived event, which may still be in progress.
-if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
+if (m_serialPort.BytesToRead >= 11) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
 return m_result;
         }
 

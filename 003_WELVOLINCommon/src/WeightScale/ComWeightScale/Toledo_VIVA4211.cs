@@ -33,7 +33,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             base.InitMyScale();
             // DataReceived is raised only once at least 18 bytes are buffered, so a frame is not
             // handled byte by byte.
-            m_serialPort.ReceivedBytesThreshold = 18;
+            try { m_serialPort.ReceivedBytesThreshold = 18; } catch (NotImplementedException) { } // Mono has no threshold: GetResult reads 18 bytes itself
             m_serialPort.DataReceived += new SerialDataReceivedEventHandler(m_serialPort_DataReceived);
         }
         /// <summary>
@@ -143,7 +143,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         /// <returns></returns>
         public override WeightResult GetResult()
         {
-            if (m_serialPort.BytesToRead >= m_serialPort.ReceivedBytesThreshold) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
+            if (m_serialPort.BytesToRead >= 18) m_serialPort_DataReceived(m_serialPort, null); // Mono never raises DataReceived: read the port here
             return m_result;
         }
     }

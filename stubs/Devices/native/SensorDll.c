@@ -1,0 +1,14 @@
+/* Stand-in for the PBX-TS weighing indicator SDK SensorDll.dll (see scale.h): __GetWeight answers
+   "status,sign,weight,tare,mode" such as "ST,+,1.234kg,0.000kg,G" (US when unstable). */
+#include "scale.h"
+
+int __Open(const char *com, int baud) { record("__Open %s %d", com, baud); return 1; }
+int __Close(void) { record("__Close"); return 1; }
+char *__GetWeight(void)
+{
+    int stable;
+    double w = weight(&stable);
+    return text("%s,%s,%.3fkg,0.000kg,G", stable ? "ST" : "US", w < 0 ? "-" : "+", w < 0 ? -w : w);
+}
+int __udeTare(void) { record("__udeTare"); return 1; }
+int __uCleart(void) { record("__uCleart"); return 1; }
