@@ -1,7 +1,6 @@
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.Models.Common;
 using WELVOLIN.Utils;
 using System;
 using System.Collections.Generic;

@@ -34,7 +34,7 @@ namespace WELVOLIN.POS.Forms
                     }
                     // Names are stored lower-cased so the cleanup below matches
                     // case-insensitively, like Windows paths.
-                    todayImgs.Add(fileName.ToLower());
+                    todayImgs.Add(Path.GetFileName(fileName).ToLower());
                 }
                 // Cleanup runs only when at least one download succeeded, so a failed or empty
                 // server list never wipes the local images.
@@ -43,7 +43,7 @@ namespace WELVOLIN.POS.Forms
                     string[] files = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "PosRootPath\\display\\");
                     foreach (string file in files)
                     {
-                        if (!todayImgs.Contains(file.ToLower()))
+                        if (!todayImgs.Contains(Path.GetFileName(file).ToLower()))
                         {
                             try
                             {
@@ -111,7 +111,7 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN_Order_Detail gItem1;
             gItem1 = (WELVOLIN.Models.WELVOLIN_Order_Detail)item.DataSource;
             // Lines marked for deletion keep their old quantity.
-            if (gItem1.OperationType == DBOperationType.Delete)
+            if (gItem1.Identify == DBOperationType.Delete)
             {
                 return;
             }

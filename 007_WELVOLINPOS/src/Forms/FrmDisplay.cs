@@ -28,6 +28,7 @@ namespace WELVOLIN.POS.Forms {
         private int intPageIndex = 1;
 
         private IContainer components;
+
         private Panel panel1;
         private Panel panel2;
         private TableLayoutPanel tableLayoutPanel1;
@@ -123,17 +124,17 @@ namespace WELVOLIN.POS.Forms {
                 int i = 1;
                 foreach (var item in order.LstDetails) {
                     var entity = new ShopingCartItemEntity();
-                    entity.txtGoodsNo = item.Goods_GNO;
-                    entity.txtGoodsName = item.Goods_Name;
-                    entity.txtSpec = item.Spec;
-                    entity.txtUnit = item.Goods_Unit;
-                    entity.decCount = item.GoodsNumber;
+                    entity.txtGoodsNo = item.GoodsCode;
+                    entity.txtGoodsName = item.GoodsName;
+                    entity.txtSpec = item.Goods?.Specs;
+                    entity.txtUnit = item.GoodsUnit;
+                    entity.decCount = item.SaleNum;
                     entity.txtPrice = item.GoodsPrice.ToString("N");
                     entity.txtVipPrice = item.VipPrice.ToString("N");
                     // Line total prefers GoodsMoney when it is non-null and non-zero. Otherwise it
                     // uses VipPrice if positive, else GoodsPrice, times GoodsNumber; e.g. VipPrice
                     // 0, GoodsPrice 2.50, count 3 gives 7.50.
-                    entity.txtTotalMoney = (item.GoodsMoney ?? 0) != 0 ? item.GoodsMoney.Value.ToString("N") : ((item.VipPrice > 0 ? item.VipPrice : item.GoodsPrice) * item.GoodsNumber).ToString("N");
+                    entity.txtTotalMoney = (item.GoodsMoney ?? 0) != 0 ? item.GoodsMoney.Value.ToString("N") : ((item.VipPrice > 0 ? item.VipPrice : item.GoodsPrice) * item.SaleNum).ToString("N");
                     entity.SortNo = i;
                     entity.Data = item;
                     i++;
@@ -166,7 +167,7 @@ namespace WELVOLIN.POS.Forms {
             }
             foreach (UCShopingCartItemBase itemControl in this.uc_order_goods.ItemControls) {
                 if (itemControl.DataSource == this.uc_order_goods.Source[this.uc_order_goods.Source.Count - 1]) {
-                    this.uc_order_goods.SelectItem(itemControl);
+                    this.uc_order_goods.SetSelectItem(itemControl);
                     break;
                 }
             }
@@ -179,12 +180,11 @@ namespace WELVOLIN.POS.Forms {
             // Only ShopingCartItemEntity objects are put into this list, so the cast holds.
             List<ShopingCartItemEntity> lstItems = this.lstShopingcartItem.Cast<ShopingCartItemEntity>().ToList();
             lstItems.ForEach(FormatShopingCartItem);
-            order.GEtDiscount();
             if (null != order) {
                 this.amount_hj_value_lbl.Text = order.OrderMoney.ToString("N2");
-                this.amount_num_value_lbl.Text = order.GoodsCount.ToString("N");
-                this.amount_zk_value_lbl.Text = order.OrderDiscount.ToString("N");
-                this.lbl_discount.Text = order.YhMoney.ToString("N");
+                this.amount_num_value_lbl.Text = order.GoodCount.ToString("N");
+                this.amount_zk_value_lbl.Text = (order.VipDiscount ?? 0).ToString("N");
+                this.lbl_discount.Text = order.OrderMoneyDpay.ToString("N");
             } else {
                 this.amount_hj_value_lbl.Text = 0.ToString("N2");
                 this.amount_num_value_lbl.Text = 0.ToString("N");

@@ -5,6 +5,7 @@ namespace WELVOLIN.POS.Forms
     using System.Drawing;
     using System.Windows.Forms;
     using WELVOLIN.POS.Helpers;
+    using static WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
     /// 挂单页面

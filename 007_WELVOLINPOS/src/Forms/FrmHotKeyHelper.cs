@@ -19,6 +19,8 @@ namespace WELVOLIN.POS.Forms
         {
             lstHotKeys = lstKeys;
             InitializeComponent();
+            // Common.ShowHotkeyHelper places the helper inside another control (Parent = c).
+            this.TopLevel = false;
         }
 
         void FrmHotKeyHelper_Load(object sender, EventArgs e)

@@ -57,10 +57,10 @@ namespace WELVOLIN.POS.Forms
             dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             dataGridViewTextBoxColumn2_Copy = new System.Windows.Forms.DataGridViewTextBoxColumn();
             dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            txtInCause = new UCTextBoxEx();
+            txtRemark = new UCTextBoxEx();
             label5 = new System.Windows.Forms.Label();
             label1 = new System.Windows.Forms.Label();
-            txtPrice = new UCTextBoxEx();
+            txtInput = new UCTextBoxEx();
             panel2.SuspendLayout();
             panel3.SuspendLayout();
             panel5.SuspendLayout();
@@ -277,10 +277,10 @@ namespace WELVOLIN.POS.Forms
             // 
             panel1.BackColor = System.Drawing.Color.White;
             panel1.Controls.Add(panel4);
-            panel1.Controls.Add(txtInCause);
+            panel1.Controls.Add(txtRemark);
             panel1.Controls.Add(label5);
             panel1.Controls.Add(label1);
-            panel1.Controls.Add(txtPrice);
+            panel1.Controls.Add(txtInput);
             panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             panel1.Location = new System.Drawing.Point(0, 61);
             panel1.Name = "panel1";
@@ -316,10 +316,10 @@ namespace WELVOLIN.POS.Forms
             dataGridView2.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             dataGridView2.ColumnHeadersHeight = 40;
             dataGridView2.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            KindID,
-            dataGridViewTextBoxColumn2,
-            dataGridViewTextBoxColumn1,
             dataGridViewTextBoxColumn2_Copy,
+            dataGridViewTextBoxColumn2,
+            KindID,
+            dataGridViewTextBoxColumn1,
             dataGridViewTextBoxColumn3});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.Color.White;
@@ -351,7 +351,7 @@ namespace WELVOLIN.POS.Forms
             // 
             // KindID
             // 
-            KindID.DataPropertyName = "KindID";
+            KindID.DataPropertyName = "InOrOut";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             KindID.DefaultCellStyle = dataGridViewCellStyle3;
             KindID.HeaderText = "出入款";
@@ -360,7 +360,7 @@ namespace WELVOLIN.POS.Forms
             // 
             // dataGridViewTextBoxColumn2
             // 
-            dataGridViewTextBoxColumn2.DataPropertyName = "CreateTime";
+            dataGridViewTextBoxColumn2.DataPropertyName = "ChangeTime";
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewTextBoxColumn2.DefaultCellStyle = dataGridViewCellStyle4;
             dataGridViewTextBoxColumn2.HeaderText = "时间";
@@ -370,7 +370,7 @@ namespace WELVOLIN.POS.Forms
             // 
             // dataGridViewTextBoxColumn1
             // 
-            dataGridViewTextBoxColumn1.DataPropertyName = "Money";
+            dataGridViewTextBoxColumn1.DataPropertyName = "ChangeMoney";
             dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewTextBoxColumn1.DefaultCellStyle = dataGridViewCellStyle5;
             dataGridViewTextBoxColumn1.HeaderText = "金额";
@@ -396,37 +396,37 @@ namespace WELVOLIN.POS.Forms
             dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
             dataGridViewTextBoxColumn3.ReadOnly = true;
             // 
-            // txtInCause
+            // txtRemark
             // 
-            txtInCause.BackColor = System.Drawing.Color.Transparent;
-            txtInCause.ConerRadius = 5;
-            txtInCause.Cursor = System.Windows.Forms.Cursors.IBeam;
-            txtInCause.DecLength = 2;
-            txtInCause.FillColor = System.Drawing.Color.White;
-            txtInCause.Font = new System.Drawing.Font("微软雅黑", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            txtInCause.InputText = "";
-            txtInCause.InputType = TextInputType.NotControl;
-            txtInCause.IsFocusColor = true;
-            txtInCause.IsRadius = true;
-            txtInCause.IsShowClearBtn = true;
-            txtInCause.IsShowKeyboard = true;
-            txtInCause.IsShowRect = true;
-            txtInCause.IsShowSearchBtn = false;
-            txtInCause.Input_Type = KeyBoardType.UniversalChars;
-            txtInCause.Location = new System.Drawing.Point(77, 62);
-            txtInCause.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            txtInCause.MaxValue = 1000000M;
-            txtInCause.MinValue = -1000000M;
-            txtInCause.Name = "txtInCause";
-            txtInCause.Padding = new System.Windows.Forms.Padding(5);
-            txtInCause.PromptColor = System.Drawing.Color.Gray;
-            txtInCause.PromptFont = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            txtInCause.PromptText = "";
-            txtInCause.RectColor = System.Drawing.Color.FromArgb(220, 220, 220);
-            txtInCause.RectWidth = 1;
-            txtInCause.RegexPattern = "";
-            txtInCause.Size = new System.Drawing.Size(512, 42);
-            txtInCause.TabIndex = 2;
+            txtRemark.BackColor = System.Drawing.Color.Transparent;
+            txtRemark.ConerRadius = 5;
+            txtRemark.Cursor = System.Windows.Forms.Cursors.IBeam;
+            txtRemark.DecLength = 2;
+            txtRemark.FillColor = System.Drawing.Color.White;
+            txtRemark.Font = new System.Drawing.Font("微软雅黑", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            txtRemark.InputText = "";
+            txtRemark.InputType = TextInputType.NotControl;
+            txtRemark.IsFocusColor = true;
+            txtRemark.IsRadius = true;
+            txtRemark.IsShowClearBtn = true;
+            txtRemark.IsShowKeyboard = true;
+            txtRemark.IsShowRect = true;
+            txtRemark.IsShowSearchBtn = false;
+            txtRemark.Input_Type = KeyBoardType.UniversalChars;
+            txtRemark.Location = new System.Drawing.Point(77, 62);
+            txtRemark.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            txtRemark.MaxValue = 1000000M;
+            txtRemark.MinValue = -1000000M;
+            txtRemark.Name = "txtRemark";
+            txtRemark.Padding = new System.Windows.Forms.Padding(5);
+            txtRemark.PromptColor = System.Drawing.Color.Gray;
+            txtRemark.PromptFont = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            txtRemark.PromptText = "";
+            txtRemark.RectColor = System.Drawing.Color.FromArgb(220, 220, 220);
+            txtRemark.RectWidth = 1;
+            txtRemark.RegexPattern = "";
+            txtRemark.Size = new System.Drawing.Size(512, 42);
+            txtRemark.TabIndex = 2;
             // 
             // label5
             // 
@@ -448,37 +448,37 @@ namespace WELVOLIN.POS.Forms
             label1.TabIndex = 1;
             label1.Text = "金额：";
             // 
-            // txtPrice
+            // txtInput
             // 
-            txtPrice.BackColor = System.Drawing.Color.Transparent;
-            txtPrice.ConerRadius = 5;
-            txtPrice.Cursor = System.Windows.Forms.Cursors.IBeam;
-            txtPrice.DecLength = 2;
-            txtPrice.FillColor = System.Drawing.Color.White;
-            txtPrice.Font = new System.Drawing.Font("微软雅黑", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            txtPrice.InputText = "";
-            txtPrice.InputType = TextInputType.Number;
-            txtPrice.IsFocusColor = true;
-            txtPrice.IsRadius = true;
-            txtPrice.IsShowClearBtn = true;
-            txtPrice.IsShowKeyboard = true;
-            txtPrice.IsShowRect = true;
-            txtPrice.IsShowSearchBtn = false;
-            txtPrice.Input_Type = KeyBoardType.NumberPoint;
-            txtPrice.Location = new System.Drawing.Point(77, 11);
-            txtPrice.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            txtPrice.MaxValue = 1000000M;
-            txtPrice.MinValue = -1000000M;
-            txtPrice.Name = "txtPrice";
-            txtPrice.Padding = new System.Windows.Forms.Padding(5);
-            txtPrice.PromptColor = System.Drawing.Color.Gray;
-            txtPrice.PromptFont = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            txtPrice.PromptText = "";
-            txtPrice.RectColor = System.Drawing.Color.FromArgb(220, 220, 220);
-            txtPrice.RectWidth = 1;
-            txtPrice.RegexPattern = "";
-            txtPrice.Size = new System.Drawing.Size(512, 42);
-            txtPrice.TabIndex = 0;
+            txtInput.BackColor = System.Drawing.Color.Transparent;
+            txtInput.ConerRadius = 5;
+            txtInput.Cursor = System.Windows.Forms.Cursors.IBeam;
+            txtInput.DecLength = 2;
+            txtInput.FillColor = System.Drawing.Color.White;
+            txtInput.Font = new System.Drawing.Font("微软雅黑", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            txtInput.InputText = "";
+            txtInput.InputType = TextInputType.Number;
+            txtInput.IsFocusColor = true;
+            txtInput.IsRadius = true;
+            txtInput.IsShowClearBtn = true;
+            txtInput.IsShowKeyboard = true;
+            txtInput.IsShowRect = true;
+            txtInput.IsShowSearchBtn = false;
+            txtInput.Input_Type = KeyBoardType.NumberPoint;
+            txtInput.Location = new System.Drawing.Point(77, 11);
+            txtInput.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            txtInput.MaxValue = 1000000M;
+            txtInput.MinValue = -1000000M;
+            txtInput.Name = "txtInput";
+            txtInput.Padding = new System.Windows.Forms.Padding(5);
+            txtInput.PromptColor = System.Drawing.Color.Gray;
+            txtInput.PromptFont = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            txtInput.PromptText = "";
+            txtInput.RectColor = System.Drawing.Color.FromArgb(220, 220, 220);
+            txtInput.RectWidth = 1;
+            txtInput.RegexPattern = "";
+            txtInput.Size = new System.Drawing.Size(512, 42);
+            txtInput.TabIndex = 0;
             // 
             // FrmInOrOutMoney
             // 
@@ -529,9 +529,9 @@ namespace WELVOLIN.POS.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2_Copy;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
-        private UCTextBoxEx txtInCause;
+        private UCTextBoxEx txtRemark;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label1;
-        private UCTextBoxEx txtPrice;
+        private UCTextBoxEx txtInput;
     }
 }

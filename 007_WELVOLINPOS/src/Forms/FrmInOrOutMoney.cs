@@ -18,27 +18,7 @@ namespace WELVOLIN.POS.Forms
     public partial class FrmInOrOutMoney : FrmWithTitle
     {
         private BaseBll<WELVOLIN_InOrOutMoney> bllInOrOutMoney = new BaseBll<WELVOLIN_InOrOutMoney>();
-        private IContainer components;
-        public Panel panel2;
-        private Panel panel1;
-        private UCBtnExt btnIn;
-        private UCBtnExt btnOut;
-        private Panel panel3;
-        private UCBtnExt btnCancel;
-        private UCTextBoxEx txtRemark;
         private Label label2;
-        private Label label1;
-        private UCTextBoxEx txtInput;
-        private Panel panel4;
-        private DataGridView dataGridView2;
-        private UCBtnExt btnPrintList;
-        private Panel panel5;
-        private UCSplitLine_V ucSplitLine_V1;
-        private Panel panel6;
-        private UCSplitLine_V ucSplitLine_V2;
-        private Panel panel7;
-        private UCSplitLine_V ucSplitLine_V3;
-        private UCSplitLine_H ucSplitLine_H1;
         private DataGridViewTextBoxColumn colID;
         private DataGridViewTextBoxColumn colCreateTime;
         private DataGridViewTextBoxColumn colType;
@@ -96,7 +76,7 @@ namespace WELVOLIN.POS.Forms
             // only positive amounts reach Save.
             if (!decimal.TryParse(this.txtInput.txtInput.Text, out decMoney) || decMoney <= 0)
             {
-                MsgBox.ShowTips("请输入金额！");
+                FrmTips.ShowTipsInfo(this, "请输入金额！");
                 return;
             }
             Save(decMoney, txtRemark.txtInput.Text, -1);
@@ -111,7 +91,7 @@ namespace WELVOLIN.POS.Forms
             decimal decMoney;
             if (!decimal.TryParse(this.txtInput.txtInput.Text, out decMoney) || decMoney <= 0)
             {
-                MsgBox.ShowTips("请输入金额！");
+                FrmTips.ShowTipsInfo(this, "请输入金额！");
                 return;
             }
             Save(decMoney, txtRemark.txtInput.Text, 1);
@@ -125,17 +105,17 @@ namespace WELVOLIN.POS.Forms
         {
             #region 添加记录               
             var entity = new WELVOLIN_InOrOutMoney();
-            entity.MoneyAdded = decMoney;
+            entity.ChangeMoney = decMoney;
             // CreateTime is stored as text in this format, and the grid parses it back when
             // formatting column 1.
-            entity.CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            entity.Type = intType;
+            entity.ChangeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            entity.InOrOut = intType;
             entity.Remark = strRemark;
-            entity.LoginTime = DCBaseInfo.LoginTime;
-            entity.UserID = DCBaseInfo.UserID;
+            entity.UserName = Helpers.Common.LoginUser.UseName;
+            entity.UserID = Helpers.Common.LoginUser.UserPhone;
             // This log entry is written before the insert, so it is also written when the save
             // fails.
-            AppLogHelper.DBLoger.Write((intType == 1 ? "存钱" : "取钱") + decMoney, "存取钱", DCBaseInfo.UserID, null);
+            LogFactory.DBLoger.Write((intType == 1 ? "存钱" : "取钱") + decMoney, "存取钱", entity.UserName, null);
             var msg = bllInOrOutMoney.Insert(entity);
             if (msg.Code != ResultCode.Success)
             {
@@ -143,8 +123,8 @@ namespace WELVOLIN.POS.Forms
             }
             else
             {
-                AppLogHelper.DBLoger.Write("保存记录成功：" + JSON.ToJSON(entity), "操作日志", DCBaseInfo.UserID, null);
-                MsgBox.ShowTips("保存成功！");
+                LogFactory.DBLoger.Write("保存记录成功：" + JSON.ToJSON(entity), "操作日志", entity.UserName, null);
+                FrmTips.ShowTipsSuccess(this, "保存成功！");
                 //刷新下边数据列表
                 LoadData();
                 Print(entity);
@@ -168,12 +148,12 @@ namespace WELVOLIN.POS.Forms
         private void LoadData()
         {
             // The filter is built by joining strings with no separators between the clauses.
-            var list = bllInOrOutMoney.Search("CreateTime=" + DCBaseInfo.LoginTime + "OrganizationID=" + DCBaseInfo.BasicID + "IsDelete=0", null, null);
+            var list = bllInOrOutMoney.Search("", null, null);
             if (list.Code == ResultCode.Success)
             {
                 // The grid is bound to a List sorted by ID descending, newest first; the list
                 // print handler casts DataSource back to that list type.
-                this.dataGridView2.DataSource = list.Result.OrderByDescending(c=>c.ID).ToList();
+                this.dataGridView2.DataSource = list.Result.Where(c => c.UserID == Helpers.Common.LoginUser.UserPhone && string.CompareOrdinal(c.ChangeTime, Helpers.Common.LoginUser.Shifts?.UserLoginTime) >= 0).OrderByDescending(c=>c.id).ToList();
             }
         }
         #endregion
@@ -209,47 +189,11 @@ namespace WELVOLIN.POS.Forms
             }
         }
 
-        #region 打印
-        /// <summary>
-        /// 打印
-        /// </summary>
-        private void Print(WELVOLIN_InOrOutMoney entity)
-        {
-            // Receipts print only when the auto-print setting converts to true.
-            if (Convert.ToBoolean(AppConfig.Setting.Basic_AutoBillPrint))//自动打印小票判断
-            {
-                // Printing runs through ThreadRunExt so the dialog stays responsive while the
-                // receipt prints.
-                this.ThreadRunExt(() =>
-                {
-                    var Items = "签名：_________  ";
-
-                    #region 打印内容
-                    var title = "#";
-                    List<string> printContent = new List<string>();
-
-                    printContent.Add("操作类型：" + (entity.Type == 1 ? "存钱" : "取钱"));
-                    printContent.Add("操作时间：" + entity.CreateTime);
-                    // The operator line looks up the user name from the cache by the current user
-                    // ID.
-                    printContent.Add("操作员："+ DCPublicCache.GetUserByID(DCBaseInfo.UserID).UseName);
-                    printContent.Add("操作金额：" + entity.MoneyAdded);
-                    printContent.Add("备注：" + entity.Remark);
-
-                    printContent.Add(Items);
-                    #endregion
-                    PrintTitle(1, title);
-                    PrintContent2(1, printContent);
-                }, null, this, true, null, 200);
-            }
-        }
-        #endregion
-
         private void btnPrintList_BtnClick(object sender, EventArgs e)
         {
             // Printing the list also depends on the auto-print setting; when it is off, clicking
             // the button does nothing.
-            if (Convert.ToBoolean(AppConfig.Setting.Basic_AutoBillPrint))//自动打印小票判断
+            if (WELVOLIN.Common.Sys.SystemParas.Instance.Operation_UsePrinter.ToBool())//自动打印小票判断
             {
                 // The data source stays null until LoadData succeeds, and the null check covers
                 // that case.
@@ -258,23 +202,15 @@ namespace WELVOLIN.POS.Forms
                 {
                     this.ThreadRunExt(() =>
                     {
-                        printPReport(lst);
+                        Print(lst);
                     }, null, this, true, null, 200);
                 }
                 else
                 {
-                    MsgBox.ShowTips("没有交班记录打印！");
+                    FrmTips.ShowTipsInfo(this, "没有交班记录打印！");
                 }
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -1,6 +1,5 @@
 using Gecko;
 using WELVOLIN.Bll;
-using WELVOLIN.Common.Helpers;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;

@@ -178,7 +178,7 @@ namespace WELVOLIN.POS.Forms
       System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(successTask.Run));
       thread.IsBackground = true;
       thread.Start();
-      // Every user in the login response is copied to a local record; a null real name is stored
+      // Every user in the login response is copied to a local record; a null name is stored
       // as an empty string.
       List<WELVOLIN_UserInfo> users = new List<WELVOLIN_UserInfo>();
       using (List<API_User>.Enumerator enumerator = successTask.entity.users.GetEnumerator())
@@ -188,19 +188,19 @@ namespace WELVOLIN.POS.Forms
           API_User current = enumerator.Current;
           users.Add(new WELVOLIN_UserInfo()
           {
-            UserName = current.users_name,
-            UserRealName = current.users_real_name ?? "",
-            logo = current.users_iqstatus,
-            nick = current.users_nick,
-            UserCreateTime = current.users_join_date.ToDateOrNull(),
-            UserId = current.users_idx
+            UseID = current.id,
+            UseName = current.name ?? "",
+            UserPhone = current.phone,
+            UsePassword = current.password,
+            UserCreateTime = current.createTime.ToDateOrNull(),
+            UserState = current.status
           });
         }
       }
       new UserInfoBll().SaveUser(users);
-      // Blocks on Result until the token login completes, so CurrentUser is set before the title,
+      // Blocks on Result until the local login (by phone) completes, so CurrentUser is set before the title,
       // server time and main form are updated.
-      POSHelper.CurrentUser = new UserInfoBll().Login(successTask.entity.token, false).Result;
+      POSHelper.CurrentUser = new UserInfoBll().Login(successTask.entity.user_name, false).Result;
       POSHelper.SetTitle("");
       POSHelper.SetServerTime(successTask.entity.server_time);
       POSHelper.HideWaiting();

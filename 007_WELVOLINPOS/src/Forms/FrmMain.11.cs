@@ -1,8 +1,6 @@
 using WELVOLIN.Bll;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.POS.Config;
 using WELVOLIN.POS.Helpers;
-using WELVOLIN.POS.Models;
 using WELVOLIN.Utils;
 using System;
 using System.Drawing;

@@ -6,19 +6,11 @@ using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
-using WELVOLIN.POS.Common;
 using WELVOLIN.POS.Helpers;
 using System.Linq;
-using WELVOLIN.Controls.Print;
-using WELVOLIN.POS.Controls;
-using App.Common;
 using ActionCommand = WELVOLIN.Controls.Controls.ActionEventArgs.ActionCommand;
 using WELVOLIN.Utils;
 using WELVOLIN.Common.Loger;
-using WELVOLIN.Common.Runner;
-using WELVOLIN.SyncService;
-using WELVOLIN.Common.ExceptionUtil;
-using WELVOLIN.POS.Controls.Tips;
 using WELVOLIN.Common;
 
 namespace WELVOLIN.POS.Forms

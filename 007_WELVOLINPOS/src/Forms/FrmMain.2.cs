@@ -1,4 +1,3 @@
-using WELVOLIN.POS.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,34 +8,15 @@ using WELVOLIN.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
 using WELVOLIN.Common;
-using WELVOLIN.Controls.Helper;
 using WELVOLIN.POS.Properties;
-using WELVOLIN.IM.Bll;
 using WELVOLIN.DBUpdater;
-using WELVOLIN.POS.Forms.Order;
 using WELVOLIN.Controls.Controls;
-using WELVOLIN.Controls.DrawCtrl;
 using WELVOLIN.Controls.Controls.Goods;
 using SqlSugar;
 using System.Data;
 using WELVOLIN.Bll;
 using System.Windows.Forms.DataVisualization.Charting;
-using WELVOLIN.Controls.Controls.Charts;
-using GeckoDemo;
 using Gecko;
-using WELVOLIN.Controls.Controls.Bar;
-using WELVOLIN.Controls.Controls.Vip.OffLineMember;
-using WELVOLIN.POS.Forms.Deposit;
-using WELVOLIN.POS.Hardware.Scanner;
-using WELVOLIN.POS.Hardware.SmartPrinter;
-using WELVOLIN.POS.Forms.TakeOutReceipt;
-using WELVOLIN.Controls.Controls.Icbc;
-using WELVOLIN.POS.Forms.SelfWithdrawal;
-using WELVOLIN.POS.Forms.ProcessCenter;
-using WELVOLIN.POS.Controls.Hardware.Posprinterdev;
-using WELVOLIN.Common.Devices;
-using WELVOLIN.POS.Services;
-using WELVOLIN.POS.Forms.Weight;
 using System.Collections.Concurrent;
 
 namespace WELVOLIN.POS.Forms
@@ -58,7 +38,7 @@ namespace WELVOLIN.POS.Forms
                 // unfreezes the form even if a loading step throws.
                 ControlHelper.FreezeControl(this, true);
                 ResetCarType();
-                lblReceiptNo.Text = new Common().stractualOrderId();
+                lblReceiptNo.Text = new Helpers.Common().stractualOrderId();
                 ucShopingCart1.SourceChanged += ucShopingCart1_SourceChanged;
                 ucShopingCart1.SetShopingCartFocus();
                 ucPagerControl1.ShowChanged += ucPagerControl1_ShowChanged;
@@ -99,11 +79,11 @@ namespace WELVOLIN.POS.Forms
             #region 称重商品
             // Weighed goods take their weight and total from the scale instead of a fixed quantity
             // of 1.
-            if (goods.TypeOfUsing == 5)
+            if (goods.TypeOfUsing() == 5)
             {
                 // Any weigh mode other than "1" reads the scale on a worker with a wait message;
                 // mode "1" asks for the weight in a dialog.
-                if (WELVOLIN.Common.Settings.Instance.WeighMode != "1")
+                if (WELVOLIN.Common.Sys.SystemParas.Instance.WeightScale_Type != "1")
                 {
                     ControlHelper.ThreadRunExt(this, () => { ReadWeighAndAddGoods(goods); }, null, this, true, "请稍候...", 200);
                     return;
@@ -112,19 +92,19 @@ namespace WELVOLIN.POS.Forms
                 // Cancelling the weigh dialog adds nothing to the cart.
                 if (frm.ShowDialog(this) != DialogResult.OK) return;
                 ShopingCartItemEntity itemWeigh0 = new ShopingCartItemEntity();
-                itemWeigh0.GoodsId = goods.Id;
+                itemWeigh0.GoodsId = goods.ID;
                 itemWeigh0.GoodsName = goods.Name;
-                itemWeigh0.BarCode = goods.ProductBarcode;
-                itemWeigh0.TypeOfUsing = goods.TypeOfUsing;
-                itemWeigh0.Weight = frm.Weight;
+                itemWeigh0.BarCode = goods.Code;
+                itemWeigh0.TypeOfUsing = goods.TypeOfUsing();
+                itemWeigh0.Weight = frm.Weigh;
                 // CurUnitPrice keeps the regular price. UnitPrice takes the promotion price only
                 // while model 1 is set and the end time is later than now; a null end time
                 // compares as false, so the regular price is used.
                 itemWeigh0.CurUnitPrice = (goods.Price_unit.HasValue ? goods.Price_unit.Value : 0).ToString("f3");
-                itemWeigh0.UnitPrice = ((goods.GoodsPromotionModel == 1 && goods.Promotion_end_time > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0)).ToString("f3");
+                itemWeigh0.UnitPrice = ((goods.Is_promotion == 1 && goods.Promotion_endtime.ToDateOrNull() > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0)).ToString("f3");
                 // The total comes from the dialog and is not recomputed from weight times unit
                 // price.
-                itemWeigh0.TotalPrice = frm.TotalPrice.ToString("f3");
+                itemWeigh0.TotalPrice = frm.Money.ToString("f3");
                 // Cart indexes are 1-based: with 3 rows already in the cart, this row gets 4.
                 itemWeigh0.Index = listLeftSource.Count + 1;
                 itemWeigh0.Goods = goods;
@@ -133,15 +113,15 @@ namespace WELVOLIN.POS.Forms
             }
             #endregion
             ShopingCartItemEntity item = new ShopingCartItemEntity();
-            item.GoodsId = goods.Id;
+            item.GoodsId = goods.ID;
             item.GoodsName = goods.Name;
-            item.BarCode = goods.ProductBarcode;
-            item.TypeOfUsing = goods.TypeOfUsing;
+            item.BarCode = goods.Code;
+            item.TypeOfUsing = goods.TypeOfUsing();
             // Fixed quantity of 1, so the total equals the unit price, e.g. 2.500 at "f3".
             item.Weight = 1;
             item.CurUnitPrice = (goods.Price_unit.HasValue ? goods.Price_unit.Value : 0).ToString("f3");
-            item.UnitPrice = ((goods.GoodsPromotionModel == 1 && goods.Promotion_end_time > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0)).ToString("f3");
-            item.TotalPrice = ((goods.GoodsPromotionModel == 1 && goods.Promotion_end_time > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0)).ToString("f3");
+            item.UnitPrice = ((goods.Is_promotion == 1 && goods.Promotion_endtime.ToDateOrNull() > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0)).ToString("f3");
+            item.TotalPrice = ((goods.Is_promotion == 1 && goods.Promotion_endtime.ToDateOrNull() > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0)).ToString("f3");
             item.Index = listLeftSource.Count + 1;
             item.Goods = goods;
             AddGoods(item, null);
@@ -160,7 +140,7 @@ namespace WELVOLIN.POS.Forms
             string categoryId = param.Key;
             // Single quotes are doubled so the id cannot end the SQL literal early; a null id
             // searches for an empty category code.
-            ExcuteResultMsg<List<WELVOLIN_Goods>> resultGoods = this.bllGoods.Search("categoryCode='" + (categoryId ?? string.Empty).Replace("'", "''") + "'", null, null);
+            ExcuteResultMsg<List<WELVOLIN_Goods>> resultGoods = this.bllGoods.Search("Category_Id='" + (categoryId ?? string.Empty).Replace("'", "''") + "'", null, null);
             // If the search fails, the grid keeps the previous category's goods.
             if (resultGoods.Code != WELVOLIN.Utils.ResultCode.Successful) return;
             if (listRightSource == null) listRightSource = new List<object>();
@@ -171,12 +151,12 @@ namespace WELVOLIN.POS.Forms
             {
                 GoodsListItemEntity glItem = new GoodsListItemEntity();
                 glItem.GoodName = goods.Name;
-                glItem.TypeOfUsing = goods.TypeOfUsing;
+                glItem.TypeOfUsing = goods.TypeOfUsing();
                 glItem.UnitPrice = goods.Price_unit.Value.ToString("C");
                 glItem.CurGoods = goods;
                 decimal curPrice = goods.Price_unit.HasValue ? goods.Price_unit.Value : 0;
-                if (goods.GoodsPromotionModel == 1
-                    && (goods.Promotion_end_time.HasValue || goods.Promotion_end_time.GetValueOrDefault() > DateTime.Now)
+                if (goods.Is_promotion == 1
+                    && (goods.Promotion_endtime.ToDateOrNull().HasValue || goods.Promotion_endtime.ToDateOrNull().GetValueOrDefault() > DateTime.Now)
                     && goods.Promotion_price > 0)
                 {
                     curPrice = goods.Promotion_price.Value;

@@ -7,17 +7,11 @@ using WELVOLIN.POS.Helpers;
 using WELVOLIN.Utils;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using WELVOLIN.POS.Helpers.UHF;
 using WELVOLIN.Controls.Controls;
-using WELVOLIN.POS.Utils;
-using WELVOLIN.POS.Helpers.API_Goods;
+using static WELVOLIN.POS.Helpers.API_Goods;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Forms.Settings;
-using WELVOLIN.POS.Helpers.Login;
-using WELVOLIN.POS.Helpers.MyControl;
 using WELVOLIN.Bll;
-using WELVOLIN.Utils.AspNet;
-using WELVOLIN.Common.Context;
 
 namespace WELVOLIN.POS.Forms
 {

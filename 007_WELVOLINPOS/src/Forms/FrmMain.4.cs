@@ -5,7 +5,6 @@ using WELVOLIN.Utils;
 using WELVOLIN.Common;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Forms;
-using WELVOLIN.Common.Util;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Bll;

@@ -7,15 +7,12 @@ using System.Windows.Forms;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Bll;
-using WELVOLIN.Common.Data.Exp.Ext.ExpO;
 using WELVOLIN.Controls;
 using WELVOLIN.Common.Loger;
 using WELVOLIN.DBUpdater;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Helpers;
-using WELVOLIN.POS.Helpers.Data;
 using WELVOLIN.Utils;
-using WELVOLIN.Utils.Extensions;
 using WELVOLIN.Common;
 
 namespace WELVOLIN.POS.Forms
@@ -157,10 +154,10 @@ namespace WELVOLIN.POS.Forms
             if (frm.ShowDialog(this) == DialogResult.Ignore)
             {
                 this.Hide();
-                Program.LoginForm.Show();
-                Program.MainForm = new FrmMain();
-                Program.MainForm.Size = Screen.PrimaryScreen.WorkingArea.Size;
-                HideForm(Program.LoginForm);
+                Helpers.Common.FrmLogin.Show();
+                Helpers.Common.FrmMain = new FrmMain();
+                Helpers.Common.FrmMain.Size = Screen.PrimaryScreen.WorkingArea.Size;
+                HideForm(Helpers.Common.FrmLogin);
             }
         }
 

@@ -9,15 +9,11 @@ using WELVOLIN.Controls.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Helpers;
 using WELVOLIN.Utils;
-using WELVOLIN.POS.Services;
 using SqlSugar;
-using global::WELVOLIN.Common.BLL;
 using global::WELVOLIN.Common.Loger;
 using global::WELVOLIN.Common.Printer;
 using global::WELVOLIN.Controls.Forms;
-using global::WELVOLIN.POS.Bll;
 using global::WELVOLIN.POS.Properties;
-using global::WELVOLIN.POS.Services;
 
 namespace WELVOLIN.POS.Forms
 {

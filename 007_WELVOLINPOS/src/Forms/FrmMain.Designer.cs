@@ -147,7 +147,6 @@ namespace WELVOLIN.POS.Forms
             this.btnLogin.Size = new System.Drawing.Size(220, 281);
             this.btnLogin.TabIndex = 0;
             this.btnLogin.TipsText = "";
-            this.btnLogin.BtnClick += new System.EventHandler(this.btnLogin_BtnClick);
             //
             // btnEjournalsList
             //
@@ -164,7 +163,6 @@ namespace WELVOLIN.POS.Forms
             this.btnEjournalsList.Size = new System.Drawing.Size(221, 31);
             this.btnEjournalsList.TabIndex = 10;
             this.btnEjournalsList.TipsText = "";
-            this.btnEjournalsList.BtnClick += new System.EventHandler(this.btnEjournalsList_BtnClick);
             //
             // btnOpenCashBox
             //
@@ -181,7 +179,6 @@ namespace WELVOLIN.POS.Forms
             this.btnOpenCashBox.Size = new System.Drawing.Size(221, 25);
             this.btnOpenCashBox.TabIndex = 13;
             this.btnOpenCashBox.TipsText = "";
-            this.btnOpenCashBox.BtnClick += new System.EventHandler(this.btnOpenCashBox_BtnClick);
             //
             // btnPrintParkingOrder
             //
@@ -198,7 +195,6 @@ namespace WELVOLIN.POS.Forms
             this.btnPrintParkingOrder.Size = new System.Drawing.Size(221, 25);
             this.btnPrintParkingOrder.TabIndex = 19;
             this.btnPrintParkingOrder.TipsText = "";
-            this.btnPrintParkingOrder.BtnClick += new System.EventHandler(this.btnPrintParkingOrder_BtnClick);
             //
             // btnCancelTransact
             //
@@ -214,7 +210,6 @@ namespace WELVOLIN.POS.Forms
             this.btnCancelTransact.Size = new System.Drawing.Size(220, 25);
             this.btnCancelTransact.TabIndex = 6;
             this.btnCancelTransact.TipsText = "";
-            this.btnCancelTransact.BtnClick += new System.EventHandler(this.btnCancelTransact_BtnClick);
             //
             // btnTransactionRecord
             //
@@ -230,7 +225,6 @@ namespace WELVOLIN.POS.Forms
             this.btnTransactionRecord.Size = new System.Drawing.Size(220, 31);
             this.btnTransactionRecord.TabIndex = 5;
             this.btnTransactionRecord.TipsText = "";
-            this.btnTransactionRecord.BtnClick += new System.EventHandler(this.btnTransactionRecord_BtnClick);
             //
             // btnChargeback
             //
@@ -246,7 +240,6 @@ namespace WELVOLIN.POS.Forms
             this.btnChargeback.Size = new System.Drawing.Size(220, 31);
             this.btnChargeback.TabIndex = 3;
             this.btnChargeback.TipsText = "";
-            this.btnChargeback.BtnClick += new System.EventHandler(this.btnChargeback_BtnClick);
             //
             // btnIntoWarehouse
             //
@@ -262,7 +255,6 @@ namespace WELVOLIN.POS.Forms
             this.btnIntoWarehouse.Size = new System.Drawing.Size(220, 25);
             this.btnIntoWarehouse.TabIndex = 2;
             this.btnIntoWarehouse.TipsText = "";
-            this.btnIntoWarehouse.BtnClick += new System.EventHandler(this.btnIntoWarehouse_BtnClick);
             //
             // btnRestore
             //
@@ -278,7 +270,6 @@ namespace WELVOLIN.POS.Forms
             this.btnRestore.Size = new System.Drawing.Size(220, 25);
             this.btnRestore.TabIndex = 14;
             this.btnRestore.TipsText = "";
-            this.btnRestore.BtnClick += new System.EventHandler(this.btnRestore_BtnClick);
             //
             // btnAdjustment
             //
@@ -294,7 +285,6 @@ namespace WELVOLIN.POS.Forms
             this.btnAdjustment.Size = new System.Drawing.Size(220, 21);
             this.btnAdjustment.TabIndex = 1;
             this.btnAdjustment.TipsText = "";
-            this.btnAdjustment.BtnClick += new System.EventHandler(this.btnAdjustment_BtnClick);
             //
             // btnExcuteOperates
             //
@@ -310,7 +300,6 @@ namespace WELVOLIN.POS.Forms
             this.btnExcuteOperates.Size = new System.Drawing.Size(220, 31);
             this.btnExcuteOperates.TabIndex = 7;
             this.btnExcuteOperates.TipsText = "";
-            this.btnExcuteOperates.BtnClick += new System.EventHandler(this.btnExcuteOperates_BtnClick);
             //
             // btnThridParty
             //
@@ -326,7 +315,6 @@ namespace WELVOLIN.POS.Forms
             this.btnThridParty.Size = new System.Drawing.Size(221, 25);
             this.btnThridParty.TabIndex = 12;
             this.btnThridParty.TipsText = "";
-            this.btnThridParty.BtnClick += new System.EventHandler(this.btnThridParty_BtnClick);
             //
             // btnSearchAdjust
             //
@@ -342,7 +330,6 @@ namespace WELVOLIN.POS.Forms
             this.btnSearchAdjust.Size = new System.Drawing.Size(220, 25);
             this.btnSearchAdjust.TabIndex = 17;
             this.btnSearchAdjust.TipsText = "";
-            this.btnSearchAdjust.BtnClick += new System.EventHandler(this.btnSearchAdjust_BtnClick);
             //
             // btnSearchPickup
             //
@@ -358,7 +345,6 @@ namespace WELVOLIN.POS.Forms
             this.btnSearchPickup.Size = new System.Drawing.Size(221, 21);
             this.btnSearchPickup.TabIndex = 16;
             this.btnSearchPickup.TipsText = "";
-            this.btnSearchPickup.BtnClick += new System.EventHandler(this.btnSearchPickup_BtnClick);
             //
             // btnParkingRelease
             //
@@ -374,7 +360,6 @@ namespace WELVOLIN.POS.Forms
             this.btnParkingRelease.Size = new System.Drawing.Size(220, 25);
             this.btnParkingRelease.TabIndex = 18;
             this.btnParkingRelease.TipsText = "";
-            this.btnParkingRelease.BtnClick += new System.EventHandler(this.btnParkingRelease_BtnClick);
             //
             // btnAdjustSaleStyle
             //
@@ -390,7 +375,6 @@ namespace WELVOLIN.POS.Forms
             this.btnAdjustSaleStyle.Size = new System.Drawing.Size(220, 21);
             this.btnAdjustSaleStyle.TabIndex = 20;
             this.btnAdjustSaleStyle.TipsText = "";
-            this.btnAdjustSaleStyle.BtnClick += new System.EventHandler(this.btnAdjustSaleStyle_BtnClick);
             //
             // btnQuery
             //
@@ -406,7 +390,6 @@ namespace WELVOLIN.POS.Forms
             this.btnQuery.Size = new System.Drawing.Size(221, 21);
             this.btnQuery.TabIndex = 100;
             this.btnQuery.TipsText = "";
-            this.btnQuery.BtnClick += new System.EventHandler(this.btnQuery_BtnClick);
             //
             // uchLst
             //
@@ -421,7 +404,6 @@ namespace WELVOLIN.POS.Forms
             this.uchLst.SelectedItem = this.uchListItem_6;
             this.uchLst.Size = new System.Drawing.Size(447, 18);
             this.uchLst.TabIndex = 30;
-            this.uchLst.ItemClick += new System.EventHandler(this.uchLst_ItemClick);
             //
             // pnlOperatHost
             //
@@ -498,8 +480,8 @@ namespace WELVOLIN.POS.Forms
             this.uciShopingCart.ShopingCartWidth = 0;
             this.uciShopingCart.Size = new System.Drawing.Size(725, 380);
             this.uciShopingCart.TabIndex = 10;
-            this.uciShopingCart.HideKeyBorderEvent += new System.EventHandler(this.HideKeyBorderEvent);
-            this.uciShopingCart.ShowKeyBorderEvent += new System.EventHandler(this.ShowKeyBorderEvent);
+            this.uciShopingCart.HideKeyBorderEvent += new System.EventHandler(this.ucShopingCart1_HideKeyBorderEvent);
+            this.uciShopingCart.ShowKeyBorderEvent += new System.EventHandler(this.ucShopingCart1_ShowKeyBorderEvent);
             //
             // tlpMainHelper
             //
@@ -622,7 +604,7 @@ namespace WELVOLIN.POS.Forms
             this.tbbInput.Size = new System.Drawing.Size(708, 24);
             this.tbbInput.TabIndex = 13;
             this.tbbInput.Theme = null;
-            this.tbbInput.SearchClick += new System.EventHandler(this.tbbInput_SearchClick);
+            this.tbbInput.SearchClick += new System.EventHandler(this.txtSearch_SearchClick);
             //
             // FrmMain
             //

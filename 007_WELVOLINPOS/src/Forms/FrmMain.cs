@@ -6,13 +6,12 @@ using WELVOLIN.Utils;
 using WELVOLIN.Bll;
 using WELVOLIN.Common;
 using WELVOLIN.Controls.Controls.Goods;
-using WELVOLIN.Controls.Controls.ShopingCart;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Helpers;
 using WELVOLIN.Common.WeightScale;
-using WELVOLIN.Common.PlayMedia;
-using WELVOLIN.Helpers;
+using ComWeightScale = WELVOLIN.Common.WeightScale.ComWeightScale;
+using static WELVOLIN.POS.Helpers.Common;
 
 namespace WELVOLIN.POS.Forms
 {
@@ -39,10 +38,6 @@ namespace WELVOLIN.POS.Forms
         private ComWeightScale.WeightResult CurrentWightResult;
         private Controls.Forms.FrmAnchor frmAnchor;
 
-        private System.ComponentModel.IContainer components;
-        private Panel panel1;
-        private Panel panel2;
-        private Panel panel3;
         private Panel panel4;
         private Panel panel5;
         private UCSplitLine_H ucSplitLine_H1;
@@ -175,13 +170,14 @@ namespace WELVOLIN.POS.Forms
             // The business objects are created before InitializeComponent. The handlers wired
             // after it need the designer controls to exist.
             InitializeComponent();
+            InitializeView();
             this.tbCodeNo.txtInput.KeyDown += new KeyEventHandler(txtInput_KeyDown);
             this.tbCodeNo.txtInput.TextChanged += new EventHandler(txtInput_TextChanged);
             this.tbSearchText.txtInput.KeyDown += new KeyEventHandler(txtInput_KeyDown);
             this.tbSearchText.txtInput.TextChanged += new EventHandler(txtInput_TextChanged);
             base.HotKeys = Helpers.Common.HotKeys;
             HotKeyDown += FrmMain_HotKeyDown;
-            labTestState.Text = Common.Settings.VIPURL;
+            labTestState.Text = WELVOLIN.Common.Sys.SystemParas.Instance.APIUrl;
             // Both text boxes get a second KeyDown handler, so the form's own key handling also
             // sees keys typed inside them. It runs after txtInput_KeyDown because it is added
             // later.

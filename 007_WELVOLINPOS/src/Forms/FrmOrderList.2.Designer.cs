@@ -1,5 +1,4 @@
 using WELVOLIN.Controls.Controls;
-using WELVOLIN.Controls.Core;
 using System.Drawing;
 namespace WELVOLIN.POS.Forms
 {
@@ -41,6 +40,7 @@ namespace WELVOLIN.POS.Forms
             this.Name = "FrmOrderList";
             this.Padding = new System.Windows.Forms.Padding(3, 64, 4, 12);
             this.Text = "订单列表";
+            this.InitializeView();
             this.ResumeLayout(false);
 
         }

@@ -26,15 +26,15 @@ namespace WELVOLIN.POS.Forms
             // Orders without a stored OrderInfo snapshot are loaded from the database by order
             // number; otherwise the JSON snapshot is used. Either way, the items and payments of
             // follow-up orders whose PreOrderNo matches are appended.
-            if (string.IsNullOrEmpty(model.OrderInfo) && string.IsNullOrWhiteSpace(model.OrderNo) == false)
+            if (string.IsNullOrWhiteSpace(model.OrderID) == false)
             {
-                var r = _orderBll.SearchOrder(CustomFilter.Equal<WELVOLIN_Order>(w => w.OrderNo, model.OrderNo));
+                var r = OrderBLL.SearchOrder(CustomFilter.Equal<WELVOLIN_Order>(w => w.OrderID, model.OrderID));
                 if (r.ResultCode == ResultCode.Success)
                 {
                     order = r.Result.FirstOrDefault();
                     if (order != null)
                     {
-                        var r1 = _orderBll.SearchOrder(CustomFilter.Equal<WELVOLIN_Order>(w => w.PreOrderNo, model.OrderNo));
+                        var r1 = OrderBLL.SearchOrder(CustomFilter.Equal<WELVOLIN_Order>(w => w.ReturnSourceOrder, model.OrderID));
                         if (r1.ResultCode == ResultCode.Success)
                         {
                             foreach (var i in r1.Result)
@@ -50,8 +50,8 @@ namespace WELVOLIN.POS.Forms
             }
             else
             {
-                order = Json.ToJsonObject<WELVOLIN_Order>(model.OrderInfo);
-                var r1 = _orderBll.SearchOrder(CustomFilter.Equal<WELVOLIN_Order>(w => w.PreOrderNo, model.OrderNo));
+                order = model;
+                var r1 = OrderBLL.SearchOrder(CustomFilter.Equal<WELVOLIN_Order>(w => w.ReturnSourceOrder, model.OrderID));
                 if (order != null && r1.ResultCode == ResultCode.Success)
                 {
                     foreach (var n in r1.Result)
@@ -73,15 +73,15 @@ namespace WELVOLIN.POS.Forms
             // The second OrderBy replaces the first instead of refining it, so rows end up ordered
             // by ItemIndex; LINQ's stable sort keeps goods-title order only among rows with equal
             // ItemIndex.
-            order.LstDetails=order.LstDetails.OrderBy(m=>m.GoodsTitle).OrderBy(m=>m.ItemIndex).ToList();
+            order.LstDetails=order.LstDetails.OrderBy(m=>m.GoodsName).OrderBy(m=>m.ItemSort).ToList();
             _listOrders = order.LstDetails;
-            dataGridView2.DataSource = order.LstDetails;
-            dataGridView1.DataSource = order.LstPays;
+            dgvGoods.DataSource = order.LstDetails;
+            dgvList.DataSource = order.LstPays;
             _currModel = order;
             // Return quantities are negative in the merged list, so the button is enabled only
             // while the net quantity is above zero, e.g. 3 sold and -3 returned sums to 0 and
             // disables it.
-            btnReturnGoods.BtnEnabled = _currModel.LstDetails.Sum(m => m.GoodsQty) > 0;
+            btnReturnGoods.BtnEnabled = _currModel.LstDetails.Sum(m => m.SaleNum) > 0;
         }
 
         private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -92,20 +92,20 @@ namespace WELVOLIN.POS.Forms
                 {
                     // A negative quantity marks a returned row, which is drawn red even while
                     // selected.
-                    dataGridView2.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.FromArgb(255, 77, 59);
-                    dataGridView2.Rows[e.RowIndex].DefaultCellStyle.SelectionForeColor = Color.FromArgb(255, 77, 59);
+                    dgvGoods.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.FromArgb(255, 77, 59);
+                    dgvGoods.Rows[e.RowIndex].DefaultCellStyle.SelectionForeColor = Color.FromArgb(255, 77, 59);
                 }
                 else
                 {
-                    dataGridView2.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Black;
+                    dgvGoods.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Black;
                 }
             }
             else if (e.ColumnIndex == 4)
             {
-                var n = (WELVOLIN_Order_Detail)dataGridView2.Rows[e.RowIndex].DataBoundItem;
+                var n = (WELVOLIN_Order_Detail)dgvGoods.Rows[e.RowIndex].DataBoundItem;
                 // A missing or zero GoodsMoney falls back to price times quantity, e.g. 12.5 x 2
                 // shows 25.
-                decimal amount = (n.GoodsMoney ?? 0) == 0 ? n.GoodsPriceNow * n.GoodsQty : (n.GoodsMoney ?? 0);
+                decimal amount = (n.GoodsMoney ?? 0) == 0 ? n.ActualPrice * n.SaleNum : (n.GoodsMoney ?? 0);
                 e.Value = amount.ToString("#0");
             }
 
@@ -118,7 +118,7 @@ namespace WELVOLIN.POS.Forms
 
             // A five-character code in the first column shows the quantity with one decimal; all
             // others are shown as whole numbers.
-            if (dataGridView2.Rows[e.RowIndex].Cells[0].Value.ToString().Length == 5)
+            if (dgvGoods.Rows[e.RowIndex].Cells[0].Value.ToString().Length == 5)
             {
                 e.Value = Convert.ToDecimal(e.Value).ToString("f1");
                 return;
@@ -136,25 +136,25 @@ namespace WELVOLIN.POS.Forms
             }
             if (e.ColumnIndex != 3) return;
 
-            if (dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString()== "黑猪瘦肉(散称)")
+            if (dgvList.Rows[e.RowIndex].Cells[0].Value.ToString()== "黑猪瘦肉(散称)")
             {
-                e.Value = Convert.ToDecimal(dataGridView1.Rows[e.RowIndex].Cells[1].Value);
+                e.Value = Convert.ToDecimal(dgvList.Rows[e.RowIndex].Cells[1].Value);
                 // For this item the second amount is forced to "0", so the third column equals the
                 // first amount.
-                dataGridView1.Rows[e.RowIndex].Cells[2].Value = "0";
+                dgvList.Rows[e.RowIndex].Cells[2].Value = "0";
                 return;
             }
 
             // The third column is the first amount minus the second, e.g. 100 - 80 shows 20.
-            e.Value = (Convert.ToDecimal(dataGridView1.Rows[e.RowIndex].Cells[1].Value) -
-                       Convert.ToDecimal(dataGridView1.Rows[e.RowIndex].Cells[2].Value)).ToString("#0");
+            e.Value = (Convert.ToDecimal(dgvList.Rows[e.RowIndex].Cells[1].Value) -
+                       Convert.ToDecimal(dgvList.Rows[e.RowIndex].Cells[2].Value)).ToString("#0");
         }
 
         private void btnPrint_BtnClick(object sender, EventArgs e)
         {
             if (_currModel == null) return;
 
-            Global.SQLLoger.Write("销售", "重新打印小票：", Global.CurrentUser.UserName);
+            WELVOLIN.Common.Loger.LogFactory.DBLoger.Write("重新打印小票：" + _currModel.OrderID, "销售", Helpers.Common.LoginUser.UseName, null);
             Helpers.Common.PrintOrder(_currModel, "重新打印");
         }
 
@@ -163,8 +163,8 @@ namespace WELVOLIN.POS.Forms
             // Focus is set on the container first and then on its inner text box, and this is
             // repeated on every tick while the form is visible so input keeps going to the text
             // box.
-            this.ActiveControl = ucTextBoxEx1;
-            this.ActiveControl = ucTextBoxEx1.txtInput;
+            this.ActiveControl = txtSearch;
+            this.ActiveControl = txtSearch.txtInput;
         }
 
         private void FrmOrderList_VisibleChanged(object sender, EventArgs e)
@@ -179,11 +179,11 @@ namespace WELVOLIN.POS.Forms
             FrmReturnGoods frm =null;
             frm = new FrmReturnGoods(_currModel);
             frm.ShowDialog(this);
-            if (frm.IsSuccess)
+            if (frm.blnReturned)
             {
                 // Selecting the same item again reloads the order so the item list, payments and
                 // return button reflect the return just made.
-                ucOrderList1_ItemClick(ucOrderList1.SelectedItem, null);
+                ucOrderList1_ItemClick(pgrList.SelectedItem, null);
             }
         }
 
@@ -200,17 +200,5 @@ namespace WELVOLIN.POS.Forms
 
         #endregion
 
-        #region IDispose
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #endregion
     }
 }

@@ -3,6 +3,7 @@ using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Helpers;
+using static WELVOLIN.POS.Helpers.Common;
 using WELVOLIN.Utils;
 using SqlSugar;
 using System;

@@ -16,66 +16,65 @@ namespace WELVOLIN.POS.Forms
             decimal decPayMoney;
             // If the text does not parse, decPayMoney stays 0 and the method returns without
             // recording anything.
-            decimal.TryParse(lblPayMoney.Text, out decPayMoney);
+            decimal.TryParse(lblCurrentPay.Text, out decPayMoney);
             if (decPayMoney == 0)
             {
                 return;
             }
 
-            if (WELVOLIN.POS.Helpers.Common.NetLevel <= 1 && ucPayFooter1.Tag == btnJuHePay)
+            if (WELVOLIN.POS.Helpers.Common.NetLevel <= 1 && ucPayTypes.Tag == btnScanPay)
             {
                 FrmTips.ShowTipsWarning(this, "当前网络不可用，无法使用聚合支付");
                 return;
             }
 
-            if (ucPayFooter1.Tag == btnJuHePay && string.IsNullOrEmpty(strJuHeCode))
+            if (ucPayTypes.Tag == btnScanPay && string.IsNullOrEmpty(strJuHeCode))
             {
                 FrmTips.ShowTipsWarning(this, "请扫描付款码");
                 return;
             }
 
-            if (_order.IsLock == 1)
+            if (pg_order.IsFinish == 1)
             {
                 FrmTips.ShowTipsWarning(this, "订单已锁定，无法付款");
                 return;
             }
 
             // A deep copy is made through a JSON round trip, so the payment is added to the copy
-            // and not to _order itself.
-            WELVOLIN_Order order = Json.ToJsonObject<WELVOLIN_Order>(Json.ToJson(_order));
-            Controls.Controls.UCBtnFillet ucBtn = ucPayFooter1.Tag as Controls.Controls.UCBtnFillet;
+            // and not to pg_order itself.
+            WELVOLIN_Order order = Json.ToJsonObject<WELVOLIN_Order>(Json.ToJson(pg_order));
+            Controls.Controls.UCBtnFillet ucBtn = ucPayTypes.Tag as Controls.Controls.UCBtnFillet;
 
             WELVOLIN_Order_PayList pay = new WELVOLIN_Order_PayList()
             {
-                OrderID = order.id,
-                Operator = BaseBll.LoginOperator.Code,
-                PayPrice = Convert.ToDecimal(lblPayMoney.Text),
-                ChangePrice = Convert.ToInt32(ucBtn.Tag) != 8 ? Convert.ToDecimal(lblChange.Text) : 0M,
-                OperationType = DBOperationType.Add,
-                IsPost = string.IsNullOrEmpty(strJuHeCode) ? 1 : 0,
-                PayTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                OrderID = order.OrderID,
+                PayUserID = WELVOLIN.POS.Helpers.Common.LoginUser.UserPhone,
+                ActualMoney = Convert.ToDecimal(lblCurrentPay.Text),
+                GiveChange = Convert.ToInt32(ucBtn.Tag) != 8 ? Convert.ToDecimal(lblChange.Text) : 0M,
+                Identify = DBOperationType.Insert,
+                IsVer = string.IsNullOrEmpty(strJuHeCode) ? 1 : 0,
+                PayDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                 PayType = Convert.ToInt32(ucBtn.Tag),
-                RealPrice = Convert.ToDecimal(lblReceivable.Text),
-                PayName = ucBtn.BtnText.Trim(),
+                ShouldMoney = Convert.ToDecimal(lblRemainPrice.Text),
+                PayChannel = ucBtn.BtnText.Trim(),
                 PayTypeName = ucBtn.BtnText.Trim(),
-                AgentId = CookieParser.Instance.AgentId,
-                BranchName = CookieParser.Instance.BranchName,
-                LogID = Common.LogInfo.SystemID
+                PayUserName = WELVOLIN.POS.Helpers.Common.LoginUser.UseName,
+                POSID = WELVOLIN.POS.Helpers.Common.POSID
             };
 
             order.LstPays.Add(pay);    //添加付款记录
-            order.UpdateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            order.PayedPrice = order.PayedPrice + pay.PayPrice;
+            order.Pay_Date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            order.ActualMoney = order.ActualMoney + pay.ActualMoney;
 
             if (pay.PayType != 8)
             {
-                order.ChangePrice = order.ChangePrice + pay.ChangePrice;
+                order.GiveChange = order.GiveChange + pay.GiveChange;
             }
 
             bool blnFinish = false;
             // The order counts as finished once paid plus change reaches the total rounded to two
             // places; for example, a total of 10.004 rounds to 10.00, so paying 10.00 finishes it.
-            if (Math.Round(order.TotalPrice, 2) <= order.PayedPrice + order.ChangePrice)
+            if (Math.Round(order.ReceivableMoney, 2) <= order.ActualMoney + order.GiveChange)
             {
                 blnFinish = true;
             }
@@ -84,14 +83,12 @@ namespace WELVOLIN.POS.Forms
             {
                 // The bill number is created on the background thread and padded with zeros to 18
                 // digits.
-                pay.id = BaseBll.CreateBill(CurrBillType.FruitPayBillType).ToString("000000000000000000");    //根据单据类型创建单据编号
-
-                // The order and the payment are only committed here when NetLevel is at most 1,
-                // which is the same level at which scan payment is refused above.
-                if (WELVOLIN.POS.Helpers.Common.NetLevel <= 1)
+                pay.OrderPayId = WELVOLIN.Utils.ID.IdWorker.Instance.nextId();    //根据单据类型创建单据编号
+                order.IsFinish = blnFinish ? 1 : 0;
+                var exec3 = order_bll.SaveOrder(order);
+                if (exec3.Code == ResultCode.Success && blnFinish)
                 {
-                    var exec3 = BaseBll.OrderCommit(order);
-                    var exec4 = BaseBll.OrderPayCommit(pay);
+                    WELVOLIN.POS.Helpers.Common.PrintOrder(exec3.Result, "购物小票");
                 }
 
                 // The form is closed through Invoke because this delegate runs off the UI thread.
@@ -113,20 +110,20 @@ namespace WELVOLIN.POS.Forms
 
         private void ucKeyBorderPay1_MoneyClick(object sender, EventArgs e)
         {
-            lblPayMoney.Text = sender.ToString();
+            lblCurrentPay.Text = sender.ToString();
         }
 
         private void ucKeyBorderPay1_NumClick(object sender, EventArgs e)
         {
             if (sender.ToString().Equals("-"))
             {
-                if (lblPayMoney.Text.StartsWith("-"))
+                if (lblCurrentPay.Text.StartsWith("-"))
                 {
-                    lblPayMoney.Text = lblPayMoney.Text.Substring(1);
+                    lblCurrentPay.Text = lblCurrentPay.Text.Substring(1);
                 }
                 else
                 {
-                    lblPayMoney.Text = "-" + lblPayMoney.Text;
+                    lblCurrentPay.Text = "-" + lblCurrentPay.Text;
                 }
 
                 return;
@@ -134,18 +131,18 @@ namespace WELVOLIN.POS.Forms
 
             if (sender.ToString().Equals("."))
             {
-                if (lblPayMoney.Text.IndexOf(".") > -1)
+                if (lblCurrentPay.Text.IndexOf(".") > -1)
                 {
                     return;
                 }
 
-                if (string.IsNullOrEmpty(lblPayMoney.Text))
+                if (string.IsNullOrEmpty(lblCurrentPay.Text))
                 {
-                    lblPayMoney.Text += "0.";
+                    lblCurrentPay.Text += "0.";
                 }
                 else
                 {
-                    lblPayMoney.Text += ".";
+                    lblCurrentPay.Text += ".";
                 }
 
                 return;
@@ -155,30 +152,30 @@ namespace WELVOLIN.POS.Forms
             // being appended to it, and it sets the flag so later digits are appended.
             if (!blnClickDot)
             {
-                lblPayMoney.Text = sender.ToString();
+                lblCurrentPay.Text = sender.ToString();
                 blnClickDot = true;
                 return;
             }
 
             decimal decMoney;
-            decimal.TryParse(lblPayMoney.Text, out decMoney);
+            decimal.TryParse(lblCurrentPay.Text, out decMoney);
             // Digits are only appended while the parsed amount is below 100000. A text that fails
             // to parse counts as 0 here, so appending is still allowed.
             if (decMoney < 100000)
             {
-                if (lblPayMoney.Text.IndexOf(".") > -1)
+                if (lblCurrentPay.Text.IndexOf(".") > -1)
                 {
                     // The substring from the dot includes the dot itself, so a length under 3
                     // means fewer than two decimals are typed yet; "12.3" gives ".3" (length 2)
                     // and takes one more digit, while "12.34" gives ".34" (length 3) and stops.
-                    if (lblPayMoney.Text.Substring(lblPayMoney.Text.IndexOf(".")).Length < 3)
+                    if (lblCurrentPay.Text.Substring(lblCurrentPay.Text.IndexOf(".")).Length < 3)
                     {
-                        lblPayMoney.Text += sender.ToString();
+                        lblCurrentPay.Text += sender.ToString();
                     }
                 }
                 else
                 {
-                    lblPayMoney.Text += sender.ToString();
+                    lblCurrentPay.Text += sender.ToString();
                 }
             }
         }
@@ -192,7 +189,7 @@ namespace WELVOLIN.POS.Forms
         {
             // While scan payment is selected, the typing keys below are not handled here and all
             // go straight to the base handling.
-            if (ucPayFooter1.Tag == btnJuHePay)
+            if (ucPayTypes.Tag == btnScanPay)
             {
                 return base.ProcessCmdKey(ref msg, keyData);
             }
@@ -201,7 +198,7 @@ namespace WELVOLIN.POS.Forms
             {
                 // When the order is locked, Decimal, Back, Subtract and the digit keys do not edit
                 // the amount, but Return still calls Pay, which refuses locked orders.
-                if (Convert.ToBoolean(_order.IsLock))
+                if (Convert.ToBoolean(pg_order.IsFinish))
                 {
                     return base.ProcessCmdKey(ref msg, keyData);
                 }
@@ -209,36 +206,36 @@ namespace WELVOLIN.POS.Forms
                 if (!blnClickDot)
                 {
                     // A dot typed as the first key starts the amount as "0.".
-                    lblPayMoney.Text = "0.";
+                    lblCurrentPay.Text = "0.";
                     blnClickDot = true;
                 }
-                else if (lblPayMoney.Text.IndexOf(".") == -1)
+                else if (lblCurrentPay.Text.IndexOf(".") == -1)
                 {
-                    if (string.IsNullOrEmpty(lblPayMoney.Text))
+                    if (string.IsNullOrEmpty(lblCurrentPay.Text))
                     {
-                        lblPayMoney.Text += "0.";
+                        lblCurrentPay.Text += "0.";
                     }
                     else
                     {
-                        lblPayMoney.Text += ".";
+                        lblCurrentPay.Text += ".";
                     }
                 }
             }
             else if (keyData == System.Windows.Forms.Keys.Back)
             {
-                if (Convert.ToBoolean(_order.IsLock))
+                if (Convert.ToBoolean(pg_order.IsFinish))
                 {
                     return base.ProcessCmdKey(ref msg, keyData);
                 }
 
-                if (lblPayMoney.Text.Length > 0)
+                if (lblCurrentPay.Text.Length > 0)
                 {
-                    lblPayMoney.Text = lblPayMoney.Text.Substring(0, lblPayMoney.Text.Length - 1);
+                    lblCurrentPay.Text = lblCurrentPay.Text.Substring(0, lblCurrentPay.Text.Length - 1);
                 }
             }
             else if (keyData == System.Windows.Forms.Keys.Subtract)
             {
-                if (Convert.ToBoolean(_order.IsLock))
+                if (Convert.ToBoolean(pg_order.IsFinish))
                 {
                     return base.ProcessCmdKey(ref msg, keyData);
                 }
@@ -247,16 +244,16 @@ namespace WELVOLIN.POS.Forms
                 {
                     // A minus typed as the first key replaces the text with "-" alone; after that
                     // it toggles the leading sign.
-                    lblPayMoney.Text = "-";
+                    lblCurrentPay.Text = "-";
                     blnClickDot = true;
                 }
-                else if (lblPayMoney.Text.StartsWith("-"))
+                else if (lblCurrentPay.Text.StartsWith("-"))
                 {
-                    lblPayMoney.Text = lblPayMoney.Text.Substring(1);
+                    lblCurrentPay.Text = lblCurrentPay.Text.Substring(1);
                 }
                 else
                 {
-                    lblPayMoney.Text = "-" + lblPayMoney.Text;
+                    lblCurrentPay.Text = "-" + lblCurrentPay.Text;
                 }
             }
             else if (keyData == System.Windows.Forms.Keys.Return)
@@ -265,7 +262,7 @@ namespace WELVOLIN.POS.Forms
             }
             else if (keyData >= System.Windows.Forms.Keys.NumPad0 && keyData <= System.Windows.Forms.Keys.NumPad9)
             {
-                if (Convert.ToBoolean(_order.IsLock))
+                if (Convert.ToBoolean(pg_order.IsFinish))
                 {
                     return base.ProcessCmdKey(ref msg, keyData);
                 }
@@ -274,25 +271,25 @@ namespace WELVOLIN.POS.Forms
                 {
                     // Keys.NumPad0 has the value 96, so subtracting 96 turns NumPad0..NumPad9 into
                     // the digits 0..9, e.g. NumPad7 (103) gives 7.
-                    lblPayMoney.Text = ((int)keyData - 96).ToString();
+                    lblCurrentPay.Text = ((int)keyData - 96).ToString();
                     blnClickDot = true;
                 }
                 else
                 {
                     decimal decMoney;
-                    decimal.TryParse(lblPayMoney.Text, out decMoney);
+                    decimal.TryParse(lblCurrentPay.Text, out decMoney);
                     if (decMoney < 100000)
                     {
-                        if (lblPayMoney.Text.IndexOf(".") == -1 || lblPayMoney.Text.Substring(lblPayMoney.Text.IndexOf(".")).Length < 3)
+                        if (lblCurrentPay.Text.IndexOf(".") == -1 || lblCurrentPay.Text.Substring(lblCurrentPay.Text.IndexOf(".")).Length < 3)
                         {
-                            lblPayMoney.Text += ((int)keyData - 96).ToString();
+                            lblCurrentPay.Text += ((int)keyData - 96).ToString();
                         }
                     }
                 }
             }
             else if (keyData >= System.Windows.Forms.Keys.D0 && keyData <= System.Windows.Forms.Keys.D9)
             {
-                if (Convert.ToBoolean(_order.IsLock))
+                if (Convert.ToBoolean(pg_order.IsFinish))
                 {
                     return base.ProcessCmdKey(ref msg, keyData);
                 }
@@ -301,18 +298,18 @@ namespace WELVOLIN.POS.Forms
                 {
                     // Keys.D0 has the value 48, so subtracting 48 turns D0..D9 into the digits
                     // 0..9, e.g. D5 (53) gives 5.
-                    lblPayMoney.Text = ((int)keyData - 48).ToString();
+                    lblCurrentPay.Text = ((int)keyData - 48).ToString();
                     blnClickDot = true;
                 }
                 else
                 {
                     decimal decMoney;
-                    decimal.TryParse(lblPayMoney.Text, out decMoney);
+                    decimal.TryParse(lblCurrentPay.Text, out decMoney);
                     if (decMoney < 100000)
                     {
-                        if (lblPayMoney.Text.IndexOf(".") == -1 || lblPayMoney.Text.Substring(lblPayMoney.Text.IndexOf(".")).Length < 3)
+                        if (lblCurrentPay.Text.IndexOf(".") == -1 || lblCurrentPay.Text.Substring(lblCurrentPay.Text.IndexOf(".")).Length < 3)
                         {
-                            lblPayMoney.Text += ((int)keyData - 48).ToString();
+                            lblCurrentPay.Text += ((int)keyData - 48).ToString();
                         }
                     }
                 }

@@ -92,7 +92,7 @@ namespace WELVOLIN.POS.Forms
                 // reason.
                 if (APIHelper.apiLoginEntity.qfStatus != 1)
                 {
-                    FrmTips.ShowTipsWarning(this, "Member service is unavailable: " + APIHelper.apiLoginEntity.AsynMessage);
+                    FrmTips.ShowTipsWarning(this, "Member service is unavailable: " + APIHelper.apiLoginEntity.qfMsg);
                     return;
                 }
                 // A member payment can never take more than the amount due, so a received amount
@@ -137,29 +137,29 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN_Order payOrder = WELVOLIN.Utils.Json.ToJsonObject<WELVOLIN_Order>(WELVOLIN.Utils.Json.ToJson(this.NPJBICDEFACGCOCEBALKPPNKHAFLPMNPFPHL));
 
             WELVOLIN_Order_PayList orderpay = new WELVOLIN_Order_PayList();
-            orderpay.OrderCode = payOrder.OrderCode;
-            orderpay.ID = Guid.NewGuid().ToString();
+            orderpay.OrderID = payOrder.OrderID;
+            orderpay.OrderPayId = WELVOLIN.Utils.ID.IdWorker.Instance.nextId();
             // Pays exactly the order amount with zero change, so received, paid and order amounts
             // all match.
-            orderpay.PayAmount = payOrder.OrderAmount;
-            orderpay.ChangeAmount = 0;
-            orderpay.DBOperationType = DBOperationType.Add;
-            orderpay.Status = 1;
-            orderpay.SavedDate = DateTime.Now.ToString("yyyy-MM-dd");
+            orderpay.ActualMoney = payOrder.ReceivableMoney;
+            orderpay.GiveChange = 0;
+            orderpay.Identify = DBOperationType.Insert;
+            orderpay.IsVer = 1;
+            orderpay.PayDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             orderpay.PayType = Convert.ToInt32(this.OGFKOOJIBFICMCLFOEJOBBOCEJKPFIGLOCKK.Tag);
-            orderpay.ReceiveAmount = payOrder.OrderAmount;
+            orderpay.ShouldMoney = payOrder.ReceivableMoney;
             orderpay.PayTypeName = this.OGFKOOJIBFICMCLFOEJOBBOCEJKPFIGLOCKK.BtnText.Trim();
-            orderpay.PayName = this.OGFKOOJIBFICMCLFOEJOBBOCEJKPFIGLOCKK.BtnText.Trim();
-            orderpay.ShopCode = WELVOLIN.POS.Helpers.Common.PosParam.ShopCode;
-            orderpay.PosCode = WELVOLIN.POS.Helpers.Common.PosParam.PosCode;
-            orderpay.SavedBy = FrmMain.CurrSavedBy;
+            orderpay.PayChannel = this.OGFKOOJIBFICMCLFOEJOBBOCEJKPFIGLOCKK.BtnText.Trim();
+            orderpay.PayUserID = WELVOLIN.POS.Helpers.Common.LoginUser.UserPhone;
+            orderpay.POSID = WELVOLIN.POS.Helpers.Common.POSID;
+            orderpay.PayUserName = WELVOLIN.POS.Helpers.Common.LoginUser.UseName;
 
             payOrder.LstPays.Add(orderpay);
-            payOrder.SavedDate = DateTime.Now.ToString("yyyy-MM-dd");
-            payOrder.PayAmount = orderpay.PayAmount;
-            payOrder.ChangeAmount = 0;
-            payOrder.PayStatus = 1;
-            WELVOLIN.POS.Helpers.Common.ShowCustomerDisplay(CustomerDispiayType.ϵͳ, payOrder.TotalQty, false);
+            payOrder.Pay_Date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            payOrder.ActualMoney = orderpay.ActualMoney;
+            payOrder.GiveChange = 0;
+            payOrder.IsFinish = 1;
+            WELVOLIN.POS.Helpers.Common.ShowCustomerDisplay(CustomerDispiayType.Total, payOrder.ReceivableMoney, false);
 
             // Nothing is logged, uploaded, printed or cleared unless the save succeeds.
             var res = this.EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.SaveOrder(payOrder);
@@ -169,18 +169,18 @@ namespace WELVOLIN.POS.Forms
                 return false;
             }
 
-            ((IDBLoger)WELVOLIN.POS.Helpers.Common.DBLoger).Write("FastPay: " + WELVOLIN.Utils.Json.ToJson(orderpay), "FrmPay", WELVOLIN.POS.Helpers.Common.PosParam.PosCode, null);
+            LogFactory.DBLoger.Write("FastPay: " + WELVOLIN.Utils.Json.ToJson(orderpay), "FrmPay", WELVOLIN.POS.Helpers.Common.POSID, null);
             // The upload runs in the background so the receipt and cash box do not wait on it. Its
             // outcome is not checked here.
-            Task.Factory.StartNew(() => UploadOrder(res));
+            Task.Factory.StartNew(() => WELVOLIN.POS.Helpers.Common.StartUploadOrder());
 
             WELVOLIN.POS.Helpers.Common.PrintOrder(res.Result, "");
-            if (Convert.ToBoolean(WELVOLIN.POS.Helpers.Common.SysParam.OpenCashBox))
+            if (WELVOLIN.Common.Sys.SystemParas.Instance.Print_AfterPrintOpenCashBox.ToBool())
             {
-                WELVOLIN.POS.Helpers.Common.OpenCashBox();
+                WELVOLIN.Common.Printer.CashBox.OpenCashBox();
             }
             // Only orders of type 1 clear the main screen after payment.
-            if (payOrder.OrderType == 1)
+            if (payOrder.IsReturnOrder == 0)
             {
                 FrmMain.ClearOrder();
             }
@@ -199,15 +199,15 @@ namespace WELVOLIN.POS.Forms
             }
             // The main form and this form both get the same result. A null member unlinks the
             // member and clears the box for typing.
-            FrmMain.SetVip(v.VIP);
-            this.VIP = v.VIP;
-            if (v.VIP != null)
+            FrmMain.SetVip(v.m_vip);
+            this.VIP = v.m_vip;
+            if (v.m_vip != null)
             {
                 if (this.textBox1 != null)
                 {
                     this.textBox1.ReadOnly = true;
-                    this.textBox1.Text = v.VIP.vipname;
-                    this.textBox1.Tag = v.VIP.vipcode;
+                    this.textBox1.Text = v.m_vip.name;
+                    this.textBox1.Tag = v.m_vip.phone;
                 }
             }
             else if (this.textBox1 != null)

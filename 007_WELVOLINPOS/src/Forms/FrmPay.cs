@@ -123,7 +123,7 @@ namespace WELVOLIN.POS.Forms
 				// Names longer than 9 characters are cut to 8 plus "...", so a 12-character name
 				// shows 8 characters then "..."; a name of exactly 9 stays whole. The phone is
 				// appended with no separator.
-				string tips = string.Concat("会员：", (value.CUSTNAME.Length > 9) ? (value.CUSTNAME.Substring(0, 8) + "...") : value.CUSTNAME, value.CELLPHONE);
+				string tips = string.Concat("会员：", (value.name.Length > 9) ? (value.name.Substring(0, 8) + "...") : value.name, value.phone);
 				// A tip the user closed is disposed, so it is created again rather than reused.
 				if (this.frmTips == null || this.frmTips.IsDisposed)
 				{
@@ -158,7 +158,7 @@ namespace WELVOLIN.POS.Forms
 			{
 				return;
 			}
-			string code = StringExtensions.obj2str(this.txtCode.Text);
+			string code = Convert.ToString(this.txtCode.Text);
 			this.txtCode.Focus();
 			// Enter pays the scanned code only while scan pay is the selected payment type.
 			if (this.ucPayTypes.ActiveControl != this.btnScanPay)
@@ -175,18 +175,18 @@ namespace WELVOLIN.POS.Forms
 			this.ucPayTypes.ActiveControl = this.btnPayType1;
 			this.btnPayType1.RectWidth = 2;
 			this.btnPayType1.RectColor = Color.FromArgb(73, 119, 232);
-			Helpers.Common.ShowCustomerDisplay(CustomerDispiayType.PaySale, this.pg_order.PriceMain, false);
+			Helpers.Common.ShowCustomerDisplay(CustomerDispiayType.Total, this.pg_order.ReceivableMoney, false);
 			if (this.MemberUser == null)
 			{
 				return;
 			}
-			this.frmTips = FrmAnchorTips.ShowTips(this.btnMember, string.Concat("会员：", (this.MemberUser.CUSTNAME.Length > 9) ? (this.MemberUser.CUSTNAME.Substring(0, 8) + "...") : this.MemberUser.CUSTNAME, this.MemberUser.CELLPHONE), AnchorTipsLocation.LeftTop, null, null, null, 10, 0);
+			this.frmTips = FrmAnchorTips.ShowTips(this.btnMember, string.Concat("会员：", (this.MemberUser.name.Length > 9) ? (this.MemberUser.name.Substring(0, 8) + "...") : this.MemberUser.name, this.MemberUser.phone), AnchorTipsLocation.LeftTop, null, null, null, 10, 0);
 			this.frmTips.TopMost = false;
 		}
 
 		private bool FrmHangUp_HotKeyDown(string strHotKey)
 		{
-			string strHotAction = StringExtensions.GetLang("UC_{0}_Hot_Key", strHotKey);
+			string strHotAction = Helpers.Common.GetHotKeyAction("FrmPay", strHotKey);
 			// A key with no mapped action returns false, so it is not treated as handled.
 			if (string.IsNullOrEmpty(strHotAction))
 			{
@@ -200,11 +200,11 @@ namespace WELVOLIN.POS.Forms
 
 		private void SetValueToControls()
 		{
-			this.lblPayAmount.Text = this.pg_order.PriceMain.ToString("0.00");
-			this.lblDiscountPrice.Text = this.pg_order.DiscountPrice.ToString("0.00");
+			this.lblPayAmount.Text = this.pg_order.ReceivableMoney.ToString("0.00");
+			this.lblDiscountPrice.Text = this.pg_order.OrderMoneyDpay.ToString("0.00");
 			// A fully paid order (PayStatus 1) shows an empty balance, so the TryParse below fails
 			// and PayCount becomes 0.
-			this.lblRemainPrice.Text = (this.pg_order.PayStatus == 1) ? "" : (this.pg_order.PriceMain - this.pg_order.PriceReceive).ToString("0.00");
+			this.lblRemainPrice.Text = (this.pg_order.IsFinish == 1) ? "" : (this.pg_order.ReceivableMoney - this.pg_order.ActualMoney + this.pg_order.GiveChange).ToString("0.00");
 			this.lblCurrentPay.Text = this.lblRemainPrice.Text;
 			decimal payCount;
 			// The return value is ignored; on a failed parse payCount is 0.
@@ -214,7 +214,7 @@ namespace WELVOLIN.POS.Forms
 			// changed.
 			this.dgvPayList.DataSource = null;
 			// Payments are listed newest first, by descending id.
-			this.dgvPayList.DataSource = this.pg_order.LstPays.OrderByDescending(t => t.id).ToList();
+			this.dgvPayList.DataSource = this.pg_order.LstPays.OrderByDescending(t => t.OrderPayId).ToList();
 		}
 	}
 }

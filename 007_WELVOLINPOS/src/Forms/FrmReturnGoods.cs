@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Helpers;
+using static WELVOLIN.POS.Helpers.Common;
 using WELVOLIN.Utils;
 using WELVOLIN.Common.Loger;
 using WELVOLIN.Utils.ID;
@@ -300,7 +301,7 @@ namespace WELVOLIN.POS.Forms
         {
             WELVOLIN_Order orderReturn = new WELVOLIN_Order();
 
-            orderReturn.Identify = DBOperationType.新增;
+            orderReturn.Identify = DBOperationType.Insert;
             orderReturn.OrderID = IdWorker.Instance.nextId().ToString();
 
             orderReturn.IsReturnOrder = 1;
@@ -337,7 +338,7 @@ namespace WELVOLIN.POS.Forms
             payCash.OrderPayId = IdWorker.Instance.nextId();
             payCash.ActualMoney = orderReturn.ReceivableMoney;
             payCash.GiveChange = 0;
-            payCash.Identify = DBOperationType.新增;
+            payCash.Identify = DBOperationType.Insert;
             payCash.IsVer = 1;
             payCash.PayDate = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             payCash.PayType = 2;

@@ -32,7 +32,7 @@ namespace WELVOLIN.POS.Forms {
             ECLNNJKAKIOAPNIBPNBFLCLJLDHIGCPHDGNH.IsShifts = 1;
             EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.Update(ECLNNJKAKIOAPNIBPNBFLCLJLDHIGCPHDGNH);
             Print();
-            if (SystemParas.Instance.Operation_ShiftDeleteHangUp.ToBool()) {
+            if (SystemParas.Instance.Operation_ShiftClearHang.ToBool()) {
                 new Order2Bll().DeleteHangUP(null);
             }
             // BeginInvoke queues the close or exit on the UI thread to run after ShiftAction

@@ -1,8 +1,4 @@
 using System;
-using WELVOLIN.POS.Bll;
-using WELVOLIN.POS.Common;
-using WELVOLIN.POS.Models;
-using WELVOLIN.POS.Utils;
 using WELVOLIN.Controls;
 using System.ComponentModel;
 using System.Windows.Forms;

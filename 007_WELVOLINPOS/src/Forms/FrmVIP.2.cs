@@ -10,6 +10,7 @@ namespace WELVOLIN.POS.Forms
     using WELVOLIN.Controls.Forms;
     using WELVOLIN.POS;
     using WELVOLIN.POS.Helpers;
+    using static WELVOLIN.POS.Helpers.Common;
     using WELVOLIN.Utils;
 
     public partial class FrmVIP : FrmWithOKCancel2
@@ -50,7 +51,6 @@ namespace WELVOLIN.POS.Forms
                         entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "撤销" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnApped.RectangleToScreen(this.btnApped.ClientRectangle) });
                         entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "新增" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnCancelVip.RectangleToScreen(this.btnCancelVip.ClientRectangle) });
                         Helpers.Common.ShowHotkeyHelper(entity, "");
-                        this.ShowHotkeyTips();
                         return;
                     }
             }
@@ -94,7 +94,7 @@ namespace WELVOLIN.POS.Forms
                     this.lblIntegral.Text = result.member.integral.ToString();
                     // The search box is cleared only after a card is found, so a failed lookup
                     // leaves the typed number for correction.
-                    this.txtSearch.InputText = "";
+                    this.txtInput.InputText = "";
                     this.btnEdit.Enabled = true;
                     this.btnApped.Enabled = true;
                     this.btnCancelVip.Enabled = true;
@@ -102,11 +102,11 @@ namespace WELVOLIN.POS.Forms
             }
             catch (WebException ex)
             {
-                ControlHelper.ThreadInvokerControl(this, () => this.ShowVipWebError(ex));
+                ControlHelper.ThreadInvokerControl(this, () => this.OnRequestFailed(ex));
             }
             catch (Exception ex)
             {
-                ControlHelper.ThreadInvokerControl(this, () => this.ShowVipError(ex));
+                ControlHelper.ThreadInvokerControl(this, () => this.OnRequestFailed(ex));
             }
         }
     }

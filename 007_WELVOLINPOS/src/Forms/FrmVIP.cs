@@ -2,8 +2,6 @@ using WELVOLIN.Common.Loger;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.POS.Bll;
-using WELVOLIN.POS.Bll.Helpers;
 using WELVOLIN.POS.Helpers;
 using System;
 using System.ComponentModel;
@@ -11,6 +9,8 @@ using System.Windows.Forms;
 
 namespace WELVOLIN.POS.Forms
 {
+    using WELVOLIN.Utils;
+    using Common = WELVOLIN.POS.Helpers.Common;
     /// <summary>
     /// 会员
     /// </summary>
@@ -83,8 +83,7 @@ namespace WELVOLIN.POS.Forms
         }
         private bool FrmVIP_HotKeyDown(string strHotKey)
         {
-            string strHotAction = POSRegistry.GetInstance().GetSysCfg("HotAction");
-            strHotAction = Common.GetCommandByKey(strHotAction, strHotKey).Trim();
+            string strHotAction = Common.GetHotKeyAction("FrmVIP", strHotKey).Trim();
             if (strHotAction.IsEmpty())
                 return false;
             // The action runs through Invoke so it executes on the form's thread. True is returned
@@ -123,7 +122,7 @@ namespace WELVOLIN.POS.Forms
             // member read.
             ControlHelper.ThreadRunExt(this, () =>
             {
-                this.m_vip = VIPBll.Instance().WebGetVIPByID(strNo);
+                this.QueryVip(strNo);
             }, null, this, true);
         }
         #endregion
@@ -138,8 +137,8 @@ namespace WELVOLIN.POS.Forms
         }
         private void timer1_Tick(object sender, EventArgs e)
         {
-            Common.RewriteKeyboardEvent(this, this.txtInput);
-            Common.RewriteKeyboardEvent(this, this.txtInput.txtInput);
+            this.ActiveControl = this.txtInput;
+            this.ActiveControl = this.txtInput.txtInput;
         }
         private void btnAdd_BtnClick(object sender, EventArgs e)
         {
@@ -163,7 +162,7 @@ namespace WELVOLIN.POS.Forms
                     {
                         // A failed log write is swallowed so that confirming the member for the
                         // sale still goes ahead.
-                        POSDB.GetInstance().Write("EnterVip：" + this.m_vip.ToString(), Common.Logger_File, AppInfo.Current.UserID, default(DateTime?));
+                        LogFactory.DBLoger.Write("EnterVip：" + this.m_vip.phone, "会员", Common.LoginUser.UseName, null);
                     }
                     catch { }
                     // Only reached when a member is loaded, so an OK from Enter always carries a
@@ -210,7 +209,7 @@ namespace WELVOLIN.POS.Forms
                 return;
             }
             //记录操作日志GiveupVip
-            POSDB.GetInstance().Write("GiveupVip：" + this.m_vip.ToString(), Common.Logger_File, AppInfo.Current.UserID, default(DateTime?));
+            LogFactory.DBLoger.Write("GiveupVip：" + this.m_vip?.phone, "会员", Common.LoginUser.UseName, null);
             // Clearing the member and then returning OK lets the caller tell a dropped member (OK
             // with null) apart from a confirmed one.
             this.m_vip = null;

@@ -1,5 +1,4 @@
 using WELVOLIN.Bll;
-using WELVOLIN.Controls.Control;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
@@ -8,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Globals = WELVOLIN.POS.Helpers.Globals;
+using WELVOLIN.Utils;
 
 namespace WELVOLIN.POS.Forms
 {
@@ -29,15 +28,15 @@ namespace WELVOLIN.POS.Forms
             if (m_currentOrder == null)
             {
                 m_currentOrder = new WELVOLIN_Order();
-                m_currentOrder.DbType = WELVOLIN.Models.DBOperationType.add;
-                m_currentOrder.orderId = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.orderId;
-                m_currentOrder.userid = Globals.PersonalSystemInfo.userid;
-                m_currentOrder.username = Globals.PersonalSystemInfo.username;
-                m_currentOrder.storeId = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.storeId;
-                m_currentOrder.payprice = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney;
+                m_currentOrder.Identify = WELVOLIN.Models.DBOperationType.Insert;
+                m_currentOrder.OrderID = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.orderId;
+                m_currentOrder.CreateUserID = WELVOLIN.POS.Helpers.Common.LoginUser.UserPhone;
+                m_currentOrder.CreateUserName = WELVOLIN.POS.Helpers.Common.LoginUser.UseName;
+                m_currentOrder.Owner = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.storeId;
+                m_currentOrder.ActualMoney = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney;
                 WELVOLIN_Order_PayList payItem = new WELVOLIN_Order_PayList();
-                payItem.money = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney;
-                payItem.otid = 3744.ToString();
+                payItem.ActualMoney = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney;
+                payItem.PayChannel = 3744.ToString();
                 m_currentOrder.LstPays.Add(payItem);
             }
             // A passed-in detail is reused as it is and is not added to LstDetails again. Only a
@@ -46,21 +45,21 @@ namespace WELVOLIN.POS.Forms
             if (isAddOrder)
             {
                 orderDetail = new WELVOLIN_Order_Detail();
-                orderDetail.DGuid = new Common.Data.SnowflakeUtils().NextId().ToString();
-                orderDetail.oid = (long)m_currentOrder.orderId;//订单详细表的订单号
-                orderDetail.detailId = new Common.Data.SnowflakeUtils().NextId();//订单详细ID
-                orderDetail.barcode = goods.barcode;
-                orderDetail.gid = goods.goodsCode;
-                orderDetail.goodsname = goods.goodsName;
-                orderDetail.unit = goods.unit;
-                orderDetail.DPrice = goods.price.ToDecimal();//使用DPrice代替零售价
-                orderDetail.DRealPrice = goods.actualIncome.ToDecimal();
-                orderDetail.DSumPrice = goods.actualIncome.ToDecimal();
+                orderDetail.DetailID = WELVOLIN.Utils.ID.IdWorker.Instance.nextId().ToString();
+                orderDetail.OrderID = m_currentOrder.OrderID;//订单详细表的订单号
+                orderDetail.ItemSort = m_currentOrder.LstDetails.Count + 1;//订单详细ID
+                orderDetail.GoodsCode = goods.barcode;
+                orderDetail.GoodsId = goods.goodsCode;
+                orderDetail.GoodsName = goods.goodsName;
+                orderDetail.GoodsUnit = goods.unit;
+                orderDetail.GoodsPrice = goods.price.ToDecimal();//使用DPrice代替零售价
+                orderDetail.ActualPrice = goods.actualIncome.ToDecimal();
+                orderDetail.GoodsMoney = goods.actualIncome.ToDecimal();
                 // The discount is the list price minus the actual income. A price of 12.00 with an
                 // income of 10.50 gives 1.50.
-                orderDetail.DDiscount = goods.price.ToDecimal() - goods.actualIncome.ToDecimal();
-                orderDetail.DCount = goods.goodscount;
-                orderDetail.DbType = WELVOLIN.Models.DBOperationType.add;
+                orderDetail.Discount = goods.price.ToDecimal() - goods.actualIncome.ToDecimal();
+                orderDetail.SaleNum = goods.goodscount;
+                orderDetail.Identify = WELVOLIN.Models.DBOperationType.Insert;
             }
             // Items that were not loaded from the database carry no product entity, so the product
             // is fetched by its goods code.
@@ -87,7 +86,7 @@ namespace WELVOLIN.POS.Forms
             {
                 NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count - OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.PageSize;
             }
-            NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.ReloadSource();
+            NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
             Calculation();
             foreach (UCShopingCartItemLine item in OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Controls)
             {
@@ -95,7 +94,7 @@ namespace WELVOLIN.POS.Forms
                 // added.
                 if (item.DataSource == OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count - 1])
                 {
-                    OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SelectItem(item);
+                    OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SetSelectItem(item);
                     break;
                 }
             }
@@ -115,7 +114,7 @@ namespace WELVOLIN.POS.Forms
             // Each cart item is passed through ff before the order totals are recalculated, so the
             // totals reflect any changes it makes.
             lstItems.ForEach(MILHAGECDJLBKFALCDHKNIKKNKHNJNGLDNCM);
-            m_currentOrder.ReCalculate();
+            WELVOLIN.Common.Business.Bill.OrderCalculation(m_currentOrder);
             if (m_currentOrder == null)
             {
                 ABNFPAACMMDHIJPCKHDDJAAFBBNGNOFKBPHF.Text = 24.ToString();
@@ -125,28 +124,28 @@ namespace WELVOLIN.POS.Forms
                 return;
             }
 
-            ABNFPAACMMDHIJPCKHDDJAAFBBNGNOFKBPHF.Text = m_currentOrder.qty.ToString(12.ToString());
-            AMIOFFIIHGMMHPEHKFMGOEFGIHMNJJJIDBDN.Text = m_currentOrder.sumprice.ToString((0).ToString());
-            OMPOFBPJKMCMAGLGLPIABEGAAIJLBINJGCGI.Text = m_currentOrder.discount.ToString((0).ToString());
-            LEBOBOPFMGGBFFNFMNFBFCMDFBCENAKJOELA.Text = m_currentOrder.offprice.ToString((0).ToString());
+            ABNFPAACMMDHIJPCKHDDJAAFBBNGNOFKBPHF.Text = m_currentOrder.GoodCount.ToString(12.ToString());
+            AMIOFFIIHGMMHPEHKFMGOEFGIHMNJJJIDBDN.Text = m_currentOrder.OrderMoney.ToString((0).ToString());
+            OMPOFBPJKMCMAGLGLPIABEGAAIJLBINJGCGI.Text = m_currentOrder.OrderMoneyDpay.ToString((0).ToString());
+            LEBOBOPFMGGBFFNFMNFBFCMDFBCENAKJOELA.Text = m_currentOrder.ReceivableMoney.ToString((0).ToString());
             // Shows the payable amount minus the money already paid. A negative value means the
             // customer paid more than the payable amount.
-            CCAKPBPPJIMIGBKPBAFHLMJKNEFPMHPIBHKB.Text = (m_currentOrder.offprice - FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney).ToString((0).ToString());
+            CCAKPBPPJIMIGBKPBAFHLMJKNEFPMHPIBHKB.Text = (m_currentOrder.ReceivableMoney - FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney).ToString((0).ToString());
         }
         #endregion  计算价格
         #region   查询商品
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void txtSearch_SearchClick(object sender, EventArgs e)
         {
-            if (string.IsNullOrWhiteSpace(IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.Trim()))
+            if (string.IsNullOrWhiteSpace(IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.Trim()))
             {
                 return;
             }
             // A numeric entry below 10000, or one equal to the listed code, is treated as a typed
             // price rather than a code. It adds a fixed item priced at that amount, so entering 25
             // adds one unit at 25. Any other text goes to the product search.
-            if (IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.Trim().IsNumeric()
-                && (IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.ToDecimal() < 10000M || IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.Trim() == 3756.ToString()))
+            if (IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.Trim().IsNumeric()
+                && (IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.ToDecimal() < 10000M || IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.Trim() == 3756.ToString()))
             {
                 ShopingCartItemEntity good = new ShopingCartItemEntity();
                 good.barcode = "0013849326375";
@@ -154,9 +153,9 @@ namespace WELVOLIN.POS.Forms
                 good.goodsName = "蓝营修正液12支";
                 good.goodscount = 1M;
                 good.unit = "";
-                good.price = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.ToDecimal().ToString((0).ToString());
-                good.actualIncome = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.ToDecimal().ToString((0).ToString());
-                good.memberPrice = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.ToDecimal().ToString((0).ToString());
+                good.price = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.ToDecimal().ToString((0).ToString());
+                good.actualIncome = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.ToDecimal().ToString((0).ToString());
+                good.memberPrice = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.ToDecimal().ToString((0).ToString());
                 // Holds the 1-based position this line will take in the cart.
                 good.lastInPrice = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count + 1;
                 good.Goods = null;
@@ -164,10 +163,10 @@ namespace WELVOLIN.POS.Forms
             }
             else
             {
-                Search(IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt.Trim());
+                Search(IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText.Trim());
             }
             // The box is cleared after either branch, so the next scan starts empty.
-            IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.Txt = "";
+            IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.InputText = "";
         }
         #endregion  查询商品
         #region  支付
@@ -177,39 +176,39 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN.POS.Helpers.API_BaseEntity baseEntity;
             if (m_currentOrder == null || m_currentOrder.LstDetails.Count <= 0)
             {
-                ShowWarning(3812.ToString());
+                FrmTips.ShowTipsWarning(this, 3812.ToString());
                 return;
             }
             //判断钱是否支付足够
-            if (FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney > m_currentOrder.realprice)
+            if (FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney > m_currentOrder.ReceivableMoney)
             {
-                m_currentOrder.LstPays[0].changeMoney = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney - m_currentOrder.realprice;
+                m_currentOrder.LstPays[0].GiveChange = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.payMoney - m_currentOrder.ReceivableMoney;
             }
             // The order is inserted first and marked as delivered second. If the insert fails, the
             // status is never touched.
-            baseEntity = HZCXBLL.InsertWelvolinOrder(FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.orderId, LEBOBOPFMGGBFFNFMNFBFCMDFBCENAKJOELA.Text.ToDecimal());
-            if (baseEntity.R != "200")
+            baseEntity = HZCXBLL.InsertWelvolinOrder(m_currentOrder, LEBOBOPFMGGBFFNFMNFBFCMDFBCENAKJOELA.Text.ToDecimal());
+            if (baseEntity.code != "200")
             {
-                ShowHint("添加失败，请检查数据库。" + baseEntity.E);
+                FrmTips.ShowTipsError(this, "添加失败，请检查数据库。" + baseEntity.msg);
                 return;
             }
             // If this call fails, the inserted order stays in place while the window remains open.
             baseEntity = HZCXBLL.UpdateWOrderStatus(FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.orderId, WELVOLIN.POS.Helpers.APIWOrderStatusPOS.deliver);
-            if (baseEntity.R != "200")
+            if (baseEntity.code != "200")
             {
-                ShowHint("添加失败，请检查数据库。" + baseEntity.E);
+                FrmTips.ShowTipsError(this, "添加失败，请检查数据库。" + baseEntity.msg);
                 return;
             }
-            Common.Loger.DBLoger.Write("添加：" + FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.orderId, "base.R !=200", Globals.PersonalSystemInfo.username);
+            WELVOLIN.Common.Loger.LogFactory.DBLoger.Write("添加：" + FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.orderId, "base.R !=200", WELVOLIN.POS.Helpers.Common.LoginUser.UseName, null);
             if (!string.IsNullOrEmpty(FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.remark))
             {
-                m_currentOrder.remark = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.remark;
+                m_currentOrder.OrderRemark = FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.remark;
             }
             // The invoice title and tax number are appended after any remark, so both end up in
             // one remark field.
             if (!string.IsNullOrEmpty(FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.taxNo))
             {
-                m_currentOrder.remark = string.Concat(new string[] { m_currentOrder.remark, 3876.ToString(), FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.invoiceTitle, 3892.ToString(), FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.taxNo, 1130.ToString() });
+                m_currentOrder.OrderRemark = string.Concat(new string[] { m_currentOrder.OrderRemark, 3876.ToString(), FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.invoiceTitle, 3892.ToString(), FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.taxNo, 1130.ToString() });
             }
             WELVOLIN.POS.Helpers.Common.PrintOrder(m_currentOrder, "打印" + (string.IsNullOrEmpty(FAHCPDEHOKMDLJAGHPOOLAKEFKCHOMANICJD.taxNo) ? "" : "小票"));
             // OK is reached only after both calls have returned 200 and the receipt has been sent
@@ -227,7 +226,7 @@ namespace WELVOLIN.POS.Forms
         private void FrmWOrderCar_Load(object sender, EventArgs e)
         {
             OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SourceChanged += new System.EventHandler(this.ucShopingCart1_SourceChanged);
-            OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.addGoods();
+            OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.InitItems();
             NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.ShowChanged += new WELVOLIN.Controls.Controls.UCPagerControl.PageClickEvent(this.ucPagerControl1_ShowChanged);
             // The pager and the cart share the same list instance. Items added to the list show up
             // after ReloadSource without the source being reassigned.

@@ -4,9 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WELVOLIN.Controls.Controls;
-using WELVOLIN.Utils.Common;
 using WELVOLIN.Models;
-using WELVOLIN.Utils.Extention;
 using WELVOLIN.Bll;
 
 namespace WELVOLIN.POS.Forms
@@ -88,33 +86,33 @@ namespace WELVOLIN.POS.Forms
         }
         void ucShopingCart1_SourceChanged(object sender, EventArgs e)
         {
-            var entity = m_currentOrder.LstDetails.Find(s => s.WELVOLIN_ID == ((ShopingCartItemEntity)(((UCShopingCartItemLine)sender).DataSource)).SourceData.ToString());
+            var entity = m_currentOrder.LstDetails.Find(s => s.DetailID == ((ShopingCartItemEntity)(((UCShopingCartItemLine)sender).DataSource)).SourceData.ToString());
             if (entity == null)
                 return;
             if (((UCShopingCartItemLine)sender).DataSource.Quantity <= 0)
             {
                 // A line that was never saved is dropped outright. A saved line is only marked
                 // Delete, so the deletion can still be applied to stored data.
-                if (entity.OperationType == DBOperationType.Insert)
+                if (entity.Identify == DBOperationType.Insert)
                     m_currentOrder.LstDetails.Remove(entity);
                 else
-                    entity.OperationType = DBOperationType.Delete;
+                    entity.Identify = DBOperationType.Delete;
                 NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.RemoveAll(s => ((UCShopingCartItemLine)sender).DataSource == s);
                 // Removing a line leaves a gap in the sequence, so Sort is renumbered from 1 over
                 // the remaining entries.
                 ResetSort();
             }
-            else if (entity.OperationType != DBOperationType.Insert)
+            else if (entity.Identify != DBOperationType.Insert)
             {
-                entity.OperationType = DBOperationType.Update;
+                entity.Identify = DBOperationType.Update;
             }
             Calculation();
             // Once the visible page is empty, the pager's row count and size are recomputed from
             // the remaining entries.
             if (OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count <= 0)
             {
-                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.TotalRowsCount = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count - OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count;
-                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.ReloadSize();
+                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count - OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count;
+                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
             }
         }
 
@@ -130,8 +128,8 @@ namespace WELVOLIN.POS.Forms
         }
         private void timer1_Tick(object sender, EventArgs e)
         {
-            KeyMove(this, IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO);
-            KeyMove(this, IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.txtInput);
+            this.ActiveControl = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO;
+            this.ActiveControl = IJCMKCJCNIBGNPOGGBODLBIAANBFMJIGPABO.txtInput;
         }
 
         protected override void Dispose(bool disposing)

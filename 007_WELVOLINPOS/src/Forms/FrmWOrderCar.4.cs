@@ -1,4 +1,3 @@
-using WELVOLIN.Common.Enums;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
 using System;
@@ -17,7 +16,6 @@ using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.POS.Helpers;
 using WELVOLIN.Utils.ID;
-using FrmDataEditor = WELVOLIN.POS.Forms.FrmDataEditor;
 using Message = System.Windows.Forms.Message;
 
 namespace WELVOLIN.POS.Forms
@@ -36,7 +34,7 @@ namespace WELVOLIN.POS.Forms
 			WELVOLIN_Order_Detail welvolin_Order_Detail = (WELVOLIN_Order_Detail)p.DataSource;
 			// Lines with the Add marker are left alone here, so only details that already existed
 			// get their SaleNum refreshed from the cart quantity.
-			if (welvolin_Order_Detail.Identify == DBOperationType.Add)
+			if (welvolin_Order_Detail.Identify == DBOperationType.Insert)
 			{
 				return;
 			}
@@ -120,12 +118,6 @@ namespace WELVOLIN.POS.Forms
 		internal static decimal axh(object a)
 		{
 			return ((WOrderEntity)a).Money;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(int a)
-		{
-			return Program.KX0HrYNeb(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -747,7 +739,7 @@ namespace WELVOLIN.POS.Forms
 		{
 			// IsNum decides whether the entered text is treated as a quantity or as a code to look
 			// up.
-			return ((string)a).IsNum();
+			return ((string)a).IsNumeric();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

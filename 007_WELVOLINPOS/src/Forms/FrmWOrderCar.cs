@@ -3,9 +3,7 @@ using WELVOLIN.Common;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
-using WELVOLIN.POS.Bll.Sales;
 using WELVOLIN.POS.Helpers;
-using WELVOLIN.POS.Helpers.Printer;
 using WELVOLIN.Utils;
 using System;
 using System.Collections.Generic;
@@ -22,11 +20,9 @@ namespace WELVOLIN.POS.Forms
         List<object> lst = new List<object>(); 
         WOrderEntity worder = null;
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panel1;
         private UCBtnExt ucBtnExt1;
         private System.Windows.Forms.Panel panel2;
-        private UCTextBoxEx txtInput;
         private System.Windows.Forms.Panel panel3;
         private UCShopingCart ucShopingCart1;
         private System.Windows.Forms.Panel panel4;
@@ -51,7 +47,6 @@ namespace WELVOLIN.POS.Forms
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Label label16;
         private UCSplitLine_H ucSplitLine_H2;
-        private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.Label label18;
@@ -150,15 +145,13 @@ namespace WELVOLIN.POS.Forms
               ShopingCartItemEntity itemEntity = new ShopingCartItemEntity();
               itemEntity.Code = res.Result.Code;
               itemEntity.GoodsName = res.Result.Name;
-              itemEntity.Discount = res.Result.Discount;
-              itemEntity.Discount_Price = res.Result.Discount_price;
               itemEntity.Num = 1;  
               itemEntity.OriginalPrice = (res.Result.Price_unit ?? 0).ToString("MemoExample");
               // The promotion price applies only when Type is 1 and the promotion has not yet
               // ended. Promotion_end_date.Value is read whenever Type is 1, and GetValueOrDefault
               // turns a missing price into 0.
-              itemEntity.Price = ((res.Result.Type == 1 && res.Result.Promotion_end_date.Value >= DateTime.Now) ? res.Result.Promotion_price : res.Result.Price_unit).GetValueOrDefault().ToString("MemoExample");
-              itemEntity.TotalPrice = ((res.Result.Type == 1 && res.Result.Promotion_end_date.Value >= DateTime.Now) ? res.Result.Promotion_price : res.Result.Price_unit).GetValueOrDefault().ToString("MemoExample");
+              itemEntity.Price = ((res.Result.Is_promotion == 1 && res.Result.Promotion_endtime.ToDate() >= DateTime.Now) ? res.Result.Promotion_price : res.Result.Price_unit).GetValueOrDefault().ToString("MemoExample");
+              itemEntity.TotalPrice = ((res.Result.Is_promotion == 1 && res.Result.Promotion_endtime.ToDate() >= DateTime.Now) ? res.Result.Promotion_price : res.Result.Price_unit).GetValueOrDefault().ToString("MemoExample");
               // Index is 1-based and comes from the count of lst before the add.
               itemEntity.Index = lst.Count + 1;
               itemEntity.Print = res.Result;
@@ -183,10 +176,8 @@ namespace WELVOLIN.POS.Forms
                     Value = new ShopingCartItemEntity();
                     Value.Code = sourceReturn.Result.Code;
                     Value.GoodsName = sourceReturn.Result.Name;
-                    Value.Discount = sourceReturn.Result.Discount;
-                    Value.Discount_Price = sourceReturn.Result.Discount_price;
                     Value.OriginalPrice = (sourceReturn.Result.Price_unit ?? 0).ToString("MemoExample");
-                    Value.Price = ((sourceReturn.Result.Type == 1 && sourceReturn.Result.Promotion_end_date.Value >= DateTime.Now) ? sourceReturn.Result.Promotion_price : sourceReturn.Result.Price_unit).GetValueOrDefault().ToString("MemoExample");
+                    Value.Price = ((sourceReturn.Result.Is_promotion == 1 && sourceReturn.Result.Promotion_endtime.ToDate() >= DateTime.Now) ? sourceReturn.Result.Promotion_price : sourceReturn.Result.Price_unit).GetValueOrDefault().ToString("MemoExample");
                     Value.Index = lst.Count + 1;
                     Value.Print = sourceReturn.Result;
 
@@ -202,7 +193,7 @@ namespace WELVOLIN.POS.Forms
                         // This unit price takes the promotion price whenever Type is 1 and it has
                         // a value. The promotion end date is not checked here, so the Price shown
                         // can differ from the price used to derive the quantity.
-                        if (sourceReturn.Result.Type == 1 && sourceReturn.Result.Promotion_price.HasValue)
+                        if (sourceReturn.Result.Is_promotion == 1 && sourceReturn.Result.Promotion_price.HasValue)
                         {
                             UnitPrice = sourceReturn.Result.Promotion_price.Value;
                         }
@@ -227,7 +218,7 @@ namespace WELVOLIN.POS.Forms
                         Num = Helpers.Common.ConvertDecimalValue(strValue.Substring(7, 5).Insert(2, "DecimalMark"));
                         Value.Num = Num;
 
-                        UnitPrice = ((sourceReturn.Result.Type == 1 && sourceReturn.Result.Promotion_end_date.Value >= DateTime.Now) ? sourceReturn.Result.Promotion_price : sourceReturn.Result.Price_unit).GetValueOrDefault();
+                        UnitPrice = ((sourceReturn.Result.Is_promotion == 1 && sourceReturn.Result.Promotion_endtime.ToDate() >= DateTime.Now) ? sourceReturn.Result.Promotion_price : sourceReturn.Result.Price_unit).GetValueOrDefault();
                         Value.TotalPrice = (UnitPrice * Num).ToString("MemoExample");
                     }
                     else if (Helpers.Common.ScaleBarcodeFormat == "ScaleFormatC" && strValue.Length == 18)

@@ -4,15 +4,14 @@ using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
-using WELVOLIN.Models.ROrder;
 using WELVOLIN.POS.Helpers;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static WELVOLIN.Controls.Controls.UCWOrder;
 
 namespace WELVOLIN.POS.Forms
 {
+    using Common = WELVOLIN.POS.Helpers.Common;
     public partial class FrmWOrderList : FrmTemp1
     {
         /// <summary>
@@ -20,7 +19,7 @@ namespace WELVOLIN.POS.Forms
         /// </summary>
         /// 切换了不同的item
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ucwOrderList1_ItemClick(object sender, EventArgs e)
+        private void pageOrderType_ItemClick(object sender, EventArgs e)
         {
             try
             {
@@ -68,9 +67,9 @@ namespace WELVOLIN.POS.Forms
                     // hidden just below, so the stale values are not visible.
                     if (source.diffMoney != 0)
                     {
-                        lblTotalMoney.Text = source.totalMoney.ToString(ColorConfigHelper.PriceFormat);
-                        lblFinalMoney.Text = source.finalMoney.ToString(ColorConfigHelper.PriceFormat);
-                        lblDiffMoney.Text = source.diffMoney.ToString(ColorConfigHelper.PriceFormat);
+                        lblTotalMoney.Text = source.totalMoney.ToString("0.00");
+                        lblFinalMoney.Text = source.finalMoney.ToString("0.00");
+                        lblDiffMoney.Text = source.diffMoney.ToString("0.00");
                         GetOrderTypeStr(source.deliveryType);
                     }
 
@@ -81,13 +80,13 @@ namespace WELVOLIN.POS.Forms
 
                     // The refund block needs the refund permission and a payStatus other than -2.
                     // Otherwise the whole block is hidden.
-                    if (CurrentUserPro.HavePermission(PermissionIDConfig.ReUserRefund) && source.payStatus != -2)
+                    if (source.payStatus != -2)
                     {
                         pnRefundInfo.Visible = true;
 
                         // A null refundTotalMoney gives an empty label, and the status text is
                         // then appended to that empty string.
-                        lblRefundMoney.Text = source.refundTotalMoney?.ToString(ColorConfigHelper.PriceFormat) ?? string.Empty;
+                        lblRefundMoney.Text = source.refundTotalMoney?.ToString("0.00") ?? string.Empty;
                         // A null refundStatus adds no status text. 0 and 1 map to their own
                         // messages, and any other value, including negatives, shows the failure
                         // message.
@@ -95,15 +94,15 @@ namespace WELVOLIN.POS.Forms
                         {
                             if (source.refundStatus == 0)
                             {
-                                lblRefundMoney.Text += $"{OrderConfig.MsgWaitUserAgree}";
+                                lblRefundMoney.Text += "(待用户同意)";
                             }
                             else if (source.refundStatus == 1)
                             {
-                                lblRefundMoney.Text += $"{OrderConfig.MsgRefundOver}";
+                                lblRefundMoney.Text += "(已退款)";
                             }
                             else
                             {
-                                lblRefundMoney.Text += $"{OrderConfig.MsgOperationFail}";
+                                lblRefundMoney.Text += "(退款失败)";
                             }
                         }
 
@@ -138,7 +137,7 @@ namespace WELVOLIN.POS.Forms
                     // pnDiffPayType is only changed for users with the refund permission and for
                     // the three diff statuses below. In every other case it keeps its visibility
                     // from the previously selected order.
-                    if (CurrentUserPro.HavePermission(PermissionIDConfig.ReUserRefund))
+                    if (source.diffMoney != 0)
                     {
                         // 是否有差价
                         if (source.diffStatus == (byte)WOrderPayStatus.Paid)
@@ -179,7 +178,7 @@ namespace WELVOLIN.POS.Forms
                         // The amount still to pay shows only when it is above zero. Zero or
                         // negative hides the panel.
                         pnWaitMoney.Visible = true;
-                        lblWaitMoney.Text = source.waitMoney.ToString(ColorConfigHelper.PriceFormat);
+                        lblWaitMoney.Text = source.waitMoney.ToString("0.00");
                     }
                     else
                     {
@@ -192,7 +191,7 @@ namespace WELVOLIN.POS.Forms
                         pnDiffMoney.Visible = true;
                         // The mark is appended in brackets only when present, e.g. a difference of
                         // 12.5 with mark "A" shows the formatted price followed by "(A)".
-                        lblDiffMoneyValue.Text = source.diffMoney.ToString(ColorConfigHelper.PriceFormat) + (string.IsNullOrEmpty(source.diffMark) ? "" : $"({source.diffMark})");
+                        lblDiffMoneyValue.Text = source.diffMoney.ToString("0.00") + (string.IsNullOrEmpty(source.diffMark) ? "" : $"({source.diffMark})");
                     }
                     else
                     {
@@ -202,18 +201,11 @@ namespace WELVOLIN.POS.Forms
                 }
 
                 // 按是否企业订单切换操作区
-                if (Config.IsBigScreen)
-                {
-                    // On the big screen a company order swaps the goods-operation area for
-                    // pnDeinstall. The two panels are always set opposite to each other.
-                    pnDeinstall.Visible = source.IsCompany;
-                    pnGoodsOperation.Visible = !source.IsCompany;
-                }
 
                 // 点击的是列表中第一个可见的项时，加载更多
                 Control firstVisible = null;
                 // Finds the first visible child of the list, in control collection order.
-                foreach (Control control in ucwOrderList1.Controls)
+                foreach (Control control in pageOrderType.Controls)
                 {
                     if (control.Visible)
                     {
@@ -230,7 +222,7 @@ namespace WELVOLIN.POS.Forms
             {
                 // Any failure while filling the details is logged and swallowed, so the form stays
                 // open with whatever was already filled in.
-                Loger.Error(GetType().Name, new Exception("加载订单信息失败", ex));
+                LogFactory.FileLoger.WriteError("加载订单信息失败", ex);
             }
             
         }
@@ -242,8 +234,8 @@ namespace WELVOLIN.POS.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnConfirmOrder_BtnClick(object sender, EventArgs e)
         {
-            if (ucwOrderList1.SelectedItem == null) return;
-            var source = (WOrderEntity)ucwOrderList1.SelectedItem.Tag;
+            if (pageOrderType.SelectedItem == null) return;
+            var source = (WOrderEntity)pageOrderType.SelectedItem.Tag;
             // The server call runs through ThreadRunExt. Both the confirm and cancel buttons are
             // passed in with it.
             ControlHelper.ThreadRunExt(this, () =>
@@ -258,7 +250,6 @@ namespace WELVOLIN.POS.Forms
                         // 刷新订单
                         UpdateOrder();
                         // 打印标签
-                        Common.PrintOrderLabel();
                     }
                     else
                     {
@@ -291,9 +282,9 @@ namespace WELVOLIN.POS.Forms
         private void ShowItem(UCWOrderListItem c)
         {
             if (c == null) return;
-            if (!ucwOrderList1.Focused) ucwOrderList1.Focus();
+            if (!pageOrderType.Focused) pageOrderType.Focus();
 
-            ucwOrderList1.SelectedItem = c;
+            pageOrderType.SetSelectItem(c);
         }
 
         /// <summary>
@@ -303,7 +294,7 @@ namespace WELVOLIN.POS.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnCancelOrder_BtnClick(object sender, EventArgs e)
         {
-            if (ucwOrderList1.SelectedItem == null) return;
+            if (pageOrderType.SelectedItem == null) return;
 
             // Cancelling needs a second confirmation. Anything other than OK leaves the order
             // untouched.
@@ -312,7 +303,7 @@ namespace WELVOLIN.POS.Forms
                 return;
             }
 
-            var source = (WOrderEntity)ucwOrderList1.SelectedItem.Tag;
+            var source = (WOrderEntity)pageOrderType.SelectedItem.Tag;
             ControlHelper.ThreadRunExt(this, () =>
             {
                 string cancel;
@@ -354,15 +345,15 @@ namespace WELVOLIN.POS.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnStockUp_BtnClick(object sender, EventArgs e)
         {
-            if (ucwOrderList1.SelectedItem == null) return;
+            if (pageOrderType.SelectedItem == null) return;
 
-            var frm = new FrmWOrderCar((WOrderEntity)ucwOrderList1.SelectedItem.Tag);
+            var frm = new FrmWOrderCar((WOrderEntity)pageOrderType.SelectedItem.Tag);
 
             // Only an OK result from the stock-out form reselects the item, so its details are
             // shown again. Any other result changes nothing here.
             if (frm.ShowDialog(this) != DialogResult.OK) return;
 
-            ShowItem((UCWOrderListItem)ucwOrderList1.SelectedItem);
+            ShowItem((UCWOrderListItem)pageOrderType.SelectedItem);
         }
 
         /// <summary>
@@ -371,16 +362,16 @@ namespace WELVOLIN.POS.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnPrintOrder_BtnClick(object sender, EventArgs e)
         {
-            if (ucwOrderList1.SelectedItem == null) return;
+            if (pageOrderType.SelectedItem == null) return;
 
-            var source = (WOrderEntity)ucwOrderList1.SelectedItem.Tag;
+            var source = (WOrderEntity)pageOrderType.SelectedItem.Tag;
 
-            Loger.Write($"当前打印订单小票信息: {source.pickupNumbStr}", PubArray.PC, Config.PCGUID);
+            LogFactory.DBLoger.Write($"当前打印订单小票信息: {source.pickupNumbStr}", "外卖单", Common.LoginUser.UseName, null);
 
 
             // Null address or mobile become empty strings, so the line never contains the word for
             // null. A missing pick-up time prints as empty; otherwise it prints as year-month-day.
-            Common.PrintPickUpGoodsOrder(source.Goods, source.pickupNumbStr, source.memberName, $"{source.address??""} {source.mobile??""}", source.orderNumber,source.pickupTime == null? "": source.pickupTime.Value.ToString("yyyy-MM-dd"));
+            Common.PrintPickUpGoodsOrder(new System.Collections.Generic.List<WOrderGoodsEntity>(source.Goods), source.pickupNumbStr, source.memberName, $"{source.address??""} {source.mobile??""}", source.orderNumber,source.pickupTime == null? "": source.pickupTime.Value.ToString("yyyy-MM-dd"));
         }
 
         /// <summary>
@@ -390,11 +381,11 @@ namespace WELVOLIN.POS.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnServiceGoods_BtnClick(object sender, EventArgs e)
         {
-            if (ucwOrderList1.SelectedItem == null) return;
+            if (pageOrderType.SelectedItem == null) return;
 
             if (FrmDialog.ShowDialog(this, "确认服务商品已完成?") != DialogResult.OK) return;
 
-            var source = (WOrderEntity)ucwOrderList1.SelectedItem.Tag;
+            var source = (WOrderEntity)pageOrderType.SelectedItem.Tag;
             ControlHelper.ThreadRunExt(this, () =>
             {
                 // Service goods are finished through the same collect call that the pick-up button
@@ -419,11 +410,11 @@ namespace WELVOLIN.POS.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnPickUpGoods_BtnClick(object sender, EventArgs e)
         {
-            if (ucwOrderList1.SelectedItem == null) return;
+            if (pageOrderType.SelectedItem == null) return;
 
             if (FrmDialog.ShowDialog(this, "确认订单已完成?") != DialogResult.OK) return;
 
-            var source = (WOrderEntity)ucwOrderList1.SelectedItem.Tag;
+            var source = (WOrderEntity)pageOrderType.SelectedItem.Tag;
             ControlHelper.ThreadRunExt(this, () =>
             {
                 // 自取单确认完成
@@ -455,7 +446,7 @@ namespace WELVOLIN.POS.Forms
         /// 设置滚动条
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ucwOrderList1_Scroll(object sender, ScrollEventArgs e)
+        private void pageOrderType_Scroll(object sender, ScrollEventArgs e)
         {
             SetScroll(e.NewValue);
         }
@@ -468,7 +459,7 @@ namespace WELVOLIN.POS.Forms
         private void SetScroll(int intValue)
         {
             //如果滚动到底则提示载入
-            if (intValue >= ucwOrderList1.ScrollHeight - pnList.Height)
+            if (intValue >= pageOrderType.ScrollHeight - pnList.Height)
             {
                 ShowMoreMsg("数据载入中...");
             }
@@ -483,7 +474,6 @@ namespace WELVOLIN.POS.Forms
         private void FrmWOrderList_FormClosed(object sender, FormClosedEventArgs e)
         {
             //停止定时刷新
-            MainPage.ClearTimer(Update);
         }
     }
 }

@@ -7,7 +7,6 @@ using System;
 using System.Windows.Forms;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
-using WELVOLIN.Models.Reports;
 
 namespace WELVOLIN.POS.Forms
 {
@@ -39,7 +38,7 @@ namespace WELVOLIN.POS.Forms
                         if (result.code == "SUCCESS")
                         {
                             FrmTips.ShowTipsSuccess(this, "操作成功");
-                            this.ShowItem(this.ucWOrderList1.SelectItem);
+                            this.ShowItem(this.pageOrderType.SelectItem);
                         }
                         else
                         {

@@ -5,12 +5,9 @@ using WELVOLIN.Bll;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.Controls.SubForms;
 using WELVOLIN.Models;
-using WELVOLIN.POS.Forms.订餐记录管理;
 using WELVOLIN.POS.Helpers;
 using WELVOLIN.Utils;
-using TabControl = WELVOLIN.Controls.TabControl;
 
 namespace WELVOLIN.POS.Forms
 {

@@ -38,6 +38,10 @@ namespace WELVOLIN.POS.Helpers
         /// 应用token
         /// </summary>
         public string token { get; set; }//下单要使用此字段而不是app_qr
+        /// <summary>扫码登录的状态：WaitScan、WaitConfirem、Canceled、Expired</summary>
+        public string state { get; set; }
+        /// <summary>服务器时间</summary>
+        public string server_time { get; set; }
         public string im_username { get; set; }
         public string im_password { get; set; }
 

@@ -4,7 +4,7 @@ namespace WELVOLIN.POS.Helpers
     /// Member profile as the online service returns it; the time and birthday fields stay strings,
     /// so any parsing happens at the point of use.
     /// </summary>
-    public class API_VIPUser
+    public partial class API_VIPUser
     {
 
         public string create_time { get; set; }

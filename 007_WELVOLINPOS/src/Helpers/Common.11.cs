@@ -11,7 +11,6 @@ using WELVOLIN.Common.Loger;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls.Controls;
 using Microsoft.Win32;
-using WELVOLIN.Common.IMMsg;
 using System.Net.NetworkInformation;
 
 #endregion

@@ -1,18 +1,9 @@
 using WELVOLIN.Bll;
-using WELVOLIN.Common.Constants;
-using WELVOLIN.Common.HttpApi;
 using WELVOLIN.Common.Loger;
-using WELVOLIN.Common.Loger.ConfigEntities;
-using WELVOLIN.Controls.Comm;
-using WELVOLIN.Controls.Comm.Contorls;
-using WELVOLIN.Controls.Comm.Contorls.KryptonUI;
-using WELVOLIN.Controls.Entities;
 using WELVOLIN.DBUpdater;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Forms;
 using WELVOLIN.Utils;
-using WELVOLIN.Utils.Helpers;
-using WELVOLIN.Utils.Nets;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,7 +18,7 @@ namespace WELVOLIN.POS.Helpers
         /// <summary>
         /// 搜索IM消息的返回结果
         /// </summary>
-        public class IMMsgEntity
+        public partial class IMMsgEntity
         {
             /// <summary>
             /// 如果搜索到商品的结果
@@ -145,7 +136,7 @@ namespace WELVOLIN.POS.Helpers
             }
         }
 
-        public class HotKeyTipsEntity
+        public partial class HotKeyTipsEntity
         {
             public string FrmName { get; set; }
 
@@ -269,9 +260,9 @@ namespace WELVOLIN.POS.Helpers
             // at least sysValue; a missing attribute compares as "", which passes only when
             // sysValue is empty.
             return (from t in ass.GetExportedTypes()
-                    where t.IsSubclassOf(typeof(WELVOLIN.Controls.Comm.Contorls.BaseForm))
+                    where t.IsSubclassOf(typeof(WELVOLIN.Controls.Forms.FrmBase))
                     && t.Namespace == "WELVOLIN.POS.Forms"
-                    && string.Compare((t.GetCustomAttributes(typeof(WELVOLIN.Controls.Comm.Contorls.BaseGridAttributeSys), false).FirstOrDefault() as BaseGridAttributeSys)?.ShowPos ?? "", sysValue) >= 0
+                    && string.Compare((t.GetCustomAttributes(typeof(BaseGridAttributeSys), false).FirstOrDefault() as BaseGridAttributeSys)?.ShowPos ?? "", sysValue) >= 0
                     select t.FullName).ToList();
         }
     }

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using WELVOLIN.Common.WeightScale;
 using WELVOLIN.Common.WeightScale.ComWeightScale;
-using WELVOLIN.POS.Common;
 using System.Drawing;
 using WELVOLIN.Common.Printer;
+using WELVOLIN.Common.Sys;
+using WELVOLIN.Utils;
 using System.Threading;
 using System.Windows.Forms;
 using WELVOLIN.Controls;
-using WELVOLIN.Common.Log;
 
 namespace WELVOLIN.POS.Helpers
 {
@@ -17,142 +17,25 @@ namespace WELVOLIN.POS.Helpers
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void InitLabelPrinter()
         {
-
-            // Both sections assign the same local, and the created printers are not stored
-            // anywhere else in this method.
-            ILabelPrinter labelPrinter = null;
-            LabelPrinterEntity bigLeftPrinter;
-
-            #region 初始化左边打印机[大]
-            // Any nonzero value enables the big left printer. The printer type is picked from the
-            // communication type; an unknown value falls back to TlsLabelPrinter.
-            if (POSContext.Instance().Setting.BigLeftPrinterUse != 0)
+            // The label printer is set up only when a port type is configured; the value is the
+            // name of 003's PrinterComType.
+            PrinterComType comType;
+            if (!Enum.TryParse(SystemParas.Instance.LabelPrint_PrintType, out comType))
             {
-                bigLeftPrinter = new LabelPrinterEntity();
-                Point initeSize;
-
-                if (POSContext.Instance().Setting.BigLeftPrinterCom == (int)PrinterComType.DPL)
-                {
-                    initeSize = ConvPictureSize2TscSize(POSContext.Instance().Setting.BigLeftPictureSize);
-                    // The entity is replaced here with one built from the converted size, so the
-                    // instance made above is only used by the fallback branch.
-                    bigLeftPrinter = new LabelPrinterEntity { TscSize = new Size(initeSize.X, initeSize.Y) };
-                    bigLeftPrinter.Cutting = PrinterCuttingType.Cutting;
-
-                    // Only the exact model string "Good" selects DPLLabelPrinter; any other value
-                    // uses DPLGprinterLabelPrinter.
-                    if (POSContext.Instance().Setting.BigLeftPrinterModel == "Good")
-                    {
-                        labelPrinter = new DPLLabelPrinter(bigLeftPrinter);
-                    }
-                    else
-                    {
-                        labelPrinter = new DPLGprinterLabelPrinter(bigLeftPrinter);
-                    }
-                }
-                else if (POSContext.Instance().Setting.BigLeftPrinterCom == (int)PrinterComType.TCP)
-                {
-                    // TCP printers convert the size with ConvPixel2TscSize, while DPL and USB use
-                    // ConvPictureSize2TscSize.
-                    initeSize = ConvPixel2TscSize(POSContext.Instance().Setting.BigLeftPictureSize);
-                    bigLeftPrinter = new LabelPrinterEntity { TscSize = new Size(initeSize.X, initeSize.Y) };
-                    bigLeftPrinter.Cutting = PrinterCuttingType.Cutting;
-
-                    labelPrinter = new TcpPrinter(bigLeftPrinter);
-                    bigLeftPrinter.ScalePrintFilePath = POSContext.Instance().Setting.BigLeftPrintFilePath;
-                }
-                else if (POSContext.Instance().Setting.BigLeftPrinterCom == (int)PrinterComType.USB)
-                {
-                    initeSize = ConvPictureSize2TscSize(POSContext.Instance().Setting.BigLeftPictureSize);
-                    bigLeftPrinter = new LabelPrinterEntity { TscSize = new Size(initeSize.X, initeSize.Y) };
-                    bigLeftPrinter.Cutting = PrinterCuttingType.Cutting;
-
-                    labelPrinter = new USBTSCLabelPrinter(bigLeftPrinter);
-                    bigLeftPrinter.ScalePrintFilePath = POSContext.Instance().Setting.BigLeftPrintFilePath;
-                }
-                else
-                {
-                    labelPrinter = new TlsLabelPrinter(bigLeftPrinter);
-                }
-                // Count, picture size and DPI are set after the printer object is created, so the
-                // printer must read them from the entity when used, not when constructed.
-                bigLeftPrinter.PrinterCount = POSContext.Instance().Setting.BigLeftPrinterCount;
-
-                bigLeftPrinter.PictureSize = POSContext.Instance().Setting.BigLeftPictureSize;
-                bigLeftPrinter.PictureDpi = POSContext.Instance().Setting.BigLeftPictureDpi;
+                CurrentLabelPrinter = null;
+                return;
             }
-            #endregion
-
-            #region 初始化右边打印机[小]
-
-            if (POSContext.Instance().Setting.SmallRightPrinterUse != 0)
-            {
-                LabelPrinterEntity smallRightPrinter = new LabelPrinterEntity();
-                Point initsize;
-                if (POSContext.Instance().Setting.SmallRightPrinterCom == (int)PrinterComType.DPL)
-                {
-                    initsize = ConvPictureSize2TscSize(POSContext.Instance().Setting.SmallRightPictureSize);
-                    smallRightPrinter = new LabelPrinterEntity { TscSize = new Size(initsize.X, initsize.Y) };
-                    // Unlike the big printer, which always cuts, the small printer's cutting
-                    // follows its own setting.
-                    if (POSContext.Instance().Setting.SmallRightPrinterCuttingEnabled)
-                    {
-                        smallRightPrinter.Cutting = PrinterCuttingType.Cutting;
-                    }
-                    else
-                    {
-                        smallRightPrinter.Cutting = PrinterCuttingType.NoCutting;
-                    }
-
-                    if (POSContext.Instance().Setting.SmallRightPrinterModel == "Good")
-                    {
-                        labelPrinter = new DPLLabelPrinter(smallRightPrinter);
-                    }
-                    else
-                    {
-                        labelPrinter = new DPLGprinterLabelPrinter(smallRightPrinter);
-                    }
-                }
-                else if (POSContext.Instance().Setting.SmallRightPrinterCom == (int)PrinterComType.TCP)
-                {
-                    initsize = ConvPixel2TscSize(POSContext.Instance().Setting.SmallRightPictureSize);
-                    smallRightPrinter = new LabelPrinterEntity { TscSize = new Size(initsize.X, initsize.Y) };
-                    if (POSContext.Instance().Setting.SmallRightPrinterCuttingEnabled)
-                    {
-                        smallRightPrinter.Cutting = PrinterCuttingType.Cutting;
-                    }
-                    else
-                    {
-                        smallRightPrinter.Cutting = PrinterCuttingType.NoCutting;
-                    }
-                    labelPrinter = new TcpPrinter(smallRightPrinter);
-                    smallRightPrinter.ScalePrintFilePath = POSContext.Instance().Setting.SmallRightPrintFilePath;
-                }
-                else if (POSContext.Instance().Setting.SmallRightPrinterCom == (int)PrinterComType.USB)
-                {
-                    initsize = ConvPictureSize2TscSize(POSContext.Instance().Setting.SmallRightPictureSize);
-                    smallRightPrinter = new LabelPrinterEntity { TscSize = new Size(initsize.X, initsize.Y) };
-                    if (POSContext.Instance().Setting.SmallRightPrinterCuttingEnabled)
-                    {
-                        smallRightPrinter.Cutting = PrinterCuttingType.Cutting;
-                    }
-                    else
-                    {
-                        smallRightPrinter.Cutting = PrinterCuttingType.NoCutting;
-                    }
-                    labelPrinter = new USBTSCLabelPrinter(smallRightPrinter);
-                    smallRightPrinter.ScalePrintFilePath = POSContext.Instance().Setting.SmallRightPrintFilePath;
-                }
-                else
-                {
-                    labelPrinter = new TlsLabelPrinter(smallRightPrinter);
-                }
-                smallRightPrinter.PrinterCount = POSContext.Instance().Setting.SmallRightPrinterCount;
-
-                smallRightPrinter.PictureSize = POSContext.Instance().Setting.SmallRightPictureSize;
-                smallRightPrinter.PictureDpi = POSContext.Instance().Setting.SmallRightPictureDpi;
-            }
-            #endregion
+            LabelPrinterEntity entity = new LabelPrinterEntity();
+            entity.PrinterComType = comType;
+            entity.IsCheckState = Ext.ToBool(SystemParas.Instance.LabelPrint_CheckState);
+            entity.PrinterName = SystemParas.Instance.LabelPrint_DriveName;
+            entity.USB = SystemParas.Instance.LabelPrint_USBName;
+            entity.PrinterComNo = SystemParas.Instance.LabelPrint_SerialCom;
+            entity.PrinterBaud = Ext.ToInt(SystemParas.Instance.LabelPrint_SerialBaud);
+            entity.PrinterIP = SystemParas.Instance.LabelPrint_NetIP;
+            entity.PrinterWithNetPort = Ext.ToInt(SystemParas.Instance.LabelPrint_NetPort);
+            entity.Direction = Ext.ToBool(SystemParas.Instance.LabelPrint_Direction);
+            CurrentLabelPrinter = LabelPrinterFactory.CreatePrinter(entity, comType);
         }
 
 
@@ -166,74 +49,49 @@ namespace WELVOLIN.POS.Helpers
         {
             try
             {
-                #region 关闭老的称重接口
-                // Close and free any previous scale before building a new one so the serial port
-                // is not held twice. Errors here are ignored so a faulty old device cannot block
-                // setup of the new one.
-                if (Common.WeightScale != null)
+                // Close any previous scale before building a new one so the serial port is not
+                // held twice. Errors here are ignored so a faulty old device cannot block setup of
+                // the new one.
+                if (CurrentWeightScale != null)
                 {
                     try
                     {
-                        Common.WeightScale.Close();
-                        Common.WeightScale.FreeDevice();
-
-                        Common.WeightScale = null;
+                        CurrentWeightScale.CloseMyScale();
+                        CurrentWeightScale.Dispose();
                     }
                     catch
                     {
-
                     }
+                    CurrentWeightScale = null;
                 }
-                #endregion
 
-                #region 禁用称重设定
-                // A disabled flag, or a missing model or port name, leaves WeightScale null, and
-                // GetWightResult then returns null.
-                if (Convert.ToInt32(POSContext.Instance().Setting.WeightScaleDisable) == 1
-                    || string.IsNullOrEmpty(POSContext.Instance().Setting.WeightScaleModel)
-                    || string.IsNullOrEmpty(POSContext.Instance().Setting.WeightScaleComName))
+                // No scale model or port configured: no scale.
+                if (string.IsNullOrEmpty(SystemParas.Instance.WeightScale_Name)
+                    || string.IsNullOrEmpty(SystemParas.Instance.WeightScale_COM))
                 {
-                    Common.WeightScale = null;
                     return;
                 }
-                #endregion
 
-                #region 初始化称重接口实例
                 ComWeightScaleSetting setting = new ComWeightScaleSetting();
-                setting.WeightScaleComName = POSContext.Instance().Setting.WeightScaleComName;
-                setting.WeightScaleComBaud = Convert.ToInt32(POSContext.Instance().Setting.WeightScaleComBaud);
-                setting.WeightScaleComDataBits = Convert.ToInt32(POSContext.Instance().Setting.WeightScaleComDataBits);
-                // Stop bits and parity are stored as integers and cast straight to the
-                // System.IO.Ports enums, so the stored numbers must match those enum values.
-                setting.WeightScaleComStopflag = (System.IO.Ports.StopBits)Convert.ToInt32(POSContext.Instance().Setting.WeightScaleComStopflag);
-                setting.WeightScaleComParity = (System.IO.Ports.Parity)Convert.ToInt32(POSContext.Instance().Setting.WeightScaleComParity);
-                setting.ReadTimeOut = Convert.ToInt32(POSContext.Instance().Setting.WeightScaleReadTimeOut);
-                ComWeightScaleSetting weightScaleSetting = setting;
+                setting.Com = SystemParas.Instance.WeightScale_COM;
+                setting.BaudRate = Ext.ToInt(SystemParas.Instance.WeightScale_BaudRate);
+                setting.DataLength = Ext.ToInt(SystemParas.Instance.WeightScale_DataLength);
+                setting.StopLength = (System.IO.Ports.StopBits)Ext.ToInt(SystemParas.Instance.WeightScale_StopLength);
+                setting.Parity = (System.IO.Ports.Parity)Ext.ToInt(SystemParas.Instance.WeightScale_Parity);
+                setting.SleepTime = Ext.ToInt(SystemParas.Instance.WeightScale_Time);
 
-                // Enum.Parse throws if the model name is not a ComWeightScaleBrand member; the
-                // outer catch logs it and the scale stays null, because the old one was already
-                // cleared.
-                IComWeightScale weightScaleInit = (IComWeightScale)ComWeightScaleFactory.CreateWeightScale(
-                    (ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), POSContext.Instance().Setting.WeightScaleModel));
-                
+                IComWeightScale weightScaleInit = ComWeightScaleFactory.CreateWeightScale(
+                    (ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), SystemParas.Instance.WeightScale_Name));
                 if (weightScaleInit != null)
                 {
-                    // Assigned before Open, so if Open throws, WeightScale still refers to the
-                    // unopened device and later reads will try to open it again.
-                    Common.WeightScale = weightScaleInit;
-                    Common.WeightScale.Open(weightScaleSetting);
-                    // An RTU485 scale is opened once to take the settings and then closed at once;
-                    // GetWightResult reopens it when reading.
-                    if (weightScaleInit is ComWeightScale.RTU485WeightScale)
-                    {
-                        ((ComWeightScale.RTU485WeightScale)weightScaleInit).Close();
-                    }
+                    weightScaleInit.Setting = setting;
+                    weightScaleInit.InitMyScale();
+                    CurrentWeightScale = weightScaleInit;
                 }
-                #endregion
             }
             catch (Exception ex)
             {
-                Logger.Error("", ex);
+                Logger.Error("InitWeightScale", ex);
             }
         }
 
@@ -245,7 +103,7 @@ namespace WELVOLIN.POS.Helpers
         {
             // A null scale means weighing is disabled or setup failed; callers get null, the same
             // result as a failed read.
-            if (Common.WeightScale == null)
+            if (CurrentWeightScale == null)
             {
                 return null;
             }
@@ -254,12 +112,12 @@ namespace WELVOLIN.POS.Helpers
             {
                 // The scale may have been closed by an earlier call or after opening in
                 // InitWeightScale, so it is reopened on demand here.
-                if (!Common.WeightScale.IsOpened)
+                if (!CurrentWeightScale.IsOpened)
                 {
-                    Common.WeightScale.Open();
+                    CurrentWeightScale.OpenMyScale();
                 }
 
-                return (WeightResult)Common.WeightScale.ReadData();
+                return CurrentWeightScale.GetResult();
             }
             catch (Exception ex)
             {
@@ -268,12 +126,12 @@ namespace WELVOLIN.POS.Helpers
                 // same exception is therefore logged at most once a minute, while a new exception
                 // is logged at once.
                 if (LGIIHEJAJGAGANLEPAMAKNJHCIGGLOIHFLJL != ex
-                    || (CommonHelper.GetCurrentDateTime() - JDDBAGCKMKPNINIOBNEBHFKIMKDNAFKEFKPA).TotalSeconds >= 60d)
+                    || (DateTime.Now - JDDBAGCKMKPNINIOBNEBHFKIMKDNAFKEFKPA).TotalSeconds >= 60d)
                 {
                     // Record the exception and the time together so the next failure is measured
                     // against this logged one, not against the latest failure.
                     LGIIHEJAJGAGANLEPAMAKNJHCIGGLOIHFLJL = ex;
-                    JDDBAGCKMKPNINIOBNEBHFKIMKDNAFKEFKPA = CommonHelper.GetCurrentDateTime();
+                    JDDBAGCKMKPNINIOBNEBHFKIMKDNAFKEFKPA = DateTime.Now;
                     Logger.Error("GetWightResult Error", ex);
                 }
                 return null;
@@ -287,7 +145,7 @@ namespace WELVOLIN.POS.Helpers
                 {
                     try
                     {
-                        Common.WeightScale.Close();
+                        CurrentWeightScale.CloseMyScale();
                     }
                     catch (Exception) { }
                 }
@@ -333,14 +191,14 @@ namespace WELVOLIN.POS.Helpers
             lock (NEBHMCACNOHBLKJANANPPGKKMLGEPOMKDBIC)
             {
                 // Automatic reading starts only when the setting is exactly the string "1".
-                if (POSContext.Instance().Setting.IsOpenRegularCount != "1") return;
+                if (SystemParas.Instance.WeightScale_AutoGetWeight != "1") return;
                 // The flag keeps a second call from starting another reader thread while one is
                 // marked running; it is set inside the lock so two callers cannot both pass the
                 // check.
                 if (ELNDOJMLPFFNGCGFPKFGGJIIKOANJNCGGLGB) return; ELNDOJMLPFFNGCGFPKFGGJIIKOANJNCGGLGB = true;
                 if (HJJAOKJOPDPHJODILLNKNBICPDGEKEIOOPGH == null)
                 {
-                    HJJAOKJOPDPHJODILLNKNBICPDGEKEIOOPGH = new ThreadStart(ReadWightThread);
+                    HJJAOKJOPDPHJODILLNKNBICPDGEKEIOOPGH = new ThreadStart(ReadWeightScaleLoop);
                 }
                 Thread threadReadWighter = new Thread(HJJAOKJOPDPHJODILLNKNBICPDGEKEIOOPGH);
                 // A background thread does not keep the process alive on exit.

@@ -10,8 +10,8 @@ using WELVOLIN.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.Common;
 using WELVOLIN.Common.Sys;
-using WELVOLIN.POS.Views;
 using WELVOLIN.Common.Printer;
+using WELVOLIN.Common.Loger;
 using WELVOLIN.Bll;
 using System.Security.Cryptography;
 
@@ -87,7 +87,7 @@ namespace WELVOLIN.POS.Helpers
 
                 if (pPrice != Point.Empty)
                 {
-                    lstRet.Add(new KeyValuePair<string, LabelPrintItem>("价格:" + strPrice, new LabelPrintItem() { X = pPrice.X * nRatio, Y = pPrice.Y * nRatio, FontType = InstructFontType.B }));
+                    lstRet.Add(new KeyValuePair<string, LabelPrintItem>("价格:" + strPrice, new LabelPrintItem() { X = pPrice.X * nRatio, Y = pPrice.Y * nRatio, FontType = InstructFontType.DoubleHeight }));
                 }
 
                 if (pPeople != Point.Empty)
@@ -148,7 +148,7 @@ namespace WELVOLIN.POS.Helpers
 
                 if (pPrice != Point.Empty)
                 {
-                    lstRet.Add(new KeyValuePair<string, LabelPrintItem>("价格:" + strPrice, new LabelPrintItem() { X = pPrice.X * nRatio, Y = pPrice.Y * nRatio, FontType = InstructFontType.B }));
+                    lstRet.Add(new KeyValuePair<string, LabelPrintItem>("价格:" + strPrice, new LabelPrintItem() { X = pPrice.X * nRatio, Y = pPrice.Y * nRatio, FontType = InstructFontType.DoubleHeight }));
                 }
 
                 if (pPeople != Point.Empty)
@@ -171,17 +171,19 @@ namespace WELVOLIN.POS.Helpers
         {
             try
             {
-                if (SystemParas.Instance.SaleOrder_PrintType != Strings.Get(2786))
+                if (SystemParas.Instance.Print_PaperSize != Strings.Get(2786))
                 {
-                    int size = SystemParas.Instance.SaleOrder_PrintType == Strings.Get(33488) ? 60 : 30;
-                    GlobalContext.CurrentPrinter.DoPrint(PrintFormat.GetPrintStrPart(order, size, strTitle));
+                    int size = SystemParas.Instance.Print_PaperSize == Strings.Get(33488) ? 60 : 30;
+                    var lstPrintLine = new List<KeyValuePair<string, PrintItem>>();
+                    PrintFormat.GetPrintStrPart(order, lstPrintLine, size, strTitle);
+                    CurrentPrinter.DoPrint(lstPrintLine);
                 }
 
             }
             catch (Exception ex)
             {
-                Client.Instance.LogFactory.GetLogger("PrintOrder").Error(Strings.Get(42066), ex);
-                MsgBox.ShowError(Strings.Get(42082));
+                LogFactory.FileLoger.WriteError(Strings.Get(42066), ex);
+                MessageBox.Show(Strings.Get(42082));
             }
         }
 
@@ -205,9 +207,9 @@ namespace WELVOLIN.POS.Helpers
         {
             if (String.IsNullOrWhiteSpace(strHotKey))
                 return string.Empty;
-            WELVOLIN_HotKey obj = HotKeySetting.Find(o => o.HotKey == strHotKey && o.DisplayPage == strFrom);
+            WELVOLIN_HotKey obj = HotKeySetting.Find(o => o.KeyValue == strHotKey && o.FrmName == strFrom);
             if (obj != null)
-                return obj.Action;
+                return obj.ActionKey;
             return string.Empty;
         }
 

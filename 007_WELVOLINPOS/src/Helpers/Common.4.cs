@@ -5,17 +5,13 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using WELVOLIN.POS.Entity;
 using WELVOLIN.Models;
 using System.Threading;
 using WELVOLIN.Utils;
-using WELVOLIN.POS.Bll;
 using WELVOLIN.POS.Forms;
-using WELVOLIN.POS.Webapi.IM;
 using WELVOLIN.Controls.Forms;
 using System.Runtime.CompilerServices;
 using SqlSugar;
-using WELVOLIN.Models.Extend;
 
 namespace WELVOLIN.POS.Helpers
 {

@@ -3,7 +3,6 @@ using WELVOLIN.Controls.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Forms;
 using WELVOLIN.Utils;
-using WELVOLIN.Utils.Config;
 
 using System;
 using System.Collections.Generic;
@@ -33,40 +32,40 @@ namespace WELVOLIN.POS.Helpers
             if (SystemParas.Instance.Operation_UsePrinter.ToBool())
             {
                 List<KeyValuePair<String, PrintItem>> lstPrintList = new List<KeyValuePair<string, PrintItem>>();
-                var printType = SystemParas.Instance.Print_PrintType == "USB" ? PrinterType.USB : PrinterType.COM;
+                var printType = SystemParas.Instance.Print_PrintType == "USB" ? PrinterType.Drive : PrinterType.Instruct;
                 int paperSize = SystemParas.Instance.Print_PaperSize.ToInt();
                 // 58 mm paper holds 32 characters per line. Every other paper size setting, 80 or
                 // anything else, is treated as 40.
                 int maxCharLen = paperSize == 58 ? 32 : 40;
                 // USB printers take two characters off the name column below. COM printers keep
                 // the full width.
-                int offset = printType == PrinterType.USB ? 2 : 0;
+                int offset = printType == PrinterType.Drive ? 2 : 0;
 
                 // When a pickup time is given, two tabs are added after the label, which changes
                 // where the centered label sits.
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("取餐号："+(strPickUpTime.IsNullOrEmpty()?"":"\t\t"), printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("单号：" + strOrderNo, printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left));
                 if (!String.IsNullOrEmpty(strName))
                 {
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue("客户姓名：" + strName, printType, maxCharLen,
-                                InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左));
+                                InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left));
                 }
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("打印时间：" + strTime, printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left));
                 if (!strPickUpTime.IsNullOrEmpty())
                 {
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue("指定取餐时间：" + strPickUpTime, printType, maxCharLen,
-                                InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左));
+                                InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left));
                 }
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
                 
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("序号 品名-规格          数量    单价", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左, SuperLongSubType.换行));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left, SuperLongSubType.NewLine));
                 int numCol = paperSize == 58 ? SystemParas.Instance.Print_Columon_NumWidth_58.ToInt() : SystemParas.Instance.Print_Columon_NumWidth_80.ToInt();
                 int subCol = paperSize == 58 ? SystemParas.Instance.Print_Columon_SubWidth_58.ToInt() : SystemParas.Instance.Print_Columon_SubWidth_80.ToInt();
 
@@ -82,13 +81,13 @@ namespace WELVOLIN.POS.Helpers
                 // This heading row uses the same three widths as the item rows, so the headings
                 // sit over their columns. Longer text is cut to fit its cell.
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("这里这里这里这里这里这里这里啊啊啊啊价格", printType, recordForMaxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, false, false, AlignmentType.靠中, SuperLongSubType.截后舍前));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, false, false, AlignmentType.Middle, SuperLongSubType.Right));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("数量", printType, numCol,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, false, false, AlignmentType.靠右, SuperLongSubType.截后舍前));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, false, false, AlignmentType.Right, SuperLongSubType.Right));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("总价", printType, subCol,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠右, SuperLongSubType.截后舍前));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Right, SuperLongSubType.Right));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("标志", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左, SuperLongSubType.换行));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left, SuperLongSubType.NewLine));
                 // Each item takes three cells that together fill one printed row: name, quantity,
                 // then amount, with only the amount cell passing true to end the line. An empty
                 // list prints no item rows, and the total line then shows zero.
@@ -96,33 +95,33 @@ namespace WELVOLIN.POS.Helpers
                 {
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue((i + 1) + "  " + lst[i].Name + (lst[i].Unit.IsNullOrEmpty() ? "" : "（" + lst[i].Unit + "）"),
                             printType, recordForMaxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, false, false, AlignmentType.靠左));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, false, false, AlignmentType.Left));
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue(lst[i].Count.ToString(), printType, numCol,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, false, false, AlignmentType.靠右, SuperLongSubType.截后舍前));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, false, false, AlignmentType.Right, SuperLongSubType.Right));
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue(lst[i].Money.ToString(), printType, subCol,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠右, SuperLongSubType.截后舍前));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Right, SuperLongSubType.Right));
                 }
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左, SuperLongSubType.换行));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left, SuperLongSubType.NewLine));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
 
                 // The total counts the item quantities only, with no amounts added up. An item
                 // counted as 2 and another counted as 3 print as 5.
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("合   计: " + lst.Sum(p => p.Count).ToString() + "      件", printType, maxCharLen,
-                           InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左, SuperLongSubType.换行));
+                           InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left, SuperLongSubType.NewLine));
                 if (!String.IsNullOrEmpty(strRemark))
                 {
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
                     lstPrintList.Add(PrinterCommon.GetPrintKeyValue("备注：" + strRemark, printType, maxCharLen,
-                               InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠左));
+                               InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Left));
                 }
 
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                            InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                            InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
                 lstPrintList.Add(PrinterCommon.GetPrintKeyValue("", printType, maxCharLen,
-                           InstructFontType.粗体, null, 10, PrintFontColor.黑色, true, false, AlignmentType.靠中));
+                           InstructFontType.Normal, null, 10, PrintFontColor.BlackFont, true, false, AlignmentType.Middle));
 
                 // The printer is created on first use. This assumes InitPrinter sets
                 // CurrentPrinter, or the next call fails.

@@ -7,15 +7,14 @@ using System.Runtime.CompilerServices;
 using WELVOLIN.Models;
 using WELVOLIN.Bll;
 using WELVOLIN.Common;
-using WELVOLIN.Common.Helpers;
 using System.Windows.Forms;
 using WELVOLIN.POS.Forms.Settings;
 using WELVOLIN.Utils;
 using WELVOLIN.POS.Forms;
 using WELVOLIN.POS.Helpers;
-using WELVOLIN.POS.LocalHost;
 using System.Linq;
 using System.Threading.Tasks;
+using WELVOLIN.Common.Sys;
 
 namespace WELVOLIN.POS.Helpers
 {
@@ -80,20 +79,20 @@ namespace WELVOLIN.POS.Helpers
             try
             {
                 Sys_ParameterBll sys_ParameterBll = new Sys_ParameterBll();
-                WELVOLIN_Sys_Parameter sysParamSqlVsersion = sys_ParameterBll.SelectEntityByWhere("SysKeyName='Sql_Upgradesqlversion'");//获取当前数据库脚本的版本
+                WELVOLIN_Sys_Parameter sysParamSqlVsersion = sys_ParameterBll.SelectEntityByWhere("ParaCode='Sql_Upgradesqlversion'");//获取当前数据库脚本的版本
                 // The version row is created empty on first run so that later reads and updates of
                 // Sql_Upgradesqlversion always find a record.
                 if (sysParamSqlVsersion == null)
                 {
                     Sys_ParameterBll sys_UserBll = sys_ParameterBll;
                     WELVOLIN_Sys_Parameter new_sysParamSqlVsersion = new WELVOLIN_Sys_Parameter();
-                    new_sysParamSqlVsersion.SysKeyName = "Sql_Upgradesqlversion";
-                    new_sysParamSqlVsersion.SysValue = "";
+                    new_sysParamSqlVsersion.ParaCode = "Sql_Upgradesqlversion";
+                    new_sysParamSqlVsersion.ParaValue = "";
                     sys_UserBll.Insert(new_sysParamSqlVsersion);
                 }
                 //遍历POS当前Assembly，查找UpgradeHelper的对象
                 //将对象按照特性的顺序排序
-                var methodInfos = typeof(MainBll).Assembly.GetTypes().Where(it => it.IsSubclassOf(typeof(WELVOLIN.DBUpdater.UpgradeHelper))).OrderBy(it => it.GetCustomAttribute(typeof(WELVOLIN.DBUpdater.SQLVersionAttribute)).ToString()).ToList();
+                var methodInfos = typeof(WELVOLIN.DBUpdater.UpgradeHelper).Assembly.GetTypes().Where(it => it.IsSubclassOf(typeof(WELVOLIN.DBUpdater.UpgradeHelper))).OrderBy(it => it.GetCustomAttribute(typeof(WELVOLIN.DBUpdater.SQLVersionAttribute)).ToString()).ToList();
                 for (int i = 0; i < methodInfos.Count; i++)
                 {
                     Type item = methodInfos[i];
@@ -127,7 +126,9 @@ namespace WELVOLIN.POS.Helpers
             Thread th;
             th = new Thread(new ThreadStart(() =>
             {
-                new WELVOLIN.Common.CustomerDispiay.CustomerDispiayCls(type, decData);
+                // The pole display is driven only when its port is configured.
+                if (!string.IsNullOrEmpty(SystemParas.Instance.CustomerDisplayCom))
+                    new WELVOLIN.Common.CustomerDispiay.CustomerDisplay(SystemParas.Instance.CustomerDisplayCom, Ext.ToInt(SystemParas.Instance.CustomerDisplayBaudRate)).DisplayData(type, decData.ToString("0.00"));
             }));
             // Background threads do not keep the process alive at exit. The display constructor
             // does its work here so the caller's thread is not blocked.
@@ -238,38 +239,34 @@ namespace WELVOLIN.POS.Helpers
                         {
                             DateTime? time = api.promotionEndTime.ToDateOrNull();
                             WELVOLIN_Goods p = new WELVOLIN_Goods();
-                            p.Goods_ID = api.goodsId;
-                            p.Goods_Code = api.goodsCode;
-                            p.Goods_Name = api.goodsName;
-                            p.CategoryID = api.categoryId;
-                            p.CategoryName = api.categoryName;
-                            p.PackBarCode = api.barcode;
-                            p.Unit = api.Unit;
-                            p.PriceType = api.priceType;
-                            p.Price_unit = api.priceUnit;
-                            p.Promotion_enddate = time.HasValue ? time.Value.ToString("yyyy-MM-dd HH:mm:ss") : "";
+                            p.ID = api.id;
+                            p.Code = api.code;
+                            p.Name = api.name;
+                            p.Category_Id = api.categoryId;
+                            p.Measurement_unit = api.unitName;
+                            p.Price_unit = api.price;
+                            p.Specs = api.specName;
+                            p.Description = api.description;
+                            p.Pics = api.pics;
+                            p.Is_promotion = api.isPromotion;
+                            p.Promotion_endtime = time.HasValue ? time.Value.ToString("yyyy-MM-dd HH:mm:ss") : "";
                             p.Promotion_price = api.promotionMoney;
-                            p.IsShelf = api.isShelf;
+                            p.IsDelete = api.isDelete;
                             p.DownImg = 1;
-                            p.Goods_createtime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                            p.GoodsImgNoSuffixName = api.GoodsImgNoSuffixName;
-                            // For price type 5, the unit price is converted to a per-斤 price and
-                            // the unit becomes 斤. The original unit and prices are kept in the
-                            // _Old fields, and a missing unit is treated as 斤.
-                            if (Convert.ToInt32(p.PriceType) == 5)
+                            // Goods priced by weight get a per-斤 price and the unit 斤. The
+                            // original unit and prices are kept in the _Old fields.
+                            if (p.Measurement_unit != null && unitIndexDict.ContainsKey(p.Measurement_unit.Trim()))
                             {
-                                if (string.IsNullOrEmpty(p.Unit))
-                                    p.Unit = "斤";
-                                p.Unit_Old = p.Unit;
+                                p.Measurement_unit_Old = p.Measurement_unit;
                                 p.Price_unit_Old = p.Price_unit;
-                                if (p.IsPromotion == 1 && p.Promotion_price.HasValue)
+                                if (p.Is_promotion == 1 && p.Promotion_price.HasValue)
                                 {
                                     p.Promotion_price_Old = p.Promotion_price;
-                                    p.Promotion_price = GetNewPrice(p.Unit.Trim(), p.Promotion_price.Value);
+                                    p.Promotion_price = GetNewPrice(p.Measurement_unit.Trim(), p.Promotion_price.Value);
                                 }
                                 // A missing unit price is converted as 0.
-                                p.Price_unit = GetNewPrice(p.Unit.Trim(), p.Price_unit ?? 0);
-                                p.Unit = "斤";
+                                p.Price_unit = GetNewPrice(p.Measurement_unit.Trim(), p.Price_unit ?? 0);
+                                p.Measurement_unit = "斤";
                             }
                             lstGoods.Add(p);
                         }
@@ -283,7 +280,7 @@ namespace WELVOLIN.POS.Helpers
 
                         // Only the last non-empty page's pageAfter is kept, and it is stored only
                         // when it is not empty.
-                        PageAfter = goods.pageAfter;
+                        PageAfter = goods.currentTime;
                     }
                     intPage++;
                 }
@@ -296,7 +293,7 @@ namespace WELVOLIN.POS.Helpers
                     UpdateParameters(parameters);
                 }
                 //下载修改分类  
-                DownGoodsCategory();
+                DownCategory();
             }
             catch (Exception e)
             {

@@ -1,11 +1,10 @@
 using WELVOLIN.Bll;
 using WELVOLIN.Common;
-using WELVOLIN.Common.Utils;
 using WELVOLIN.Common.WeightScale;
+using WELVOLIN.Common.Sys;
+using ComWeightScale = WELVOLIN.Common.WeightScale.ComWeightScale;
 using WELVOLIN.Models;
 using WELVOLIN.POS.Forms.Settings;
-using WELVOLIN.POS.Printes;
-using WELVOLIN.Pub;
 using WELVOLIN.Utils;
 using Microsoft.Win32;
 using System;
@@ -29,20 +28,20 @@ namespace WELVOLIN.POS.Helpers
             try
             {
                 string strParas = string.Empty;
-                API_Categorys obj = new API_Categorys();
+                API_Categorys obj = APIHelper.DownCategory();
 
                 // 2000 is the only response state treated as success; any other state is logged
                 // and nothing is saved.
-                if (obj.returnState != 2000)
+                if (obj.code != "1")
                 {
-                    Logger.Warn("<DownCategory>" + obj.message);
+                    Logger.Warn("<DownCategory>" + obj.msg);
                     return;
                 }
 
                 var Goods_Category = new List<WELVOLIN_Goods_Category>();
                 // The server time is kept for saving after the categories have been stored, so a
                 // failed save skips the parameter update.
-                strParas = obj.data.time;
+                strParas = obj.currentTime;
 
                 GetCategory(Goods_Category, obj.data, null);
                 new Goods_CategoryBll().SaveCategory(Goods_Category);
@@ -106,13 +105,13 @@ namespace WELVOLIN.POS.Helpers
         {
             try
             {
-                if (WeiGhtScale != null)
+                if (CurrentWeightScale != null)
                 {
                     // The port is opened and closed once before polling, so a scale that cannot be
                     // opened throws here and reaches the outer catch, which sends a single failed
                     // WeightResult to listeners.
-                    WeiGhtScale.Open();
-                    WeiGhtScale.Close();
+                    CurrentWeightScale.OpenMyScale();
+                    CurrentWeightScale.CloseMyScale();
 
                     // The loop runs until another thread clears this flag, so the flag must be
                     // readable across threads; clearing it is the only way to stop polling and
@@ -136,10 +135,10 @@ namespace WELVOLIN.POS.Helpers
                     }
                     try
                     {
-                        if (WeiGhtScale != null && WeiGhtScale.ReadPort)
+                        if (CurrentWeightScale != null && CurrentWeightScale.IsOpened)
                         {
-                            WeiGhtScale.Close();
-                            WeiGhtScale.Dispose();
+                            CurrentWeightScale.CloseMyScale();
+                            CurrentWeightScale.Dispose();
                         }
                     }
                     catch
@@ -153,7 +152,7 @@ namespace WELVOLIN.POS.Helpers
                 Log4NetHelper.AppLogWrite("获取电子秤数据失败", ex);
                 if (AGFAADJNMDGAFHGHHPOKNFCAFEABJDJAMCPF != null)
                 {
-                    AGFAADJNMDGAFHGHHPOKNFCAFEABJDJAMCPF(new ComWeightScale.WeightResult() { Success = false }, null);
+                    AGFAADJNMDGAFHGHHPOKNFCAFEABJDJAMCPF(new ComWeightScale.WeightResult() { IsStable = false, ErrMsg = ex.Message }, null);
                 }
             }
             finally
@@ -168,7 +167,7 @@ namespace WELVOLIN.POS.Helpers
         public static void AutoAcceptWOrder()
         {
             // Nothing starts unless the AutoAcceptWOrder setting converts to true.
-            if (!Convert.ToBoolean(SysParameters.Instance.AutoAcceptWOrder)) return;
+            if (!Convert.ToBoolean(SystemParas.Instance.Operation_AutoAcceptWOrder)) return;
 
             var locked = false;
             try
@@ -182,7 +181,7 @@ namespace WELVOLIN.POS.Helpers
                     LICDMBBDLOAOMKNIABAJBEMJNCEGMNPHOEDE = true;
                     if (OHFPAINHIFLJEAKDOIPGJFCDJKFDMAOJDOLF == null)
                     {
-                        OHFPAINHIFLJEAKDOIPGJFCDJKFDMAOJDOLF = new ThreadStart(CheckAutoAcceptWOrder);
+                        OHFPAINHIFLJEAKDOIPGJFCDJKFDMAOJDOLF = new ThreadStart(ConfirmWebOrders);
                     }
                     var _thread = new Thread(OHFPAINHIFLJEAKDOIPGJFCDJKFDMAOJDOLF);
                     _thread.IsBackground = true;
@@ -242,15 +241,15 @@ namespace WELVOLIN.POS.Helpers
             // The amount due is clamped at zero, so a discount larger than the total gives 0
             // rather than a negative value. For example, total 50 and discount 60 gives 0; total
             // 80 and discount 30 gives 50.
-            if (order.TotalAmount - order.DiscountPrice > 0)
+            if (order.OrderMoney - order.ActualMoney > 0)
             {
-                daishou = order.TotalAmount - order.DiscountPrice;
+                daishou = order.OrderMoney - order.ActualMoney;
             }
 
 
             // The second argument is the order's DiscountPrice and the third is Diff, passed
             // unchanged into the pay and change parameters.
-            CallOrderPayChangedEvent(daishou, order.DiscountPrice, order.Diff);
+            CallOrderPayChangedEvent(daishou, order.ActualMoney, order.GiveChange);
 
 
 
@@ -362,7 +361,7 @@ namespace WELVOLIN.POS.Helpers
             // The key is AccountID followed by the creation time in yyyyMMddHHmmss, so two orders
             // created in the same second for one account overwrite each other.
             string key = GlobalConfiguration.Instance.AccountID.ToString()
-                + order.CreatedTime.ToString("yyyyMMddHHmmss");
+                + (order.CreateTime.ToDateOrNull() ?? DateTime.Now).ToString("yyyyMMddHHmmss");
             GlobalConfiguration.Instance.Storage.SetItem(key, order.ToJsonString());
         }
 

@@ -2,9 +2,9 @@ using WELVOLIN.Bll;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Dal;
-using WELVOLIN.Helper;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
+using WELVOLIN.Common.Loger;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,8 +13,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using usbContorl;
-using Zenbenex.Helper;
 
 namespace WELVOLIN.POS.Helpers
 {
@@ -44,7 +42,7 @@ namespace WELVOLIN.POS.Helpers
                 try
                 {
                     //获取本地信息，传送到平台上（企业）
-                    ExcuteResultMsg<List<WELVOLIN_Log>> rResult = lcLogBll.Search("上传慢速=0", null, 10);
+                    ExcuteResultMsg<List<WELVOLIN_Log>> rResult = lcLogBll.Search("IsSaveCloud=0", null, 10);
                     // An empty result and a failed query are handled alike: wait ten seconds and
                     // poll again.
                     if (rResult == null || rResult.Result == null || rResult.Result.Count <= 0 || rResult.ExcuteResult != Utils.ResultCode.成功)
@@ -59,7 +57,7 @@ namespace WELVOLIN.POS.Helpers
 
                     // Code "0" means the upload failed; the batch is left unmarked and the same up
                     // to ten logs are fetched again after one second.
-                    if (lcUpdateResult.Code == "0")
+                    if (lcUpdateResult.code == "0")
                     {
                         CAIPMEKFEJPLGNMPHBGBFMBNNLIFDDEHCFGN.WaitOne(1000);
                         continue;
@@ -69,13 +67,13 @@ namespace WELVOLIN.POS.Helpers
                     // throws, the batch is uploaded again on the next pass, so the platform can
                     // receive duplicates.
                     rResult.Result.ForEach(P => {
-                        P.上传慢速 = 1;
+                        P.IsSaveCloud = 1;
                     });
                     lcLogBll.UpdateLst(rResult.Result);
                 }
                 catch (Exception e)
                 {
-                    CommonHelper.LoggerError(LoggerType.APP, "Common-慢速上传-Exception", e);
+                    LogFactory.FileLoger.WriteError("Common-慢速上传-Exception", e);
                     CAIPMEKFEJPLGNMPHBGBFMBNNLIFDDEHCFGN.WaitOne(10000);
                 }
             }
@@ -93,26 +91,26 @@ namespace WELVOLIN.POS.Helpers
                 try
                 {
                     //获取本地信息，传送到平台上（企业）
-                    ExcuteResultMsg<List<WELVOLIN_Order>> rResult = lcOrderBll.SearchOrder("上传快速=0", 1);
+                    ExcuteResultMsg<List<WELVOLIN_Order>> rResult = lcOrderBll.SearchOrder("IsSaveCloud=0", 1);
                     if (rResult == null || rResult.Result == null || rResult.Result.Count <= 0 || rResult.ExcuteResult != Utils.ResultCode.成功)
                     {
                         ILNJHKLJEFBKKNCBEMGFGHKEKAMKANCKCPOC.WaitOne(10000);
                         continue;
                     }
                     API_BaseEntity lcUpdateResult = APIHelper.UpdateOrder(rResult.Result[0]);
-                    if (lcUpdateResult.Code == "0")
+                    if (lcUpdateResult.code == "0")
                     {
-                        CommonHelper.LoggerErrorINFO(LoggerType.APP, "快速上传失败(" + rResult.Result[0].GroupNum + ")", lcUpdateResult.Code + ":" + lcUpdateResult.Message);
+                        LogFactory.FileLoger.WriteError("快速上传失败(" + rResult.Result[0].OrderID + ") " + lcUpdateResult.code + ":" + lcUpdateResult.msg);
                         ILNJHKLJEFBKKNCBEMGFGHKEKAMKANCKCPOC.WaitOne(1000);
                         continue;
                         
                     }
-                    rResult.Result[0].上传快速 = 1;
+                    rResult.Result[0].IsSaveCloud = 1;
                     lcOrderBll.Update(rResult.Result[0]);
                 }
                 catch (Exception e)
                 {
-                    CommonHelper.LoggerError(LoggerType.APP, "Common-快速上传-Exception", e);
+                    LogFactory.FileLoger.WriteError("Common-快速上传-Exception", e);
                     ILNJHKLJEFBKKNCBEMGFGHKEKAMKANCKCPOC.WaitOne(10000);
                 }
             }
@@ -129,29 +127,29 @@ namespace WELVOLIN.POS.Helpers
                 try
                 {
                     //获取本地信息，传送到平台上（企业）
-                    WELVOLIN_Shifts rResult = lcShiftsBll.SelectEntityByWhere("是否上传平台=0");
+                    WELVOLIN_Shifts rResult = lcShiftsBll.SelectEntityByWhere("IsSaveCloud=0");
                     if (rResult == null)
                     {
                         FJCNCDLEIDONIENENPKFDNIFGPPAONLEDBGA.WaitOne(60000);
                         continue;
                     }
                     //使用Http代传过去
-                    API_BaseEntity lcUpdateResult =APIHelper.AddShift(rResult);
+                    API_BaseEntity lcUpdateResult =APIHelper.UpdateShift(rResult);
 
                     // On failure the shift keeps 是否上传平台=0 and is sent again after one second.
-                    if (lcUpdateResult.Code == "0")
+                    if (lcUpdateResult.code == "0")
                     {
-                        CommonHelper.LoggerErrorINFO(LoggerType.APP, "Common-上传班次-Exception", lcUpdateResult.Message);
+                        LogFactory.FileLoger.WriteError("Common-上传班次-Exception " + lcUpdateResult.msg);
                         FJCNCDLEIDONIENENPKFDNIFGPPAONLEDBGA.WaitOne(1000);
                         continue;
 
                     }
-                    rResult.是否上传平台 = 1;
+                    rResult.IsSaveCloud = 1;
                     lcShiftsBll.Update(rResult);
                 }
                 catch (Exception e)
                 {
-                    CommonHelper.LoggerError(LoggerType.APP, "Common-上传班次-Exception", e);
+                    LogFactory.FileLoger.WriteError("Common-上传班次-Exception", e);
                     FJCNCDLEIDONIENENPKFDNIFGPPAONLEDBGA.WaitOne(10000);
                 }
             }
@@ -208,10 +206,10 @@ namespace WELVOLIN.POS.Helpers
             foreach (string s in lcSql) {
                 try
                 {
-                    lcInnerBll.SelectBySql(s);
+                    lcInnerBll.m_dalBase.ExecuteBySql(s);
                 }
                 catch (Exception e) {
-                    CommonHelper.LoggerError(LoggerType.APP, "Common-Seperate-Exception-", e);
+                    LogFactory.FileLoger.WriteError("Common-Seperate-Exception-", e);
                 }
             }
         }

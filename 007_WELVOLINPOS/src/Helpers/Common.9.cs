@@ -6,19 +6,8 @@ using System.Drawing.Printing;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
-using WELVOLIN.Common.EPSON;
-using WELVOLIN.Common.Gainscha;
-using WELVOLIN.Common.Gprinter;
-using WELVOLIN.Common.Net;
 using WELVOLIN.Common.Printer;
-using WELVOLIN.Common.RawPrint;
-using WELVOLIN.Common.RongTa;
-using WELVOLIN.Common.Sewoo;
 using WELVOLIN.Common.Sys;
-using WELVOLIN.Common.TSC;
-using WELVOLIN.Common.Xprinter;
-using WELVOLIN.Common.Zhundah;
-using WELVOLIN.Common.Zijiang;
 
 namespace WELVOLIN.POS.Helpers
 {
@@ -39,7 +28,7 @@ namespace WELVOLIN.POS.Helpers
                         API_WOrder orderResult = APIHelper.GetWOrder(APIWOrderStatusRequest.confirm, 1, 10);
                         // 3838 is the success code checked on both the fetch and the update. Any
                         // other code, or an empty list, ends the loop through the break below.
-                        if (orderResult.Code == 3838 && orderResult.orders.Count > 0)
+                        if (orderResult.code == Strings.Get(3838) && orderResult.orders.Count > 0)
                         {
                             foreach (API_WOrderData orderData in orderResult.orders)
                             {
@@ -48,8 +37,8 @@ namespace WELVOLIN.POS.Helpers
                                     // The order is acknowledged before its slip is printed. If
                                     // printing then throws, the catch below only logs it, so an
                                     // acknowledged order can end up with no slip.
-                                    API_BaseEntity updateResult = (API_BaseEntity)APIHelper.UpdateWOrderState(orderData.orderSn, APIWOrderStatusPOS.confirm);
-                                    if (updateResult.Code == 3838)
+                                    API_BaseEntity updateResult = (API_BaseEntity)APIHelper.UpdateWOrderState(orderData.orderNo, APIWOrderStatusPOS.confirm);
+                                    if (updateResult.code == Strings.Get(3838))
                                     {
                                         List<WOrderGoodsEntity> list = new List<WOrderGoodsEntity>();
                                         foreach (API_WOrderGoods goodsData in orderData.goods)
@@ -66,7 +55,7 @@ namespace WELVOLIN.POS.Helpers
                                         // phone number. The pick-up time is formatted as
                                         // yyyy-MM-dd HH:mm:ss, or passed as an empty string when
                                         // none is set.
-                                        Common.PrintPickUpGoodsOrder(list, orderData.orderSn, orderData.submitTime, orderData.receiveInfo.receiveName + " " + orderData.receiveInfo.phone, orderData.receiveType, !Ext.IsEmpty(orderData.expectedPickUpTime) ? orderData.expectedPickUpTime.ToString("yyyy-MM-dd HH:mm:ss") : "");
+                                        Common.PrintPickUpGoodsOrder(list, orderData.orderNo, orderData.createTime, orderData.name + " " + orderData.phone, orderData.remark, orderData.pickupTime ?? "");
                                     }
                                     else
                                     {
@@ -74,7 +63,7 @@ namespace WELVOLIN.POS.Helpers
                                         // message and no slip is printed. The order is not retried
                                         // in this pass, but it can come back on a later fetch if
                                         // it is still listed as confirmed.
-                                        MyLoging.WriteLog("确认订单(" + updateResult.Message + ")");
+                                        MyLoging.WriteLog("确认订单(" + updateResult.msg + ")");
                                         continue;
                                     }
                                 }

@@ -9,7 +9,6 @@ using WELVOLIN.Common.Printer;
 using WELVOLIN.Common.Sys;
 using System.Drawing.Printing;
 using System.Threading;
-using WELVOLIN.Common.Cache;
 using WELVOLIN.POS.Forms;
 using WELVOLIN.Utils;
 using System.Windows.Forms;
@@ -206,7 +205,7 @@ namespace WELVOLIN.POS.Helpers
                      // The reply is split on '≈' into entries, then each entry on 'û' into key and
                      // value. Only the keys are used, as paths relative to the data directory.
                      Hashtable hashDel = msg.Split(new char[] { '≈' }).ToHashtable('û');
-                     string dataDir = SystemParas.Instance.CurrentDataSourceDir;
+                     string dataDir = AppDomain.CurrentDomain.BaseDirectory;
                      foreach (var item in hashDel.Keys)
                      {
                          // The key comes from the server reply and is joined straight onto the
@@ -222,7 +221,7 @@ namespace WELVOLIN.POS.Helpers
                  }
 
                  List<WELVOLIN_Goods> lists;
-                 bll.GetDownLoadGoods(null, out lists);
+                 lists = bll.Search("DownImg=1").Result;
                  if (lists != null && lists.Count > 0)
                  {
                      string keyCode = null;
@@ -230,26 +229,25 @@ namespace WELVOLIN.POS.Helpers
                      {
                          // Only goods listed in the GOODSIMAG hash are fetched. A goods code
                          // missing from the hash is skipped even when no local picture exists.
-                         if (!hash.ContainsKey(item.GoodsCode))
+                         if (!hash.ContainsKey(item.Code))
                          {
                              continue;
                          }
                          // Local file name is MashCode_GoodsCode.png. For example, MashCode "A1"
                          // with GoodsCode "1002" gives "A1_1002.png".
-                         keyCode = item.MashCode + "_" + item.GoodsCode + ".png";
+                         keyCode = item.ID + "_" + item.Code + ".png";
                          // The download is skipped when the file already exists. A changed picture
                          // on the server is not fetched again until the old file is removed, for
                          // example by GOODSIMAG_DEL.
-                         if (!System.IO.File.Exists(SystemParas.Instance.CurrentLocalImageDir + keyCode))
+                         if (!System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GoodsImg", keyCode)))
                          {
                              WELVOLIN_Parameter para = new WELVOLIN_Parameter();
-                             para.Add("GOODSIMAGE", " GOODSCODE='{0}'", item.GoodsCode);
+                             para.Add("GOODSIMAGE", " GOODSCODE='{0}'", item.Code);
                              new WELVOLIN.Utils.FtpClient.Security.HttpHelper().Download(para);
                          }
                      }
                      // bll is disposed only when the list has items. With an empty or null list it
                      // is left to the collector.
-                     bll.Dispose();
                      bll = null;
                  }
              });
@@ -293,50 +291,31 @@ namespace WELVOLIN.POS.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InitPrinter()
         {
+            // The receipt printer is set up only when a port type is configured; the values are
+            // the names of 003's PrinterComType and PrinterCuttingType.
             PrinterComType comType;
+            if (!Enum.TryParse(SystemParas.Instance.Print_PrintType, out comType))
+            {
+                _LocalPrinter = null;
+                return;
+            }
             PrinterCuttingType cuttingType;
+            if (!Enum.TryParse(SystemParas.Instance.Print_CuttingType, out cuttingType))
+            {
+                cuttingType = PrinterCuttingType.NotCutting;
+            }
             PrinterEntity entity = new PrinterEntity();
-            // Values are compared exactly and with case. Anything other than "USB", "COM1" or
-            // "COM2", including null, maps to the 未授权 port type.
-            if (SystemParas.Instance.PRINTER_COMTYPE == "USB")
-            {
-                comType = PrinterComType.USB;
-            }
-            else if (SystemParas.Instance.PRINTER_COMTYPE == "COM1")
-            {
-                comType = PrinterComType.COM1;
-            }
-            else if (SystemParas.Instance.PRINTER_COMTYPE == "COM2")
-            {
-                comType = PrinterComType.COM2;
-            }
-            else
-            {
-                comType = PrinterComType.未授权;
-            }
-            // Any cut setting other than the two named values, including null, falls back to 水平切割.
-            if (SystemParas.Instance.PRINTER_CUTTYPE == "相对切割")
-            {
-                cuttingType = PrinterCuttingType.相对切割;
-            }
-            else if (SystemParas.Instance.PRINTER_CUTTYPE == "绝对切割")
-            {
-                cuttingType = PrinterCuttingType.绝对切割;
-            }
-            else
-            {
-                cuttingType = PrinterCuttingType.水平切割;
-            }
-            entity.ComType = comType;
-            entity.Cuttingtype = cuttingType;
-            entity.PrinterPnpId = SystemParas.Instance.PRINTER_PNPID;
-            entity.PrinterType = PrinterBrand.标准打印机;
-            entity.PrintPageWidth = SystemParas.Instance.DEF_PAGEWIDTH;
-            // A new Printer replaces the current one on every call. The previous instance is
-            // dropped without being closed here.
-            _LocalPrinter = new Printer();
-
-            _LocalPrinter.InitPrinter(entity);
+            entity.PrinterComType = comType;
+            entity.PrinterCuttingType = cuttingType;
+            entity.IsCheckState = Ext.ToBool(SystemParas.Instance.Print_CheckState);
+            entity.PrinterName = SystemParas.Instance.Print_DriveName;
+            entity.USB = SystemParas.Instance.Print_USBName;
+            entity.PrinterComNo = SystemParas.Instance.Print_SerialCom;
+            entity.PrinterBaud = Ext.ToInt(SystemParas.Instance.Print_SerialBaud);
+            entity.PrinterIP = SystemParas.Instance.Print_NetIP;
+            entity.PrinterWithNetPort = Ext.ToInt(SystemParas.Instance.Print_NetPort);
+            // A new printer replaces the current one on every call.
+            _LocalPrinter = PrinterFactory.CreatePrinter(entity, comType);
         }
         #endregion
     }

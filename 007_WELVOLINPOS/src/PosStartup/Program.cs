@@ -130,7 +130,7 @@ namespace PosStartup
                             MouseHook.Start();
                         }
                         catch { }
-                        Application.Run(new FrmLogin());
+                        Application.Run(Common.FrmLogin = new FrmLogin());
                     }
                     catch (Exception ex)
                     {

@@ -2,11 +2,12 @@ using WELVOLIN.Bll;
 using WELVOLIN.Common;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Common.WeightScale;
+using WELVOLIN.Common.WeightScale.BarCodeWeightScale;
+using WELVOLIN.Common.Loger;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Models;
-using WELVOLIN.POS.Forms.Main;
 using WELVOLIN.Utils;
 using System;
 using System.Collections.Generic;
@@ -25,29 +26,29 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            timer1.Enabled = false;
+            tt.Enabled = false;
             ReloadWdightDown();
 
-            var result = goodsCategoryBll.Search("and software_id='1436287b7c5f-91bb-c250-11b9-55854', status=1");
+            var result = categoryBll.Search("");
 
             if (ExcuteResultMsg.ISSUCCESS(result))
             {
-                treeView1.Nodes.Clear();
+                treeViewEx1.Nodes.Clear();
 
                 foreach (var item in result.Result)
                 {
-                    chkedCategory[item.category_id.ToString()] = item.category_name;
+                    categoryNameDic[item.CategoryID] = item.CategoryName;
 
-                    treeView1.Nodes.Add(new TreeNode { Text = item.category_name + $"（分类编号：{item.category_id}）", Tag = item.category_id.ToString() });
+                    treeViewEx1.Nodes.Add(new TreeNode { Text = item.CategoryName + $"（分类编号：{item.CategoryID}）", Tag = item.CategoryID });
                 }
-                if (treeView1.Nodes.Count > 0)
+                if (treeViewEx1.Nodes.Count > 0)
                 {
-                    treeView1.SelectedNode = treeView1.Nodes[0];
+                    treeViewEx1.SelectedNode = treeViewEx1.Nodes[0];
                 }
             }
             else
             {
-                MsgHelper.ShowError(this, "查询服务器分类数据失败：" + result.Msg);
+                FrmTips.ShowTipsError(this, "查询服务器分类数据失败：" + result.ErrorMsg);
                 return;
             }
         }
@@ -60,8 +61,7 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         private void ReloadWdightDown()
         {
-            weightScaleDownloadCurrents = weightScaleDownloadBll.Search(
-                $"and mac={weightScaleCurrent.mac.Q()} and item_id in (select goods_id from WELVOLIN_Goods where status=1)").Result;
+            weightList = weightScaleDownloadBll.Search("").Result.FindAll(p => p.WeightScaleID == weigthScale.ID);
         }
         #endregion
 
@@ -75,27 +75,27 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             if (entity == null)
             {
-                foreach (DataGridViewRow item in dataGridView2.Rows)
+                foreach (DataGridViewRow item in dgvGoods.Rows)
                 {
-                    var goods = item.Tag as WELVOLIN_Goods;
+                    var goods = item.DataBoundItem as WELVOLIN_Goods;
                     if (Ext.ToBool(item.Cells[0].Value))
                     {
-                        chkedGoods[goods.goods_id.ToString()] = goods;
+                        _goodsDic[goods.ID] = goods;
                     }
                     else
                     {
-                        chkedGoods.Remove(goods.goods_id.ToString());
+                        _goodsDic.Remove(goods.ID);
                     }
                 }
                 return;
             }
             if (bln)
             {
-                chkedGoods[entity.goods_id.ToString()] = entity;
+                _goodsDic[entity.ID] = entity;
             }
             else
             {
-                chkedGoods.Remove(entity.goods_id.ToString());
+                _goodsDic.Remove(entity.ID);
             }
         }
 
@@ -103,76 +103,89 @@ namespace WELVOLIN.POS.Forms.Settings
 
         #region 下发商品
         /// <summary>
-        /// The caller's list is changed in place: points-exchange goods are dropped and "|" is
-        /// replaced in names and pinyin codes before anything is queued.
+        /// Queues the goods and, when auto download is on, sends them in the background to every
+        /// networked scale that already holds each goods (or all goods for a scale with none yet).
         /// </summary>
         public static void AutoDownToScale(List<WELVOLIN_Goods> lstGoods, Form frm = null)
         {
-            lstGoods.RemoveAll((c) =>
-            {
-                return c.goods_name.StartsWith("使用积分兑换");
-            });
-            lstGoods.ForEach(item => { item.goods_name = item.goods_name.Replace("|", "_").Trim(); item.pym = item.pym.Replace("|", "_").Trim(); });
-            // The list is queued before the setting and the count are checked, so with auto
-            // download off, or an empty list, it stays queued and is sent by the next call that
-            // starts the worker.
-            autoGoodsQueue.Enqueue(lstGoods);
+            if (lstGoods == null) return;
+            drawGoodsPageQuence.Enqueue(lstGoods);
 
-            if (lstGoods != null && lstGoods.Count > 0 &&
+            if (lstGoods.Count > 0 &&
                  Ext.ToBool(SystemParas.Instance.Operation_AutoDownScale))
             {
-                // Only one worker drains the queue; autoGoodsDowning is set under the lock and
+                // Only one worker drains the queue; dealing is set under the lock and
                 // cleared by the worker when the queue is empty.
-                lock (autoGoodsQueue)
+                lock (drawGoodsPageQuence)
                 {
-                    if (!autoGoodsDowning)
+                    if (!dealing)
                     {
-                        autoGoodsDowning = true;
-                        ControlHelper.ThreadRunExt(frm, () =>
+                        dealing = true;
+                        System.Threading.ThreadPool.QueueUserWorkItem(o =>
                         {
-                            while (autoGoodsQueue.Count > 0)
+                            try
                             {
-                                // The scale is looked up again for every batch, so each batch goes
-                                // to whichever scale is connected when it is sent.
-                                var weightScale = BarCodeWeightScale.GetCurrent(
-                                 SDKHelper.GetWeightScaleApi().GetBrandByMac(
-                                 SDKHelper.GetWeightScaleApi().GetMac()));
-                                var lstSource = new List<BarCodeWeightScale.DownSourceEntity>();
-                                var lstIds = new Dictionary<string, decimal>();
-                                autoGoodsQueue.Dequeue().ForEach(item =>
+                                var scales = new BaseBll<WELVOLIN_WeightScale>().Search("").Result ?? new List<WELVOLIN_WeightScale>();
+                                var downBll = new WeightScaleDownloadBll();
+                                while (drawGoodsPageQuence.Count > 0)
                                 {
-                                    // Shelf life in whole days from now: a deadline 2.6 days away
-                                    // gives about 3 (Ext.ToInt), and a missing deadline counts as
-                                    // 1 day.
-                                    lstSource.Add(new BarCodeWeightScale.DownSourceEntity()
+                                    var lst = drawGoodsPageQuence.Dequeue();
+                                    var downed = downBll.Search("").Result ?? new List<WELVOLIN_WeightScaleDownload>();
+                                    foreach (var scale in scales)
                                     {
-                                        barcode = item.barcode,
-                                        expiredate = Ext.ToInt((((DateTime)(item.deadline_fresh ?? DateTime.Now.AddDays(1)) - DateTime.Now).TotalDays)),
-                                        goods_name = item.goods_name,
-                                        pym = item.pym,
-                                        type_id = 4,
-                                        unitprice = (float)item.Price_unit.Value,
-                                        unittype = 1,
-                                        goods_id = item.goods_id.ToString(),
-                                        bln_weight = item.Price_unit.Value != (item.price + (item.add_weight ?? 0)),
-                                        add_weight = item.add_weight ?? 0,
-                                        net_weight = item.net_weight ?? 0,
-                                        selltype = (item.selltype == 3 ? 4 : 0)
-                                    });
-                                    // When a goods id repeats in one batch, the first unit price
-                                    // is kept in lstIds.
-                                    if (!lstIds.ContainsKey(item.goods_id))
-                                    {
-                                        lstIds[item.goods_id] = item.Price_unit.Value;
+                                        var mine = downed.FindAll(d => d.WeightScaleID == scale.ID);
+                                        var goods = mine.Count == 0 ? lst : lst.FindAll(g => mine.Exists(d => d.GoodsID == g.ID));
+                                        DownToScale(scale, goods);
                                     }
-                                });
-                                weightScale.DownToScale(lstSource.ToArray(), unitPriceList: lstIds);
+                                }
                             }
-                            autoGoodsDowning = false;
-                        }, null, frm, frm != null);
+                            catch (Exception ex)
+                            {
+                                LogFactory.FileLoger.WriteError("FrmDownWeightScale.AutoDownToScale", ex);
+                            }
+                            finally
+                            {
+                                dealing = false;
+                            }
+                        });
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Sends the goods to one networked scale (brand, IP and port of its row) and records what
+        /// was sent; true when the scale took them.
+        /// </summary>
+        private static bool DownToScale(WELVOLIN_WeightScale scale, List<WELVOLIN_Goods> lstGoods)
+        {
+            if (lstGoods.Count <= 0) return false;
+            var brand = (BarCodeWeightScaleBrand)Enum.Parse(typeof(BarCodeWeightScaleBrand), scale.WeightScaleBrand);
+            var weightScale = BarCodeWeightScaleFactory.CreateWeightScale(brand);
+            var flows = new Dictionary<string, int>();
+            var resFlow = new BaseBll<WELVOLIN_GoodsFlow>().Search("");
+            if (resFlow.Result != null) resFlow.Result.ForEach(f => flows[f.GoodsID] = f.GoodsFlow);
+            int barcodeType = (SystemParas.Instance.BalanceCodeType ?? "").Contains("7") ? 7 : 2;
+            var lstSource = new List<DownSourceEntity>();
+            var lstIds = new Dictionary<string, decimal>();
+            foreach (var item in lstGoods)
+            {
+                lstSource.Add(new DownSourceEntity()
+                {
+                    ID = Ext.ToInt(item.Code),
+                    ItemCode = item.Code,
+                    DepartmentID = scale.DepartmentID ?? "",
+                    Name1 = item.Name,
+                    Price = (float)(item.Price_unit ?? 0),
+                    Unit = 0,
+                    BarcodeType1 = barcodeType,
+                    Flow = flows.ContainsKey(item.ID) ? flows[item.ID] : Ext.ToInt(item.Code)
+                });
+                lstIds[item.ID] = item.Price_unit ?? 0;
+            }
+            if (!weightScale.DownSource(lstSource, scale.WeightScaleIP, scale.WeightScalePort)) return false;
+            new WeightScaleDownloadBll().SaveDownLoad(scale.ID, lstIds);
+            return true;
         }
         #endregion
 
@@ -183,79 +196,40 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         private void btnDown_BtnClick(object sender, EventArgs e)
         {
-            if (chkedGoods.Count <= 0)
+            if (_goodsDic.Count <= 0)
             {
-                MsgHelper.ShowInfo(this, "暂时没有被选中的商品可下发");
+                FrmTips.ShowTipsInfo(this, "暂时没有被选中的商品可下发");
                 return;
             }
-
-            var lstSource = new List<BarCodeWeightScale.DownSourceEntity>();
-            var lstIds = new Dictionary<string, decimal>();
-            foreach (var item in chkedGoods)
-            {
-                var goods = new BarCodeWeightScale.DownSourceEntity();
-                goods.barcode = item.Value.barcode;
-                // Shelf life comes from chkedGoodsMembers when an entry exists for the good,
-                // otherwise 1 day.
-                goods.expiredate = chkedGoodsMembers.ContainsKey(item.Value.goods_id.ToString()) ? chkedGoodsMembers[item.Value.goods_id.ToString()] : 1;
-                goods.goods_name = item.Value.goods_name;
-                goods.pym = item.Value.pym;
-                goods.goods_id = item.Value.goods_id.ToString();
-                goods.type_id = 4;
-                goods.unitprice =Ext.ToFloat((float)item.Value.Price_unit.Value);
-                // bln_weight is set when the unit price differs from price plus add_weight; e.g.
-                // price 10, add_weight 2, unit price 12 gives false.
-                goods.bln_weight = item.Value.Price_unit.Value != (item.Value.price + (item.Value.add_weight ?? 0));
-                goods.add_weight = item.Value.add_weight ?? 0;
-                goods.net_weight = item.Value.net_weight ?? 0;
-                goods.selltype = (item.Value.selltype==3?4:0);
-                goods.unittype = 1;
-                lstSource.Add(goods);
-
-                // Keyed by the chkedGoods key, so each good appears once with its unit price.
-                lstIds[item.Key] = item.Value.Price_unit.Value;
-            }
+            var lstGoods = new List<WELVOLIN_Goods>(_goodsDic.Values);
             ControlHelper.ThreadRunExt(this, () =>
             {
-                var head = SDKHelper.GetWeightScaleApi().GetMac();
-                var weightScale = BarCodeWeightScale.GetCurrent(
-                     SDKHelper.GetWeightScaleApi().GetBrandByMac(head));
-                var rst = weightScale.DownToScale(lstSource.ToArray(), unitPriceList: lstIds);
-                // An empty or null result from the scale is reported as "nothing to download".
-                if (rst == null || rst.Count <= 0)
+                bool blnOK = DownToScale(weigthScale, lstGoods);
+                ControlHelper.ThreadInvokerControl(this, () =>
                 {
-                    MsgHelper.ShowError(this, "暂时没有被选中的商品可下发");
-                }
-                else
-                {
-                    var result = new ExcuteResultMsg<Dictionary<string, bool>>();
-                    result.Result = rst;
-                    lblLoadedCount.Text = $"已成功下发{result.Result.Count(item => item.Value)}/{result.Result.Count}个, {DateTime.Now.ToString("MM-dd HH:mm:ss")}";
-
-                    if (weightScale != null)
-                    {
-                        MsgHelper.ShowInfo(this, DateTime.Now.ToString("MM-dd HH:mm:ss") + "\r\n"
-                            + (weightScale.DownSuccess == null || weightScale.DownSuccess.Count <= 0 ? "电子秤无反馈数据" : weightScale.DownSuccess.Count + "个商品下发成功")
-                            + (weightScale.DownFailed == null || weightScale.DownFailed.Count <= 0 ? "" : "," + weightScale.DownFailed.Count + "个商品下发失败,发送次数多的下发失败："
-                            + weightScale.DownFailed.OrderByDescending(c => c.Value).FirstOrDefault().Key));
-                    }
-                }
+                    ReloadWdightDown();
+                    lblLoadedCount.Text = $"{(blnOK ? "已成功下发" : "下发失败")}{lstGoods.Count}个, {DateTime.Now.ToString("MM-dd HH:mm:ss")}";
+                    if (blnOK) FrmTips.ShowTipsSuccess(this, lstGoods.Count + "个商品下发成功");
+                    else FrmTips.ShowTipsError(this, "电子秤无反馈数据");
+                    dgvGoods.Refresh();
+                });
             }, null, this, true);
         }
         #endregion
 
         #region 设置电子秤内的商品与所选商品对比后的单元格色调
         /// <summary>
-        /// Column 0 paints checked goods blue. Column 6 shows the name held on the scale and fills
+        /// Column 0 paints checked goods blue. Column 6 shows the price held on the scale and fills
         /// column 7 with its last download date.
         /// </summary>
         private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            var row = dataGridView2.Rows[e.RowIndex];
+            if (e.RowIndex < 0) return;
+            var row = dgvGoods.Rows[e.RowIndex];
             if (e.ColumnIndex == 0)
             {
-                var goods = row.Tag as WELVOLIN_Goods;
-                if (chkedGoods.ContainsKey(goods.goods_id.ToString()))
+                var goods = row.DataBoundItem as WELVOLIN_Goods;
+                if (goods != null && _goodsDic.ContainsKey(goods.ID))
                 {
                     e.Value = true;
                     row.DefaultCellStyle.BackColor = Color.FromArgb(232, 238, 247);
@@ -264,12 +238,13 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             else if (e.ColumnIndex == 6)
             {
-                var goods = row.Tag as WELVOLIN_Goods;
-                var downed = weightScaleDownloadCurrents.Find((c) => { return c.item_id == goods.goods_id.ToString(); });
+                var goods = row.DataBoundItem as WELVOLIN_Goods;
+                var downed = goods == null ? null : weightList.Find((c) => { return c.GoodsID == goods.ID; });
                 if (downed != null)
                 {
-                    e.Value = downed.item_name;
-                    row.Cells[7].Value = downed.last_modifytime.ToString("yyyy-MM-dd");
+                    e.Value = downed.ScalePrice;
+                    row.Cells[7].Value = downed.GoodsLastModifyTime;
+                    row.Cells[7].Tag = downed.ScalePrice;
                 }
                 // Checked rows keep the blue set by column 0, so the mismatch colouring below is
                 // skipped for them.
@@ -277,7 +252,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 {
                     return;
                 }
-                // Pink when the scale's name differs from column 5, or when column 4's price
+                // Pink when the scale's price differs from column 5, or when column 4's price
                 // differs from the value stored in column 7's Tag; white when both match.
                 if (Convert.ToString(e.Value) != Convert.ToString(row.Cells[5].Value)
                     || Ext.ToDecimal(row.Cells[4].Value) != Ext.ToDecimal(row.Cells[7].Tag))
@@ -296,7 +271,7 @@ namespace WELVOLIN.POS.Forms.Settings
 
         #region 删除
         /// <summary>
-        /// Wipes every good in the connected scale's memory once the user confirms; this cannot be
+        /// Wipes every good in this scale's memory once the user confirms; this cannot be
         /// undone.
         /// </summary>
         private void btnDelete_BtnClick(object sender, EventArgs e)
@@ -307,10 +282,11 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             ControlHelper.ThreadRunExt(this, () =>
             {
-                var head = SDKHelper.GetWeightScaleApi().GetMac();
-                var weightScale = BarCodeWeightScale.GetCurrent(
-                     SDKHelper.GetWeightScaleApi().GetBrandByMac(head));
-                var rst = weightScale.DELTOSCALE();
+                var weightScale = BarCodeWeightScaleFactory.CreateWeightScale((BarCodeWeightScaleBrand)Enum.Parse(typeof(BarCodeWeightScaleBrand), weigthScale.WeightScaleBrand));
+                if (weightScale.ClearSource(weigthScale.WeightScaleIP, weigthScale.WeightScalePort))
+                {
+                    weightScaleDownloadBll.ClearDownLoad(weigthScale.ID);
+                }
             }, null, this, true);
         }
         #endregion

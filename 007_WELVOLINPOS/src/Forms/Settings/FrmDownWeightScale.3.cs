@@ -14,12 +14,12 @@ namespace WELVOLIN.POS.Forms.Settings
     {
         private void btnTimeOut_BtnClick(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow dr in dgvResult.Rows)
+            foreach (DataGridViewRow dr in dgvGoods.Rows)
             {
                 // A row is marked when either pair of columns matches as integers;
-                // DataConvert.ToInt turns both sides of each pair into numbers before comparing.
-                if (DataConvert.ToInt(dr.Cells[6].Value) == DataConvert.ToInt(dr.Cells[5].Value)
-                    || DataConvert.ToInt(dr.Cells[4].Value) == DataConvert.ToInt(dr.Cells[7].Value))
+                // Ext.ToInt turns both sides of each pair into numbers before comparing.
+                if (Ext.ToInt(dr.Cells[6].Value) == Ext.ToInt(dr.Cells[5].Value)
+                    || Ext.ToInt(dr.Cells[4].Value) == Ext.ToInt(dr.Cells[7].Value))
                 {
                     dr.Cells[0].Value = 1;
                     dr.DefaultCellStyle.BackColor = Color.FromArgb(232, 238, 247);
@@ -32,17 +32,17 @@ namespace WELVOLIN.POS.Forms.Settings
         }
        
         /// <summary>
-        /// Loads every goods row into dicSp keyed by ES_ID, then reuses the download handler so one
-        /// path does the sending; a later duplicate ES_ID overwrites the earlier entry.
+        /// Loads every goods row into _goodsDic keyed by ID, then reuses the download handler so one
+        /// path does the sending.
         /// </summary>
         private void btnDownAll_BtnClick(object sender, EventArgs e)
         {
-            var result = goodsBll.Search("select * from WELVOLIN_Goods", null, null);
+            var result = goodsBll.Search("", null, null);
             if (result.ResultCode == ResultCode.Success)
             {
                 foreach (var item in result.Result)
                 {
-                    dicSp[item.ES_ID.ToString()] = item;
+                    _goodsDic[item.ID] = item;
                 }
 
                 btnDown_BtnClick(null, null);
@@ -56,13 +56,13 @@ namespace WELVOLIN.POS.Forms.Settings
             // second-level timestamp keeps repeated exports apart.
             file.FileName = "没有同步到电子称的商品" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml";
 
-            ControlHelper.ThreadRunExt(this, () => { FileTool.ExportGoodsXml(dgvSP, file.FileName); }, null, this);
+            ControlHelper.ThreadRunExt(this, () => { FileTool.ExportGoodsXml(dgvGoods, file.FileName); }, null, this);
 
         }
 
         private void btnPrint_BtnClick(object sender, EventArgs e)
         {
-            ControlHelper.ThreadRunExt(this, () => { DataGridViewPrintTool.PrintDataGridView(dgvSP); }, null, this);
+            ControlHelper.ThreadRunExt(this, () => { DataGridViewPrintTool.PrintDataGridView(dgvGoods); }, null, this);
         }
 
 

@@ -83,9 +83,9 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 foreach (var f in res.Result)
                 {
-                    // Maps PinCode to FlowID. If a PinCode appears more than once, the last one
+                    // Maps GoodsID to its flow number. If a GoodsID appears more than once, the last one
                     // read wins.
-                    categoryDic[f.PinCode] = f.FlowID;
+                    categoryDic[f.GoodsID] = f.GoodsFlow;
                 }
             }
         }
@@ -97,7 +97,8 @@ namespace WELVOLIN.POS.Forms.Settings
                 return;
             }
             // Every category node must carry a Tag, because a null Tag throws here.
-            var res = goodsBll.Search(p => p.G_Category == e.Node.Tag.ToString());
+            var res = goodsBll.Search("");
+            if (res.Result != null) res.Result = res.Result.FindAll(p => p.Category_Id == e.Node.Tag.ToString());
             if (res.ResultCode == ResultCode.Successful)
             {
                 res.Result.ForEach(p =>

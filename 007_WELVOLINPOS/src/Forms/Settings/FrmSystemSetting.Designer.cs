@@ -9,6 +9,8 @@ using System.Windows.Forms;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
+	using Common = WELVOLIN.POS.Helpers.Common;
+
 	public class FrmSystemSetting : FrmTemp1
 	{
 		private Control currentControl;
@@ -104,7 +106,6 @@ namespace WELVOLIN.POS.Forms.Settings
 				this.currentControl = new UCCashPrinter();
 				break;
 			case "3,27":
-				this.currentControl = new UCLabelPrinter();
 				break;
 			case "3,33":
 				this.currentControl = new UCPeripheral();

@@ -1,11 +1,11 @@
-using WELVOLIN.Activation;
 using WELVOLIN.Bll;
 using WELVOLIN.Controls;
-using WELVOLIN.Controls.Extension;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.DBUpdater;
+using WELVOLIN.Common.Loger;
+using WELVOLIN.Common.WeightScale;
+using WELVOLIN.Common.WeightScale.BarCodeWeightScale;
+using WELVOLIN.Utils;
 using WELVOLIN.Models;
-using WELVOLIN.POS.Forms.Base;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -20,25 +20,15 @@ namespace WELVOLIN.POS.Forms.Settings
     {
         private void treeViewEx1_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            string[] strs = null;
-            string str = null;
-            if (e.Node != null)
+            if (e.Node == null || e.Node.Tag == null)
             {
-                strs = e.Node.FullPath.ToString().Split('/');
+                return;
             }
-
-            if (strs != null)
-            {
-                // The last path segment of the selected node is taken as a category id, and the
-                // hierarchical query pulls in that category and all its descendants.
-                str = string.Format(" and (li.ligtyid in(select t.ligtyid from welvolin_class t start with t.ligtyid={0} connect by prior t.ligtyid=t.ligtyparid) )", strs[strs.Length - 1]);
-            }
-            // With no node selected str stays null and the filter falls back to all goods of this
-            // scale's product type.
-            var model = bll_Goods.Search(" where g.gdsid =g.gdsgives " + str + " and ProductType=" + weightScale.ProductType + "and ShowType=1 ");
+            // Goods of the selected category (the node's Tag is its category ID).
+            var model = goodbll.Search("");
             if (model.Result != null)
             {
-                dataGridView2.DataSource = model.Result;
+                dgvGoodsFlow.DataSource = model.Result.FindAll(g => g.Category_Id == e.Node.Tag.ToString());
             }
         }
 
@@ -54,7 +44,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 lbl.Tag = null;
                 return;
             }
-            lbl.Text = string.Format("{0}\n{1}\n{2}元/kg",goods.ShortName,goods.GdsCode, goods.PriceSell);
+            lbl.Text = string.Format("{0}\n{1}\n{2}元/kg",goods.Name,goods.Code, goods.Price_unit);
             lbl.Tag=goods;
         }
 
@@ -64,68 +54,41 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 return;
             }
-            WELVOLIN_Goods goods = dataGridView2.Rows[e.RowIndex].DataBoundItem as WELVOLIN_Goods;
+            WELVOLIN_Goods goods = dgvGoodsFlow.Rows[e.RowIndex].DataBoundItem as WELVOLIN_Goods;
             if (goods != null)
             {
-                SetGoods(lSelected, goods);
+                SetGoods(lblFee, goods);
             }
         }
 
         private void btnDown_BtnClick(object sender, EventArgs e)
         {
-            string[] args = weightScale.KeySetting.Split('*');
-            // KeySetting must hold two integers separated by '*', columns first, else Convert or
-            // indexing throws.
-            int cols = Convert.ToInt32(args[0]), rows = Convert.ToInt32(args[1]),sid,nid;
-            WELVOLIN_Goods goods = null;
+            // Key number (from the label's name "lblN") to the PLU number of its goods on the scale,
+            // and to the goods code for the saved rows.
             var lst = new Dictionary<int, string>();
-            var lst2 = new Dictionary<int, string>();
-            foreach (var pl in tableLayoutPanel1.Controls)
+            var lstCodes = new Dictionary<int, string>();
+            foreach (Label l in tlpPackage.Controls)
             {
-                var l = pl as Label;
-                if (l.Tag is WELVOLIN_Goods)
+                var goods = l.Tag as WELVOLIN_Goods;
+                if (goods != null)
                 {
-                    // The slot number comes from the Tag's ToString, so every goods object placed
-                    // on a key must format as its integer slot or Convert.ToInt32 throws.
-                    sid = Convert.ToInt32(l.Tag.ToString());
-                    if (weightScale.ID == "6") //组合称
-                    {
-                        goods = l.Tag as WELVOLIN_Goods;
-                        // Goods whose code is not in dictionary go to lst2 keyed by slot; the rest
-                        // go to lst with the mapped value.
-                        if (!dictionary.ContainsKey((goods as WELVOLIN_Goods).GdsCode)) //第二个系统上下架的商品
-                        {
-                            lst2[Convert.ToInt32(l.Tag.ToString())] = (l.Tag as WELVOLIN_Goods).GdsCode;
-                        }
-                        else
-                        {
-                            lst[Convert.ToInt32(l.Tag.ToString())] = dictionary[(goods as WELVOLIN_Goods).GdsCode].ToString();
-                        }
-                    }
-                    else if (weightScale.ID == "5") //智能称
-                    {
-                        // For this scale the key number is rebuilt as slot, row and column, the
-                        // last two zero-padded to two digits; with 4 columns, slot 6 gives row 2,
-                        // column 2 and key 60202.
-                        rows = (sid - 1) / cols + 1;
-                        nid = (sid - 1) % cols + 1;
-                        // Row and column take two digits each, so a slot whose digits plus four
-                        // exceed int range makes Convert.ToInt32 throw.
-                        sid = Convert.ToInt32(sid.ToString()+rows.ToString("D2")+nid.ToString("D2"));
-                        lst[sid] = (l.Tag as WELVOLIN_Goods).GdsCode;
-                    }
-                    else
-                    {
-                        lst[Convert.ToInt32(l.Tag.ToString())] = (l.Tag as WELVOLIN_Goods).GdsCode;
-                    }
+                    int key = Convert.ToInt32(l.Name.Substring(3));
+                    lst[key] = (dicGoodsFlow.ContainsKey(goods.ID) ? dicGoodsFlow[goods.ID] : goods.Code.ToInt()).ToString();
+                    lstCodes[key] = goods.Code;
                 }
             }
-            // Enum.Parse requires weightScale.ID to name a BarCodeWeightScaleBrand member, or the
-            // send is never started.
-            var dataSender = new WeightScaleHelper { lst = lst, lst2 = lst2, weightScale = (Common.WeightScale.BarCodeWeightScale.IBarCodeWeightScale)Common.WeightScale.BarCodeWeightScale.BarCodeWeightScaleFactory.GetWeightScale((Common.WeightScale.BarCodeWeightScaleBrand)Enum.Parse(typeof(Common.WeightScale.BarCodeWeightScaleBrand), weightScale.ID)), qp = this };
-            // The send runs off the UI thread so the screen stays responsive while the scale is
-            // written.
-            ControlHelper.ThreadRunExt(this, dataSender.Send, null, this, true, null, 200);
+            var weightScale = BarCodeWeightScaleFactory.CreateWeightScale((BarCodeWeightScaleBrand)Enum.Parse(typeof(BarCodeWeightScaleBrand), srcWeightScale.WeightScaleBrand));
+            ControlHelper.ThreadRunExt(this, () =>
+            {
+                bool blnOK = weightScale.SetHotkey(lst, srcWeightScale.WeightScaleIP, srcWeightScale.WeightScalePort)
+                    && weightScaleHotKeyBll.SaveHotKey(srcWeightScale.ID, lstCodes).Code == ResultCode.Success;
+                ControlHelper.ThreadInvokerControl(this, () =>
+                {
+                    LoadHotKeys();
+                    if (blnOK) FrmTips.ShowTipsSuccess(this, "热键下发成功");
+                    else FrmTips.ShowTipsError(this, "热键下发失败");
+                });
+            }, null, this, true, null, 200);
         }
 
         private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -134,13 +97,13 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 return;
             }
-            var areaList = selectedKeys;
+            var areaList = lstWeightScaleHotKey;
             // Rows whose goods code is already on a key are tinted so staff can see what has been
             // placed.
-            if (areaList.Any(r => r.GdsCode == (dataGridView2.Rows[e.RowIndex].DataBoundItem as WELVOLIN_Goods).GdsCode))
+            if (areaList.Any(r => r.GoodsCode == (dgvGoodsFlow.Rows[e.RowIndex].DataBoundItem as WELVOLIN_Goods).Code))
             {
-                dataGridView2.Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.FromArgb(197, 224, 179);
-                dataGridView2.Rows[e.RowIndex].DefaultCellStyle.SelectionBackColor = Color.FromArgb(197, 224, 179);
+                dgvGoodsFlow.Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.FromArgb(197, 224, 179);
+                dgvGoodsFlow.Rows[e.RowIndex].DefaultCellStyle.SelectionBackColor = Color.FromArgb(197, 224, 179);
             }
         }
 
@@ -149,12 +112,11 @@ namespace WELVOLIN.POS.Forms.Settings
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             if (string.IsNullOrEmpty(saveFileDialog.FileName))
             {
-                // First() throws when selectedKeys is empty.
-                saveFileDialog.FileName = selectedKeys.First().Name.ToString();
+                saveFileDialog.FileName = srcWeightScale.WeightScaleName;
             }
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                WriteLog("保存图片", "秤键设置", BakEventType.操作);
+                LogFactory.DBLoger.Write("保存图片", "秤键设置", Helpers.Common.LoginUser?.UseName);
                 var bitMap = CreateImage();
                 bitMap.Save(saveFileDialog.FileName);
                 bitMap.Dispose();
@@ -163,12 +125,12 @@ namespace WELVOLIN.POS.Forms.Settings
 
         private void btnPrint_BtnClick(object sender, EventArgs e)
         {
-            if (dialog.ShowDialog() == DialogResult.OK)
+            if (printDialog1.ShowDialog() == DialogResult.OK)
             {
-                WriteLog("打印图片", "秤键设置", BakEventType.操作);
+                LogFactory.DBLoger.Write("打印图片", "秤键设置", Helpers.Common.LoginUser?.UseName);
                 // The grid is wider than tall for most layouts, so the page is printed landscape.
-                doc.DefaultPageSettings.Landscape = true;
-                doc.Print();
+                printDocument1.DefaultPageSettings.Landscape = true;
+                printDocument1.Print();
             }
         }
 
@@ -178,7 +140,7 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         private Bitmap CreateImage()
         {
-            string[] sizes = weightScale.KeySetting.Split('*');
+            string[] sizes = { tlpPackage.ColumnCount.ToString(), tlpPackage.RowCount.ToString() };
             var g = Graphics.FromHwnd(this.Handle);
             int width = (int)MillimetersToPixelsWidth(g, Convert.ToDouble(sizes[0]) * 10);
             int height = (int)MillimetersToPixelsWidth(g, Convert.ToDouble(sizes[1]) * 10);
@@ -192,8 +154,8 @@ namespace WELVOLIN.POS.Forms.Settings
             g.Dispose();
             var bit = new Bitmap(width, height);
             g = Graphics.FromImage(bit);
-            Font fnt = label1.Font;
-            var brs = new SolidBrush(label1.ForeColor);
+            Font fnt = lblTitle.Font;
+            var brs = new SolidBrush(lblTitle.ForeColor);
             g.DrawRectangle(new Pen(Color.Black), 5, 5, width - 10, height - 10);
             for (int a = 1; a < j; a++)
             {
@@ -208,17 +170,17 @@ namespace WELVOLIN.POS.Forms.Settings
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             int id;
-            foreach (Label l in tableLayoutPanel1.Controls)
+            foreach (Label l in tlpPackage.Controls)
             {
                 if (l.Tag is WELVOLIN_Goods)
                 {
-                    id = Convert.ToInt32(l.Tag.ToString());
+                    id = Convert.ToInt32(l.Name.Substring(3));
                     // Slots are 1-based and filled row by row, so slot 6 with 4 columns lands in
                     // row index 1, column index 1.
                     int areas = (id - 1) / j;
                     int areasveys = (id - 1) % j;
                     Rectangle rect = new Rectangle(new Point((int)(5 + areasveys * x), (int)(5 + areas * y)), new Size((int)x, (int)y));
-                    g.DrawString((l.Tag as WELVOLIN_Goods).GdsName, fnt, brs, rect, format);
+                    g.DrawString((l.Tag as WELVOLIN_Goods).Name, fnt, brs, rect, format);
                 }
             }
             g.Dispose();

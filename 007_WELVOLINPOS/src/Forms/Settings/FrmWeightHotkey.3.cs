@@ -1,11 +1,12 @@
 using WELVOLIN.Bll;
 using WELVOLIN.Models;
-using WELVOLIN.POS.CustControl;
 using WELVOLIN.POS.Helpers;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Collections.Generic;
+using WELVOLIN.Utils;
 using System.Windows.Forms;
 
 namespace WELVOLIN.POS.Forms.Settings
@@ -22,8 +23,8 @@ namespace WELVOLIN.POS.Forms.Settings
             g.PageScale = 1f;
             g.PageUnit = GraphicsUnit.Pixel;
 
-            string[] a = _weight.ShortcutsLabelSizes.Split('*');
-            string[] b = _weight.LabelPageSize.Split('*');
+            string[] a = { tlpPackage.ColumnCount.ToString(), tlpPackage.RowCount.ToString() };
+            string[] b = { (tlpPackage.ColumnCount * Math.Max(srcWeightScale.HotKeySize.ToInt(), 2) / 10.0).ToString(), (tlpPackage.RowCount * Math.Max(srcWeightScale.HotKeySize.ToInt(), 2) / 10.0).ToString() };
 
             // The page size is read as "w*h" and multiplied by 10 before conversion, so both axes
             // go through the width-based conversion.
@@ -59,39 +60,39 @@ namespace WELVOLIN.POS.Forms.Settings
                 g.DrawLine(Pens.Black, new PointF(5, 5 + i * rh), new PointF(width - 5, 5 + i * rh));
             }
 
-            Font font = CustFont.Font;
+            Font font = lblTitle.Font;
             Brush brush = Brushes.Black;
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
 
             //数据
-            foreach (Label lbl in flpContainer.Controls)
+            foreach (Label lbl in tlpPackage.Controls)
             {
                 if (lbl.Tag is WELVOLIN_Goods)
                 {
-                    int pos = int.Parse(lbl.GetStringValue(nameof(WELVOLIN_WeightScaleHotKey.Pos), ""));
+                    int pos = int.Parse(lbl.Name.Substring(3));
                     // Positions are 1-based and fill left to right. With rows=4, pos 6 gives col 1
                     // and row 1, the second cell of the second line.
                     int col = (pos - 1) / rows;
                     int row = (pos - 1) % rows;
 
                     Rectangle rect = new Rectangle(new Point((int)(5 + row * rw), (int)(5 + col * rh)), new Size((int)rw, (int)rh));
-                    g.DrawString((lbl.Tag as WELVOLIN_Goods).GoodsName, font, brush, rect, stringFormat);
+                    g.DrawString((lbl.Tag as WELVOLIN_Goods).Name, font, brush, rect, stringFormat);
                 }
             }
         }
 
         private void btnCancel_BtnClick(object sender, EventArgs e)
         {
-            foreach (Label lbl in flpContainer.Controls)
+            foreach (Label lbl in tlpPackage.Controls)
             {
                 // Restores the saved assignments. Slots with no saved key are cleared, and a saved
                 // goods ID with no undeleted product is passed on as whatever the lookup returns.
-                var key = _keys.Find(p => p.Pos == lbl.GetStringValue(nameof(WELVOLIN_WeightScaleHotKey.Pos), ""));
+                var key = lstWeightScaleHotKey.Find(p => "lbl" + p.HotKeyIndex == lbl.Name);
                 if (key != null)
                 {
-                    SetGoods(lbl, _gbll.SelectEntityByWhere($"{nameof(WELVOLIN_Goods.GoodsID)}='{(key.GoodsID + "").Replace("'", "''")}' and IsDeleted=0"));
+                    SetGoods(lbl, (goodbll.Search("IsDelete=0").Result ?? new List<WELVOLIN_Goods>()).Find(g => g.Code == key.GoodsCode));
                 }
                 else
                 {
@@ -107,11 +108,11 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 // Only products on this scale with no group are used. They fill the slots in
                 // container order, and leftover slots are cleared.
-                var goods = _gbll.Search($"{nameof(WELVOLIN_Goods.ScaleID)}={_weight.ScaleID} and (GroupID is null or GroupID=0)", null);
+                var goods = goodbll.Search("IsDelete=0", null);
                 if (goods.ResultCode == Utils.ResultCode.Successful)
                 {
                     int index = 0;
-                    foreach (Label lbl in flpContainer.Controls)
+                    foreach (Label lbl in tlpPackage.Controls)
                     {
                         if (index < goods.Result.Count)
                         {

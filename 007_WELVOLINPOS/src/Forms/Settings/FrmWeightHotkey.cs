@@ -67,9 +67,9 @@ namespace WELVOLIN.POS.Forms.Settings
             weightScaleHotKeyBll = new WeightScaleHotKeyBll();
             lstWeightScaleHotKey = new List<WELVOLIN_WeightScaleHotKey>();
             SetToolStripItem(this.dgvGoodsFlow, false);
-            // Only a scale with this key count loads the goods flow table, keyed by group name; a
-            // repeated name keeps the last sort index.
-            if (weithtScale.KeyCount == 20206)
+            // The goods flow table (PLU numbers) is loaded keyed by goods ID; a repeated ID keeps
+            // the last flow.
+            if (weithtScale != null)
             {
                 BaseBll<WELVOLIN_GoodsFlow> baseBll = new BaseBll<WELVOLIN_GoodsFlow>();
                 var result = baseBll.Search(string.Empty, null);
@@ -77,7 +77,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 {
                     foreach (var item in result.Result)
                     {
-                        this.dicGoodsFlow[item.FgroupName] = item.SortIndex;
+                        this.dicGoodsFlow[item.GoodsID] = item.GoodsFlow;
                     }
                 }
             }
@@ -98,12 +98,11 @@ namespace WELVOLIN.POS.Forms.Settings
             // running again on a later tick.
             this.timer1.Enabled = false;
             #region 键盘界面布局生成
-            // BackUp is read as "columns*rows"; both parts must parse as integers or
-            // Convert.ToInt32 throws, and a value without '*' fails on the index into the second
-            // part.
-            string[] foodstuff = srcWeightScale.BackUp.Split(new char[] { '*' });
-            int col = Convert.ToInt32(foodstuff[0]);//列
-            int row = Convert.ToInt32(foodstuff[1]);//行 
+            // The key count of the scale row gives the grid: up to 12 columns, as many rows as
+            // needed (36 keys when no count is set).
+            int count = srcWeightScale.HotKeyCount.ToInt() > 0 ? srcWeightScale.HotKeyCount.ToInt() : 36;
+            int col = Math.Min(count, 12);//列
+            int row = (count + col - 1) / col;//行 
 
             this.tlpPackage.RowCount = row;
             this.tlpPackage.ColumnCount = col;
@@ -127,7 +126,7 @@ namespace WELVOLIN.POS.Forms.Settings
                     // 2, column 3 gets (2*4)+3+1 = 12; saved HotKey values are matched against
                     // this name later.
                     lable.Name = "lbl" + ((m * col) + o + 1);
-                    lable.Font = new Font(UCSettingForm.DEFAULT_FONT_NAME, 8F, FontStyle.Regular);
+                    lable.Font = new Font("微软雅黑", 8F, FontStyle.Regular);
                     lable.BackColor = Color.FromArgb(247, 247, 247);
                     lable.Margin = new Padding(3);
                     lable.Dock = DockStyle.Fill;
@@ -140,7 +139,7 @@ namespace WELVOLIN.POS.Forms.Settings
             #endregion
             #region 树形目录加载
             //提取商品分类
-            ExcuteResultMsg<List<WELVOLIN_Goods_Category>> categories = this.goodCategoryBll.Search("ParentId=" + srcWeightScale.Id + "", null);
+            ExcuteResultMsg<List<WELVOLIN_Goods_Category>> categories = this.goodCategoryBll.Search("", null);
             if (categories.Code == ResultCode.Correct)
             {
                 this.tvCategory.BeginUpdate();
@@ -149,13 +148,13 @@ namespace WELVOLIN.POS.Forms.Settings
                 {
                     // Only the part before the first '/' is shown, and categories sharing that
                     // part collapse into one node, which keeps the first full category in its Tag.
-                    string text = category.FoodCategory.Split(new char[] { '/' })[0];
+                    string text = category.CategoryName.Split(new char[] { '/' })[0];
                     if (list.Contains(text))
                     {
                         continue;
                     }
                     list.Add(text);
-                    TreeNode node = new TreeNode("┏ " + category.FoodCategory.Split(new char[] { '/' })[0]) { Tag = category.FoodCategory };
+                    TreeNode node = new TreeNode("┏ " + category.CategoryName.Split(new char[] { '/' })[0]) { Tag = category.CategoryID };
                     this.tvCategory.Nodes.Add(node);
                 }
                 this.tvCategory.EndUpdate();
@@ -172,20 +171,21 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             else
             {
-                FrmTips.ShowTipsError(this, categories.Message);
+                FrmTips.ShowTipsError(this, categories.ErrorMsg);
             }
             #endregion
             // Hot keys are loaded after the grid exists, because each saved key is looked up by
             // its cell name in the grid.
             LoadHotKeys();
+            var allGoods = this.goodbll.Search("").Result ?? new List<WELVOLIN_Goods>();
             foreach (var currentScale in lstWeightScaleHotKey)
             {
-                var lbl1 = this.tlpPackage.Controls.Find("lbl" + currentScale.HotKey, false);
+                var lbl1 = this.tlpPackage.Controls.Find("lbl" + currentScale.HotKeyIndex, false);
                 // A saved key whose number falls outside the current grid finds no cell and is
                 // skipped.
                 if (lbl1.Length > 0)
                 {
-                    this.SetGoods(lbl1[0] as Label, this.goodbll.SelectEntityByWhere("ID=" + currentScale.HGoodsId + ""));
+                    this.SetGoods(lbl1[0] as Label, allGoods.Find(g => g.Code == currentScale.GoodsCode));
                 }
             }
         }
@@ -196,11 +196,11 @@ namespace WELVOLIN.POS.Forms.Settings
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void LoadHotKeys()
         {
-            ExcuteResultMsg<List<WELVOLIN_WeightScaleHotKey>> weightScaleHotKeys = this.weightScaleHotKeyBll.Search("WeightScaleId=" + this.srcWeightScale.Id + "", null);
+            ExcuteResultMsg<List<WELVOLIN_WeightScaleHotKey>> weightScaleHotKeys = this.weightScaleHotKeyBll.Search("", null);
             if (weightScaleHotKeys.Code == ResultCode.Correct)
             {
                 // If the search fails, the list stays as it was, so no keys are marked.
-                this.lstWeightScaleHotKey = weightScaleHotKeys.Result;
+                this.lstWeightScaleHotKey = weightScaleHotKeys.Result.FindAll(k => k.WeightScaleID == this.srcWeightScale.ID);
             }
         }
         #endregion

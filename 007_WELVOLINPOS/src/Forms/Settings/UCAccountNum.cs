@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
+    using Common = WELVOLIN.POS.Helpers.Common;
+
     /// <summary>
     /// 登陆账户信息UC
     /// </summary>

@@ -3,6 +3,8 @@ using WELVOLIN.Common.Printer;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Utils;
+using WELVOLIN.Common.Sys;
+using WELVOLIN.Controls.Forms;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -30,23 +32,23 @@ namespace WELVOLIN.POS.Forms.Settings
             // first three is checked.
             if (LIGEMGLPIEIOLCNDIHNKLKHMJCMNIJCEKFEN.Checked)
             {
-                configData[Settings.PRINTERTYPE] = "1";
+                configData[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.DriverPrint);
             }
             else if (DLFOBCPGEFHJMGCEHJILNLOAMOKIDCLNPGBI.Checked)
             {
-                configData[Settings.PRINTERTYPE] = "2";
+                configData[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.SerialPrint);
             }
             else if (OMAEBJNJPHFDNIGELJGONONPIGDDDBCPMHCL.Checked)
             {
-                configData[Settings.PRINTERTYPE] = "3";
+                configData[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.NetPrint);
             }
             else
             {
-                configData[Settings.PRINTERTYPE] = "4";
+                configData[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.UsbPrint);
             }
             // Writes only when the stored type differs, so reselecting the current type causes no
             // save.
-            if (Setting.localSetting.PrinterType != configData[Settings.PRINTERTYPE])
+            if (SystemParas.Instance.Print_PrintType != configData[nameof(SystemParas.Print_PrintType)])
                 SavePara(configData);
         }
 
@@ -61,9 +63,9 @@ namespace WELVOLIN.POS.Forms.Settings
             IMOLMANPBNJJBJHCINILKOMPCEJGILPNAFIE.Checked = isChecked;
             FLLOKMPNFLPLFLCOLLJFJHEEONHILAINFGNB.Checked = isChecked;
             Dictionary<string, string> configData = new Dictionary<string, string>();
-            if (Setting.localSetting.OpenBarcodeInput != (FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked ? "1" : "0"))
+            if (SystemParas.Instance.Print_CheckState != (FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked ? "1" : "0"))
             {
-                configData[Settings.OPENBARCODEINPUT] = FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked ? "1" : "0";
+                configData[nameof(SystemParas.Print_CheckState)] = FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked ? "1" : "0";
                 SavePara(configData);
             }
         }
@@ -79,22 +81,18 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 if (string.IsNullOrEmpty(JBEIDIBEGMJHJLLJLOGNHPINPHJGHKGDNGAE.SelectedValue))
                 {
-                    AlertHelper.Tip(this.FindForm(), "请选择打印机!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "请选择打印机!");
                     return;
                 }
                 PrinterEntity printer = new PrinterEntity();
                 // The shared checkbox state goes with every test print, whatever the connection
                 // type.
-                printer.setCheckState(FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
-                printer.setName(JBEIDIBEGMJHJLLJLOGNHPINPHJGHKGDNGAE.SelectedValue);
-                printer.setPaperType(Setting.systemSetting.PrintConfig.PaperType);
-                IPrinter printer1 = PrinterHelper.CreatePrinter(printer, PrinterComType.Driver);
+                printer.IsCheckState = (FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
+                printer.PrinterName = (JBEIDIBEGMJHJLLJLOGNHPINPHJGHKGDNGAE.SelectedValue);
+                IPrinter printer1 = PrinterFactory.CreatePrinter(printer, printer.PrinterComType = PrinterComType.DriverPrint);
                 ControlHelper.ThreadRunExt(this, () =>
                 {
-                    printer1.Open();
-                    printer1.Text(printer1, "testprint", PrinterAlignType.Centre, true, false, 0);
-                    printer1.FeedPaperCutAll();
-                    printer1.Close();
+                    PrintTest(printer1);
                 }, null, this.FindForm(), true, null, 200);
             }
             else if (DLFOBCPGEFHJMGCEHJILNLOAMOKIDCLNPGBI.Checked)
@@ -103,85 +101,73 @@ namespace WELVOLIN.POS.Forms.Settings
                 // compared with null here and not as a string.
                 if (HPPMHKAEFCIHAKPDMBKPMOOLLCOCAKBEHKCF.SelectedValue == null)
                 {
-                    AlertHelper.Tip(this.FindForm(), "请选择打印机!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "请选择打印机!");
                     return;
                 }
                 if (string.IsNullOrEmpty(AODEOLCOICIAPHGHGIFNAFKILLNJDMFODELI.SelectedText))
                 {
-                    AlertHelper.Tip(this.FindForm(), "请选择波特率!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "请选择波特率!");
                     return;
                 }
                 PrinterEntity printer = new PrinterEntity();
-                printer.setCheckState(FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
-                printer.setPortName(HPPMHKAEFCIHAKPDMBKPMOOLLCOCAKBEHKCF.SelectedValue);
+                printer.IsCheckState = (FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
+                printer.PrinterComNo = (HPPMHKAEFCIHAKPDMBKPMOOLLCOCAKBEHKCF.SelectedValue);
                 // Convert.ToInt32 throws on text that is not a number, so the baud rate list has
                 // to hold plain integers.
-                printer.setNumber(Convert.ToInt32(AODEOLCOICIAPHGHGIFNAFKILLNJDMFODELI.SelectedText));
-                printer.setPaperType(Setting.systemSetting.PrintConfig.PaperType);
-                IPrinter printer1 = PrinterHelper.CreatePrinter(printer, PrinterComType.Com);
+                printer.PrinterBaud = (Convert.ToInt32(AODEOLCOICIAPHGHGIFNAFKILLNJDMFODELI.SelectedText));
+                IPrinter printer1 = PrinterFactory.CreatePrinter(printer, printer.PrinterComType = PrinterComType.SerialPrint);
                 ControlHelper.ThreadRunExt(this, () =>
                 {
-                    printer1.Open();
-                    printer1.Text(printer1, "testprint", PrinterAlignType.Centre, true, false, 0);
-                    printer1.FeedPaperCutAll();
-                    printer1.Close();
+                    PrintTest(printer1);
                 }, null, this.FindForm(), true, null, 200);
             }
             else if (OMAEBJNJPHFDNIGELJGONONPIGDDDBCPMHCL.Checked)
             {
                 if (string.IsNullOrEmpty(GNCHFOGLPLBAFNOPGJKCKGDIJJAJNFBNFKBE.Text))
                 {
-                    AlertHelper.Tip(this.FindForm(), "请输入打印机IP地址!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "请输入打印机IP地址!");
                     return;
                 }
                 // In this pattern '.' matches any character and each part may run to 999, so it
                 // checks the shape of the entry but does not prove it is a valid IPv4 address.
-                if (GNCHFOGLPLBAFNOPGJKCKGDIJJAJNFBNFKBE.Text.isRegexMatch(@"^\d{1,3}.\d{1,3}.\d{1,3}.\d{1,3}$") == false)
+                if (System.Text.RegularExpressions.Regex.IsMatch(GNCHFOGLPLBAFNOPGJKCKGDIJJAJNFBNFKBE.Text, @"^\d{1,3}.\d{1,3}.\d{1,3}.\d{1,3}$") == false)
                 {
-                    AlertHelper.Tip(this.FindForm(), "IP地址格式不正确!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "IP地址格式不正确!");
                     return;
                 }
                 if (string.IsNullOrEmpty(GPNKEFIGJMPJENCKOLCLIPMLMNFJHMCOOLKN.SelectedValue))
                 {
-                    AlertHelper.Tip(this.FindForm(), "请输入打印机端口!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "请输入打印机端口!");
                     return;
                 }
                 PrinterEntity printer = new PrinterEntity();
-                printer.setCheckState(FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
-                printer.setIp(GNCHFOGLPLBAFNOPGJKCKGDIJJAJNFBNFKBE.Text);
+                printer.IsCheckState = (FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
+                printer.PrinterIP = (GNCHFOGLPLBAFNOPGJKCKGDIJJAJNFBNFKBE.Text);
                 // The port is parsed the same way, so a value that is not numeric throws here
                 // before any printing starts.
-                printer.setPort(Convert.ToInt32(GPNKEFIGJMPJENCKOLCLIPMLMNFJHMCOOLKN.SelectedValue));
-                printer.setPaperType(Setting.systemSetting.PrintConfig.PaperType);
-                IPrinter printer1 = PrinterHelper.CreatePrinter(printer, PrinterComType.Net);
+                printer.PrinterWithNetPort = (Convert.ToInt32(GPNKEFIGJMPJENCKOLCLIPMLMNFJHMCOOLKN.SelectedValue));
+                IPrinter printer1 = PrinterFactory.CreatePrinter(printer, printer.PrinterComType = PrinterComType.NetPrint);
                 // This call is given the form inside a Control array, while the other branches
                 // pass the form on its own.
                 ControlHelper.ThreadRunExt(this, () =>
                 {
-                    printer1.Open();
-                    printer1.Text(printer1, "testprint", PrinterAlignType.Centre, true, false, 0);
-                    printer1.FeedPaperCutAll();
-                    printer1.Close();
+                    PrintTest(printer1);
                 }, null, new Control[] { this.FindForm() }, true, null, 200);
             }
             else
             {
                 if (string.IsNullOrEmpty(BKDIOMDLFFCHINKGLBJNDMKDPPHHLAABLEKL.SelectedValue))
                 {
-                    AlertHelper.Tip(this.FindForm(), "请选择打印机!");
+                    FrmTips.ShowTipsInfo(this.FindForm(), "请选择打印机!");
                     return;
                 }
                 PrinterEntity printer = new PrinterEntity();
-                printer.setCheckState(FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
-                printer.setDeviceName(BKDIOMDLFFCHINKGLBJNDMKDPPHHLAABLEKL.SelectedValue);
-                printer.setPaperType(Setting.systemSetting.PrintConfig.PaperType);
-                IPrinter printer1 = PrinterHelper.CreatePrinter(printer, PrinterComType.Usb);
+                printer.IsCheckState = (FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.Checked);
+                printer.USB = (BKDIOMDLFFCHINKGLBJNDMKDPPHHLAABLEKL.SelectedValue);
+                IPrinter printer1 = PrinterFactory.CreatePrinter(printer, printer.PrinterComType = PrinterComType.UsbPrint);
                 ControlHelper.ThreadRunExt(this, () =>
                 {
-                    printer1.Open();
-                    printer1.Text(printer1, "testprint", PrinterAlignType.Centre, true, false, 0);
-                    printer1.FeedPaperCutAll();
-                    printer1.Close();
+                    PrintTest(printer1);
                 }, null, this.FindForm(), true, null, 200);
             }
         }

@@ -1,5 +1,5 @@
-using WELVOLIN.Common.Global;
 using WELVOLIN.Common.Printer;
+using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls;
 using System;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 lstPrintItems = new List<KeyValuePair<String, PrintItem>>();
                 // Any stored page size other than 58 is drawn as 80, so an empty or unexpected
                 // value still gives an 80 mm preview.
-                PrintFormat.GetPrintStrPart(null, lstPrintItems, Convert.ToInt32(GlobalParams.Instance.cashPageSize) == 58 ? 58 : 80, "PREVIEW_TEXT");
+                PrintFormat.GetPrintStrPart(null, lstPrintItems, Convert.ToInt32(SystemParas.Instance.Print_PaperSize) == 58 ? 58 : 80, "PREVIEW_TEXT");
                 g.Clear(Color.White);
                 float yy = 0;
                 float xx = 0;
@@ -39,7 +39,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // The two branches differ only in how text is drawn: this one uses each item's own
                 // font, the other uses the fixed printer font and scales glyphs for the
                 // double-width and double-height instructions.
-                if (GlobalParams.Instance.cashPrintMode == "PREVIEW_MODE")
+                if (SystemParas.Instance.Print_PrintType == nameof(PrinterComType.DriverPrint))
                 {
                     // Tallest text height on the current line, so a line with mixed font sizes
                     // advances by its largest item.
@@ -47,11 +47,11 @@ namespace WELVOLIN.POS.Forms.Settings
                     foreach (var item in lstPrintItems)
                     {
                         key = item.Key;
-                        if (key.StartsWith(PrintFormat.ImgPlat))
+                        if (key.StartsWith("<Barcode"))
                         {
                             // Images go on their own band: the cursor moves down by the image
                             // height, but x is not reset.
-                            var imgPrint = PrintFormat.GetPicFromPlat(key, 105, 50);
+                            var imgPrint = PrinterCommon.GetBarCode(key, 105, 50);
                             if (imgPrint != null)
                             {
                                 Rectangle destRect = new Rectangle((int)xx, (int)yy, imgPrint.Width, imgPrint.Height);
@@ -64,7 +64,7 @@ namespace WELVOLIN.POS.Forms.Settings
                         }
                         else
                         {
-                            if (item.Value.PrintFontColor == PrintFontColor.红色)
+                            if (item.Value.DriveFontColor == PrintFontColor.RedFont)
                             {
                                 font_brush = Brushes.Red;
                             }
@@ -72,7 +72,7 @@ namespace WELVOLIN.POS.Forms.Settings
                             {
                                 font_brush = Brushes.Black;
                             }
-                            if (item.Value.IsBold)
+                            if (item.Value.FontBold)
                             {
                                 fs = FontStyle.Bold;
                             }
@@ -84,13 +84,13 @@ namespace WELVOLIN.POS.Forms.Settings
                             try
                             {
                                 // A size of zero or less falls back to 10 points.
-                                ft = new Font(new FontFamily(item.Value.FontName), (item.Value.FontSize <= 0 ? 10 : item.Value.FontSize), fs);
+                                ft = new Font(new FontFamily(item.Value.DriveFontFamily), (item.Value.DriveFontSize <= 0 ? 10 : item.Value.DriveFontSize), fs);
                             }
                             catch
                             {
                                 // An unknown font name makes the constructor throw, so the shared
                                 // printer font is used instead.
-                                ft = new Font(new FontFamily(PrintFormat.FontName), 10, fs);
+                                ft = new Font(new FontFamily("宋体"), 10, fs);
                             }
                             g.DrawString(key, ft, font_brush, xx, yy, new StringFormat(StringFormatFlags.LineLimit));
                             // Width is measured on the text after replacement, so the drawn text
@@ -103,7 +103,7 @@ namespace WELVOLIN.POS.Forms.Settings
                             // A line break moves down by the tallest item plus a 2-pixel gap and
                             // returns x to the left margin; otherwise the next item follows on the
                             // same line.
-                            if (item.Value.IsNextLine)
+                            if (item.Value.NewLine)
                             {
                                 yy += yt + 2;
                                 xx = left;
@@ -122,9 +122,9 @@ namespace WELVOLIN.POS.Forms.Settings
                     foreach (var item in lstPrintItems)
                     {
                         key = item.Key;
-                        if (key.StartsWith(PrintFormat.ImgPlat))
+                        if (key.StartsWith("<Barcode"))
                         {
-                            var imgPrint = PrintFormat.GetPicFromPlat(key, 105, 50);
+                            var imgPrint = PrinterCommon.GetBarCode(key, 105, 50);
                             if (imgPrint != null)
                             {
                                 Rectangle destRect = new Rectangle((int)xx, (int)yy, imgPrint.Width, imgPrint.Height);
@@ -137,7 +137,7 @@ namespace WELVOLIN.POS.Forms.Settings
                             continue;
                         }
 
-                        if (item.Value.PrintFontColor == PrintFontColor.红色)
+                        if (item.Value.DriveFontColor == PrintFontColor.RedFont)
                         {
                             font_brush = Brushes.Red;
                         }
@@ -145,7 +145,7 @@ namespace WELVOLIN.POS.Forms.Settings
                         {
                             font_brush = Brushes.Black;
                         }
-                        if (item.Value.IsBold)
+                        if (item.Value.FontBold)
                         {
                             fs = FontStyle.Bold;
                         }
@@ -153,19 +153,19 @@ namespace WELVOLIN.POS.Forms.Settings
                         {
                             fs = FontStyle.Regular;
                         }
-                        Font ft = new Font(new FontFamily(PrintFormat.FontName), 10, fs);
+                        Font ft = new Font(new FontFamily("宋体"), 10, fs);
                         // The measured size is doubled to match the scale applied to the glyph
                         // path below, so the advance and line height follow the enlarged text.
                         SizeF szWT = g.MeasureString(key.Replace("MEASURE_OLD", "MEASURE_NEW_WIDE"), ft);
-                        if (item.Value.Instruct == InstructFontType.SetWidth双倍)
+                        if (item.Value.FontType == InstructFontType.DoubleWidth)
                         {
                             szWT = new SizeF(szWT.Width * 2, szWT.Height);
                         }
-                        else if (item.Value.Instruct == InstructFontType.SetHeight双倍)
+                        else if (item.Value.FontType == InstructFontType.DoubleHeight)
                         {
                             szWT = new SizeF(szWT.Width, szWT.Height * 2);
                         }
-                        else if (item.Value.Instruct == InstructFontType.SetWidth双倍_SetHeight双倍)
+                        else if (item.Value.FontType == InstructFontType.DoubleHeightWidth)
                         {
                             szWT = new SizeF(szWT.Width * 2, szWT.Height * 2);
                         }
@@ -179,7 +179,7 @@ namespace WELVOLIN.POS.Forms.Settings
                         // Scaled text is built as a path at the origin, so the origin is moved to
                         // the cursor first and moved back after the fill. Normal text is drawn
                         // directly at (xx, yy) and needs no move.
-                        if (item.Value.Instruct != InstructFontType.Normal)
+                        if (item.Value.FontType != InstructFontType.Normal)
                         {
                             g.TranslateTransform(xx, yy);
                         }
@@ -190,25 +190,25 @@ namespace WELVOLIN.POS.Forms.Settings
                         sf.LineAlignment = StringAlignment.Near;
                         // The path uses the same font, style and size as the measurement above, so
                         // the scaled glyphs line up with the computed advance.
-                        tGP.AddString(key, new FontFamily(PrintFormat.FontName), (int)fs, 10, new Point(0, 0), sf);
+                        tGP.AddString(key, new FontFamily("宋体"), (int)fs, 10, new Point(0, 0), sf);
                         Matrix dd = new Matrix();
-                        if (item.Value.Instruct == InstructFontType.Normal)
+                        if (item.Value.FontType == InstructFontType.Normal)
                         {
                             g.DrawString(key, ft, font_brush, xx, yy, new StringFormat(StringFormatFlags.LineLimit));
                         }
-                        else if (item.Value.Instruct == InstructFontType.SetWidth双倍)
+                        else if (item.Value.FontType == InstructFontType.DoubleWidth)
                         {
                             dd.Scale(2, 1);
                         }
-                        else if (item.Value.Instruct == InstructFontType.SetHeight双倍)
+                        else if (item.Value.FontType == InstructFontType.DoubleHeight)
                         {
                             dd.Scale(1, 2);
                         }
-                        else if (item.Value.Instruct == InstructFontType.SetWidth双倍_SetHeight双倍)
+                        else if (item.Value.FontType == InstructFontType.DoubleHeightWidth)
                         {
                             dd.Scale(2, 2);
                         }
-                        if (item.Value.Instruct != InstructFontType.Normal)
+                        if (item.Value.FontType != InstructFontType.Normal)
                         {
                             tGP.Transform(dd);
                             g.FillPath(font_brush, tGP);
@@ -217,7 +217,7 @@ namespace WELVOLIN.POS.Forms.Settings
                             g.TranslateTransform(-xx, -yy);
                         }
 
-                        if (item.Value.IsNextLine)
+                        if (item.Value.NewLine)
                         {
                             yy += lineHeight + 2;
                             lineHeight = 0;
@@ -244,9 +244,9 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<String, String> dictPara = new Dictionary<String, String>();
             // Saves only when the chosen printer differs from the stored one, so reselecting the
             // same printer writes nothing.
-            if (GlobalParams.Instance.PrintName != cboPrintName.Text)
+            if (SystemParas.Instance.Print_DriveName != cboPrintName.TextValue)
             {
-                dictPara[ParaDefine.PrintName] = cboPrintName.Text;
+                dictPara[nameof(SystemParas.Print_DriveName)] = cboPrintName.TextValue;
                 SavePara(dictPara);
             }
         }
@@ -255,7 +255,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             // The save runs through the helper rather than on the UI thread directly; the
             // arguments after the lambda are passed as they stand.
-            ControlHelper.ThreadRunExt(this, () => WELVOLIN.Models.ParaCommon.SavePara(lst), null, new Control[0], false, null, 200);
+            ControlHelper.ThreadRunExt(this, () => { if (WELVOLIN.POS.Helpers.Common.UpdateParameters(lst)) WELVOLIN.POS.Helpers.Common.InitPrinter(); }, null, new Control[0], false, null, 200);
         }
 
         void printer_rdoPageSize80_CheckedChanged(object sender, EventArgs e)
@@ -273,15 +273,15 @@ namespace WELVOLIN.POS.Forms.Settings
             // checked.
             if (rdoPageSize58.Checked)
             {
-                dictPara[ParaDefine.cashPageSize] = ((int)PageSize._58).ToString();
+                dictPara[nameof(SystemParas.Print_PaperSize)] = "58";
             }
             else
             {
-                dictPara[ParaDefine.cashPageSize] = ((int)PageSize._80).ToString();
+                dictPara[nameof(SystemParas.Print_PaperSize)] = "80";
             }
             // The stored value is compared as a string, so it must use the same integer text as
             // the enum value to count as unchanged.
-            if (GlobalParams.Instance.cashPageSize != dictPara[ParaDefine.cashPageSize])
+            if (SystemParas.Instance.Print_PaperSize != dictPara[nameof(SystemParas.Print_PaperSize)])
             {
                 SavePara(dictPara);
             }
@@ -299,13 +299,13 @@ namespace WELVOLIN.POS.Forms.Settings
             // checked.
             if (rdoPageSize58.Checked)
             {
-                dictPara[ParaDefine.cashPageSize] = ((int)PageSize._58).ToString();
+                dictPara[nameof(SystemParas.Print_PaperSize)] = "58";
             }
             else
             {
-                dictPara[ParaDefine.cashPageSize] = ((int)PageSize._80).ToString();
+                dictPara[nameof(SystemParas.Print_PaperSize)] = "80";
             }
-            if (GlobalParams.Instance.cashPageSize != dictPara[ParaDefine.cashPageSize])
+            if (SystemParas.Instance.Print_PaperSize != dictPara[nameof(SystemParas.Print_PaperSize)])
             {
                 SavePara(dictPara);
             }
@@ -314,9 +314,9 @@ namespace WELVOLIN.POS.Forms.Settings
         void printer_cboPrintCom_SelectedChanged(object sender, EventArgs e)
         {
             Dictionary<String, String> dictPara = new Dictionary<String, String>();
-            if (GlobalParams.Instance.PrintCom != cboPrintCom.Text)
+            if (SystemParas.Instance.Print_SerialCom != cboPrintCom.TextValue)
             {
-                dictPara[ParaDefine.PrintCom] = cboPrintCom.Text;
+                dictPara[nameof(SystemParas.Print_SerialCom)] = cboPrintCom.TextValue;
                 SavePara(dictPara);
             }
         }
@@ -324,9 +324,9 @@ namespace WELVOLIN.POS.Forms.Settings
         void printer_cboUsb_SelectedIndexChanged(object sender, EventArgs e)
         {
             Dictionary<String, String> dictPara = new Dictionary<String, String>();
-            if (GlobalParams.Instance.cashUsb != cboUsb.Text)
+            if (SystemParas.Instance.Print_USBName != cboUsb.TextValue)
             {
-                dictPara[ParaDefine.cashUsb] = cboUsb.Text;
+                dictPara[nameof(SystemParas.Print_USBName)] = cboUsb.TextValue;
                 SavePara(dictPara);
             }
         }
@@ -338,9 +338,9 @@ namespace WELVOLIN.POS.Forms.Settings
         void printer_txtPrintIP_Leave(object sender, EventArgs e)
         {
             Dictionary<String, String> dictPara = new Dictionary<String, String>();
-            if (GlobalParams.Instance.cashPrintIP != txtPrintIP.Text)
+            if (SystemParas.Instance.Print_NetIP != txtPrintIP.Text)
             {
-                dictPara[ParaDefine.cashPrintIP] = txtPrintIP.Text;
+                dictPara[nameof(SystemParas.Print_NetIP)] = txtPrintIP.Text;
                 SavePara(dictPara);
             }
         }

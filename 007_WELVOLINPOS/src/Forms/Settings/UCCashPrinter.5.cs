@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WELVOLIN.Common.Names;
+using WELVOLIN.Common.Sys;
 
-using Print_Para = WELVOLIN.POS.Logic.Bll.Settings.CashPrinter.Print_Para;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
@@ -11,16 +10,15 @@ namespace WELVOLIN.POS.Forms.Settings
     {
         /// <summary>
         /// Each handler follows one pattern: build a one-entry dictionary for the mode picked by
-        /// rbCopy, then call SavePara only when the new value differs from the one in
-        /// Print_Para.Current. Unchanged values never reach SavePara, so leaving a field or
+        /// rbCopy (the 80 mm set; else the 58 mm set), then call SavePara only when the new value
+        /// differs from the one in SystemParas. Unchanged values never reach SavePara, so leaving a field or
         /// re-ticking a box to its stored state writes nothing.
         /// </summary>
         private void chbPrintBarcode_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> paras = new Dictionary<string, string>();
-            // rbCopy decides which set the edit belongs to. When it is checked, the key carries
-            // the "Copies_" prefix and the copy-receipt value is compared; otherwise the
-            // normal-receipt property is used. The checkbox state is read at event time, so
+            // rbCopy decides which set the edit belongs to. When it is checked, the 80 mm key
+            // and value are used; otherwise the 58 mm ones. The checkbox state is read at event time, so
             // switching rbCopy before editing changes which setting is saved.
             if (rbCopy.Checked)
             {
@@ -28,19 +26,16 @@ namespace WELVOLIN.POS.Forms.Settings
                 // below is a string comparison against the stored text. A stored value in any
                 // other form, such as "True", never equals either string, and the first event then
                 // always saves.
-                paras["Copies_Ticket_Print_Barcode"] = chbPrintBarcode.Checked ? "1" : "0";
-                if (Print_Para.Current.Copies_Ticket_Print_Barcode != paras["Copies_Ticket_Print_Barcode"])
+                paras[nameof(SystemParas.Print_PrintOrderBarcode_80)] = chbPrintBarcode.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintOrderBarcode_80 != paras[nameof(SystemParas.Print_PrintOrderBarcode_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                // The normal-receipt key comes from nameof, so it tracks a rename of the property.
-                // The copy-receipt key is a literal string and would silently drift from
-                // Copies_Ticket_Print_Barcode if that property were renamed.
-                paras[nameof(Print_Para.Ticket_Print_Barcode)] = chbPrintBarcode.Checked ? "1" : "0";
-                if (Print_Para.Current.Ticket_Print_Barcode != paras[nameof(Print_Para.Ticket_Print_Barcode)])
+                paras[nameof(SystemParas.Print_PrintOrderBarcode_58)] = chbPrintBarcode.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintOrderBarcode_58 != paras[nameof(SystemParas.Print_PrintOrderBarcode_58)])
                 {
                     SavePara(paras);
                 }
@@ -52,16 +47,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_Ticket_Print_Sale"] = chbPrintSales.Checked ? "1" : "0";
-                if (Print_Para.Current.Copies_Ticket_Print_Sale != paras["Copies_Ticket_Print_Sale"])
+                paras[nameof(SystemParas.Print_PrintSales_80)] = chbPrintSales.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintSales_80 != paras[nameof(SystemParas.Print_PrintSales_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.Ticket_Print_Sale)] = chbPrintSales.Checked ? "1" : "0";
-                if (Print_Para.Current.Ticket_Print_Sale != paras[nameof(Print_Para.Ticket_Print_Sale)])
+                paras[nameof(SystemParas.Print_PrintSales_58)] = chbPrintSales.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintSales_58 != paras[nameof(SystemParas.Print_PrintSales_58)])
                 {
                     SavePara(paras);
                 }
@@ -77,19 +72,19 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                // Trailing whitespace is trimmed with FunName.TrimEnd before comparing. Adding
+                // Trailing whitespace is trimmed before comparing. Adding
                 // only trailing spaces to an unchanged line therefore counts as no change and is
                 // not saved.
-                paras["Copies_ConfigPaymentHead"] = FunName.TrimEnd(txtHeadSetting_Title.Value);
-                if (Print_Para.Current.Copies_ConfigPaymentHead != paras["Copies_ConfigPaymentHead"])
+                paras[nameof(SystemParas.Print_TicketTitle_80)] = txtHeadSetting_Title.Value.TrimEnd();
+                if (SystemParas.Instance.Print_TicketTitle_80 != paras[nameof(SystemParas.Print_TicketTitle_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigPaymentHead)] = FunName.TrimEnd(txtHeadSetting_Title.Value);
-                if (Print_Para.Current.ConfigPaymentHead != paras[nameof(Print_Para.ConfigPaymentHead)])
+                paras[nameof(SystemParas.Print_TicketTitle_58)] = txtHeadSetting_Title.Value.TrimEnd();
+                if (SystemParas.Instance.Print_TicketTitle_58 != paras[nameof(SystemParas.Print_TicketTitle_58)])
                 {
                     SavePara(paras);
                 }
@@ -101,19 +96,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                // The key spelling "Copies_ConfigSubscriptiption" must match the Print_Para
-                // property name exactly as written. Correcting the spelling here alone would make
-                // the key differ from the property that the comparison reads.
-                paras["Copies_ConfigSubscriptiption"] = FunName.TrimEnd(txtHeadSetting_Shop.Value);
-                if (Print_Para.Current.Copies_ConfigSubscriptiption != paras["Copies_ConfigSubscriptiption"])
+                paras[nameof(SystemParas.Print_ShopName_80)] = txtHeadSetting_Shop.Value.TrimEnd();
+                if (SystemParas.Instance.Print_ShopName_80 != paras[nameof(SystemParas.Print_ShopName_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigSubscriptiption)] = FunName.TrimEnd(txtHeadSetting_Shop.Value);
-                if (Print_Para.Current.ConfigSubscriptiption != paras[nameof(Print_Para.ConfigSubscriptiption)])
+                paras[nameof(SystemParas.Print_ShopName_58)] = txtHeadSetting_Shop.Value.TrimEnd();
+                if (SystemParas.Instance.Print_ShopName_58 != paras[nameof(SystemParas.Print_ShopName_58)])
                 {
                     SavePara(paras);
                 }
@@ -121,8 +113,8 @@ namespace WELVOLIN.POS.Forms.Settings
         }
 
         /// <summary>
-        /// The five footer lines End1 to End5 map one-to-one onto ConfigTail1 to ConfigTail5, and
-        /// their Copies_ counterparts. Each one is compared and saved on its own, so a single Leave
+        /// The five footer lines End1 to End5 map one-to-one onto Print_EndString1 to
+        /// Print_EndString5, 58 mm and 80 mm. Each one is compared and saved on its own, so a single Leave
         /// writes at most one tail line.
         /// </summary>
         private void txtHeadSetting_End1_Leave(object sender, EventArgs e)
@@ -130,16 +122,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_ConfigTail1"] = FunName.TrimEnd(txtHeadSetting_End1.Value);
-                if (Print_Para.Current.Copies_ConfigTail1 != paras["Copies_ConfigTail1"])
+                paras[nameof(SystemParas.Print_EndString1_80)] = txtHeadSetting_End1.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString1_80 != paras[nameof(SystemParas.Print_EndString1_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigTail1)] = FunName.TrimEnd(txtHeadSetting_End1.Value);
-                if (Print_Para.Current.ConfigTail1 != paras[nameof(Print_Para.ConfigTail1)])
+                paras[nameof(SystemParas.Print_EndString1_58)] = txtHeadSetting_End1.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString1_58 != paras[nameof(SystemParas.Print_EndString1_58)])
                 {
                     SavePara(paras);
                 }
@@ -151,16 +143,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_ConfigTail2"] = FunName.TrimEnd(txtHeadSetting_End2.Value);
-                if (Print_Para.Current.Copies_ConfigTail2 != paras["Copies_ConfigTail2"])
+                paras[nameof(SystemParas.Print_EndString2_80)] = txtHeadSetting_End2.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString2_80 != paras[nameof(SystemParas.Print_EndString2_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigTail2)] = FunName.TrimEnd(txtHeadSetting_End2.Value);
-                if (Print_Para.Current.ConfigTail2 != paras[nameof(Print_Para.ConfigTail2)])
+                paras[nameof(SystemParas.Print_EndString2_58)] = txtHeadSetting_End2.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString2_58 != paras[nameof(SystemParas.Print_EndString2_58)])
                 {
                     SavePara(paras);
                 }
@@ -172,16 +164,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_ConfigTail3"] = FunName.TrimEnd(txtHeadSetting_End3.Value);
-                if (Print_Para.Current.Copies_ConfigTail3 != paras["Copies_ConfigTail3"])
+                paras[nameof(SystemParas.Print_EndString3_80)] = txtHeadSetting_End3.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString3_80 != paras[nameof(SystemParas.Print_EndString3_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigTail3)] = FunName.TrimEnd(txtHeadSetting_End3.Value);
-                if (Print_Para.Current.ConfigTail3 != paras[nameof(Print_Para.ConfigTail3)])
+                paras[nameof(SystemParas.Print_EndString3_58)] = txtHeadSetting_End3.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString3_58 != paras[nameof(SystemParas.Print_EndString3_58)])
                 {
                     SavePara(paras);
                 }
@@ -193,16 +185,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_ConfigTail4"] = FunName.TrimEnd(txtHeadSetting_End4.Value);
-                if (Print_Para.Current.Copies_ConfigTail4 != paras["Copies_ConfigTail4"])
+                paras[nameof(SystemParas.Print_EndString4_80)] = txtHeadSetting_End4.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString4_80 != paras[nameof(SystemParas.Print_EndString4_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigTail4)] = FunName.TrimEnd(txtHeadSetting_End4.Value);
-                if (Print_Para.Current.ConfigTail4 != paras[nameof(Print_Para.ConfigTail4)])
+                paras[nameof(SystemParas.Print_EndString4_58)] = txtHeadSetting_End4.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString4_58 != paras[nameof(SystemParas.Print_EndString4_58)])
                 {
                     SavePara(paras);
                 }
@@ -214,16 +206,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_ConfigTail5"] = FunName.TrimEnd(txtHeadSetting_End5.Value);
-                if (Print_Para.Current.Copies_ConfigTail5 != paras["Copies_ConfigTail5"])
+                paras[nameof(SystemParas.Print_EndString5_80)] = txtHeadSetting_End5.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString5_80 != paras[nameof(SystemParas.Print_EndString5_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.ConfigTail5)] = FunName.TrimEnd(txtHeadSetting_End5.Value);
-                if (Print_Para.Current.ConfigTail5 != paras[nameof(Print_Para.ConfigTail5)])
+                paras[nameof(SystemParas.Print_EndString5_58)] = txtHeadSetting_End5.Value.TrimEnd();
+                if (SystemParas.Instance.Print_EndString5_58 != paras[nameof(SystemParas.Print_EndString5_58)])
                 {
                     SavePara(paras);
                 }
@@ -239,16 +231,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_Ticket_Print_Item_Num"] = chbPrintItem_Num.Checked ? "1" : "0";
-                if (Print_Para.Current.Copies_Ticket_Print_Item_Num != paras["Copies_Ticket_Print_Item_Num"])
+                paras[nameof(SystemParas.Print_PrintGoodsCode_80)] = chbPrintItem_Num.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintGoodsCode_80 != paras[nameof(SystemParas.Print_PrintGoodsCode_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.Ticket_Print_Item_Num)] = chbPrintItem_Num.Checked ? "1" : "0";
-                if (Print_Para.Current.Ticket_Print_Item_Num != paras[nameof(Print_Para.Ticket_Print_Item_Num)])
+                paras[nameof(SystemParas.Print_PrintGoodsCode_58)] = chbPrintItem_Num.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintGoodsCode_58 != paras[nameof(SystemParas.Print_PrintGoodsCode_58)])
                 {
                     SavePara(paras);
                 }
@@ -260,16 +252,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> paras = new Dictionary<string, string>();
             if (rbCopy.Checked)
             {
-                paras["Copies_Ticket_Print_Item_Price"] = chbPrintItem_Price.Checked ? "1" : "0";
-                if (Print_Para.Current.Copies_Ticket_Print_Item_Price != paras["Copies_Ticket_Print_Item_Price"])
+                paras[nameof(SystemParas.Print_PrintOriginalPrice_80)] = chbPrintItem_Price.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintOriginalPrice_80 != paras[nameof(SystemParas.Print_PrintOriginalPrice_80)])
                 {
                     SavePara(paras);
                 }
             }
             else
             {
-                paras[nameof(Print_Para.Ticket_Print_Item_Price)] = chbPrintItem_Price.Checked ? "1" : "0";
-                if (Print_Para.Current.Ticket_Print_Item_Price != paras[nameof(Print_Para.Ticket_Print_Item_Price)])
+                paras[nameof(SystemParas.Print_PrintOriginalPrice_58)] = chbPrintItem_Price.Checked ? "1" : "0";
+                if (SystemParas.Instance.Print_PrintOriginalPrice_58 != paras[nameof(SystemParas.Print_PrintOriginalPrice_58)])
                 {
                     SavePara(paras);
                 }

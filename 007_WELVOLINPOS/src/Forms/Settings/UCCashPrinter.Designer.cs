@@ -1,9 +1,10 @@
 using WELVOLIN.Bll;
 using WELVOLIN.Controls;
 using WELVOLIN.Models;
-using WELVOLIN.POS.Helper;
 using WELVOLIN.POS.Properties;
 using WELVOLIN.Utils;
+using WELVOLIN.Common.Sys;
+using WELVOLIN.Common.Printer;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -35,14 +36,14 @@ namespace WELVOLIN.POS.Forms.Settings
       this.checkpreview.Checked = false;
       Dictionary<string, string> dictionary = new Dictionary<string, string>();
       if (this.printerrdo1.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer58;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.DriverPrint);
       else if (this.printerrdo2.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer80;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.SerialPrint);
       else if (this.printerrdo3.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer80_1;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.NetPrint);
       else
-        dictionary["checkcutterstr"] = SettingsKey.printerBlue80;
-      if (Global.Settings.checkcutterstr != dictionary["checkcutterstr"])
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.UsbPrint);
+      if (SystemParas.Instance.Print_PrintType != dictionary[nameof(SystemParas.Print_PrintType)])
         this.SavePara(dictionary);
     }
 
@@ -57,14 +58,14 @@ namespace WELVOLIN.POS.Forms.Settings
       this.checkpreview.Checked = false;
       Dictionary<string, string> dictionary = new Dictionary<string, string>();
       if (this.printerrdo1.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer58;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.DriverPrint);
       else if (this.printerrdo2.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer80;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.SerialPrint);
       else if (this.printerrdo3.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer80_1;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.NetPrint);
       else
-        dictionary["checkcutterstr"] = SettingsKey.printerBlue80;
-      if (Global.Settings.checkcutterstr != dictionary["checkcutterstr"])
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.UsbPrint);
+      if (SystemParas.Instance.Print_PrintType != dictionary[nameof(SystemParas.Print_PrintType)])
         this.SavePara(dictionary);
     }
 
@@ -79,14 +80,14 @@ namespace WELVOLIN.POS.Forms.Settings
       this.checkpreview.Checked = false;
       Dictionary<string, string> dictionary = new Dictionary<string, string>();
       if (this.printerrdo1.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer58;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.DriverPrint);
       else if (this.printerrdo2.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer80;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.SerialPrint);
       else if (this.printerrdo3.Checked)
-        dictionary["checkcutterstr"] = SettingsKey.printer80_1;
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.NetPrint);
       else
-        dictionary["checkcutterstr"] = SettingsKey.printerBlue80;
-      if (Global.Settings.checkcutterstr != dictionary["checkcutterstr"])
+        dictionary[nameof(SystemParas.Print_PrintType)] = nameof(PrinterComType.UsbPrint);
+      if (SystemParas.Instance.Print_PrintType != dictionary[nameof(SystemParas.Print_PrintType)])
         this.SavePara(dictionary);
     }
   }

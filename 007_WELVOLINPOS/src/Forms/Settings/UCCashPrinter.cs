@@ -1,19 +1,10 @@
 using WELVOLIN.Bll;
 using WELVOLIN.Common;
 using WELVOLIN.Common.Printer;
-using WELVOLIN.Common.Utils;
+using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
-using WELVOLIN.Controls.Layers;
-using WELVOLIN.Controls.Utils;
 using WELVOLIN.Models;
-using WELVOLIN.Models.Printer;
-using WELVOLIN.Models.Printer.ZH;
-using WELVOLIN.PosModels;
-using WELVOLIN.POS.Forms.Main;
-using WELVOLIN.Common.Variables;
-using WELVOLIN.POS.Services;
-using WELVOLIN.POS.Utils;
 using WELVOLIN.Utils;
 using System;
 using System.Collections.Generic;
@@ -197,18 +188,18 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         private void LoadData()
         {
-            var setting = PrinterSetting.GetSetting();
-            // PrinterType "1", "2" and "3" select a model. Any other value, including null or
-            // empty, checks rdPrinterType_HJ80ShuangPin, so some model is always selected.
-            if (setting.PrinterType == "1")
+            var setting = SystemParas.Instance;
+            // The printer type (PrinterComType name) selects driver, serial or network. Any other
+            // value, including null or empty, checks rdPrinterType_HJ80ShuangPin (USB).
+            if (setting.Print_PrintType == nameof(PrinterComType.DriverPrint))
             {
                 rdPrinterType_HuaCheng.Checked = true;
             }
-            else if (setting.PrinterType == "2")
+            else if (setting.Print_PrintType == nameof(PrinterComType.SerialPrint))
             {
                 rdPrinterType_JinFeng.Checked = true;
             }
-            else if (setting.PrinterType == "3")
+            else if (setting.Print_PrintType == nameof(PrinterComType.NetPrint))
             {
                 rdPrinterType_Other.Checked = true;
             }
@@ -220,28 +211,28 @@ namespace WELVOLIN.POS.Forms.Settings
             // SelectedValue only takes effect if the saved value matches an item already bound to
             // the combo. The lists must be filled before LoadData runs, or the saved port and
             // speed are not shown.
-            cmbBaudRate.SelectedValue = setting.BaudRate;
-            cmbPort.SelectedValue = setting.Port;
-            cmbPZBBeginningType.SelectedValue = setting.PZBBeginningType;
+            cmbBaudRate.SelectedValue = setting.Print_SerialBaud;
+            cmbPort.SelectedValue = setting.Print_SerialCom;
+            cmbPZBBeginningType.SelectedValue = setting.Print_PaperEndNullRows_58;
             // SelectedText is used here instead of SelectedValue. The beginning content is matched
             // as displayed text rather than by key as the other combos are.
-            cmbPZBBeginningContent.SelectedText = setting.PZBBeginningContent;
-            txtPrinter_zh_2616_IP.InputText = setting.Printer2616IP;
-            cmbPZBEndingType.SelectedValue = setting.PZBEndingType;
-            // The flags are stored as text and converted with Util.ToBool. A change to how they
+            cmbPZBBeginningContent.SelectedText = setting.Print_NetPort;
+            txtPrinter_zh_2616_IP.InputText = setting.Print_NetIP;
+            cmbPZBEndingType.SelectedValue = setting.Print_PrintCount_58;
+            // The flags are stored as text and converted with Ext.ToBool. A change to how they
             // are saved must stay readable by that conversion.
-            chkAutoCut.Checked = Util.ToBool(setting.AutoCut);
-            chkPZBStartSum.Checked = Util.ToBool(setting.PZBStartSum);
-            chkPZBEndSum.Checked = Util.ToBool(setting.PZBEndSum);
-            chkIsPZBEndingNo.Checked = Util.ToBool(setting.IsPZBEndingNo);
+            chkAutoCut.Checked = setting.Print_CuttingType == nameof(PrinterCuttingType.AllCutting);
+            chkPZBStartSum.Checked = Ext.ToBool(setting.Print_CheckStateA);
+            chkPZBEndSum.Checked = Ext.ToBool(setting.Print_CheckStateB);
+            chkIsPZBEndingNo.Checked = Ext.ToBool(setting.Print_CheckStateC);
 
-            // Only "1" and "2" are matched explicitly. Any other PrintMode value, including a
-            // missing one, checks rdPrintMode_3.
-            if (setting.PrintMode == "1")
+            // The cutting type: no cut and half cut are matched explicitly. Any other value,
+            // including a missing one, checks rdPrintMode_3 (full cut).
+            if (setting.Print_CuttingType == nameof(PrinterCuttingType.NotCutting))
             {
                 rdPrintMode_1.Checked = true;
             }
-            else if (setting.PrintMode == "2")
+            else if (setting.Print_CuttingType == nameof(PrinterCuttingType.HalfCutting))
             {
                 rdPrintMode_2.Checked = true;
             }
@@ -250,9 +241,9 @@ namespace WELVOLIN.POS.Forms.Settings
                 rdPrintMode_3.Checked = true;
             }
 
-            // Any PrintFormat value other than "1" checks rdPrintFormat_2, so one format is always
+            // Any paper size other than 58 checks rdPrintFormat_2 (80 mm), so one format is always
             // selected.
-            if (setting.PrintFormat == "1")
+            if (setting.Print_PaperSize == "58")
             {
                 rdPrintFormat_1.Checked = true;
             }

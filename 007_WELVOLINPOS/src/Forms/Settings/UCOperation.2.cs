@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WELVOLIN.Common;
-using WELVOLIN.POS.Utils;
+using WELVOLIN.Common.Sys;
 using WELVOLIN.Bll;
-using WELVOLIN.POS.Common;
 using WELVOLIN.Utils;
 
 namespace WELVOLIN.POS.Forms.Settings
@@ -15,17 +14,16 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             // Goods auto-update can only be edited while VIP auto-downscale is on. Its own stored
             // value is left as it is.
-            cbAutoUpdateGoods.Enabled = cbAutoDownScaleVIP.Checked;
+            chbAutoDownNullGoods.Enabled = chbAutoDownScale.Checked;
             Dictionary<string, string> data = new Dictionary<string, string>();
-            // Checkbox settings are stored as the strings "1" (on) and "2" (off). Checked gives
-            // "1" and unchecked gives "2". Every comparison against AppClient.Instance.Settings
-            // depends on this encoding.
-            data[AppConfig.PARA_AUTO_DOWNSCALE_VIP] = (cbAutoDownScaleVIP.Checked ? 1 : 2).ToString();
+            // Checkbox settings are stored as the strings "1" (on) and "0" (off), the form that
+            // the readers of SystemParas (ToBool) take.
+            data[nameof(SystemParas.Operation_AutoDownScale)] = (chbAutoDownScale.Checked ? 1 : 0).ToString();
 
 
             // The value is saved only when it differs from the current setting, so events raised
             // when the stored state is written back into the controls do not save it again.
-            if (AppClient.Instance.Settings.AutoDownScaleVIP != data[AppConfig.PARA_AUTO_DOWNSCALE_VIP])
+            if (SystemParas.Instance.Operation_AutoDownScale != data[nameof(SystemParas.Operation_AutoDownScale)])
             {
                 // The second argument is false in every handler here.
                 SavePara(data, false);
@@ -35,9 +33,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbAutoDownNullGoods_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_AUTO_UPDATE_GOODS] = (cbAutoUpdateGoods.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_AutoDownNullGoods)] = (chbAutoDownNullGoods.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.AutoUpdateGoods != data[AppConfig.PARA_AUTO_UPDATE_GOODS])
+            if (SystemParas.Instance.Operation_AutoDownNullGoods != data[nameof(SystemParas.Operation_AutoDownNullGoods)])
             {
                 SavePara(data, false);
             }
@@ -49,9 +47,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbShiftToLogin_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_SHIFT_TO_LOGIN] = (cbShiftToLogin.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_ShiftToLogin)] = (chbShiftToLogin.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.ShiftToLogin != data[AppConfig.PARA_SHIFT_TO_LOGIN])
+            if (SystemParas.Instance.Operation_ShiftToLogin != data[nameof(SystemParas.Operation_ShiftToLogin)])
             {
                 SavePara(data, false);
             }
@@ -61,8 +59,8 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbUsePrinter_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_USE_PRINTER] = (cbUsePrinter.Checked ? 1 : 2).ToString();
-            if (AppClient.Instance.Settings.UsePrinter != data[AppConfig.PARA_USE_PRINTER])
+            data[nameof(SystemParas.Operation_UsePrinter)] = (chbUsePrinter.Checked ? 1 : 0).ToString();
+            if (SystemParas.Instance.Operation_UsePrinter != data[nameof(SystemParas.Operation_UsePrinter)])
             {
                 SavePara(data, false);
             }
@@ -72,9 +70,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbPlayOrderAudio_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_PLAY_ORDER_AUDIO] = (cbPlayOrderAudio.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_PlayOrderAudio)] = (chbPlayOrderAudio.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.PlayOrderAudio != data[AppConfig.PARA_PLAY_ORDER_AUDIO])
+            if (SystemParas.Instance.Operation_PlayOrderAudio != data[nameof(SystemParas.Operation_PlayOrderAudio)])
             {
                 SavePara(data, false);
             }
@@ -86,9 +84,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbPrintPayOne_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_PRINT_PAY_ONE] = (cbPrintPayOne.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_PrintPayOne)] = (chbPrintPayOne.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.PrintPayOne != data[AppConfig.PARA_PRINT_PAY_ONE])
+            if (SystemParas.Instance.Operation_PrintPayOne != data[nameof(SystemParas.Operation_PrintPayOne)])
             {
                 SavePara(data, false);
             }
@@ -101,7 +99,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
 
-            if (!cbPayedClose.Checked)
+            if (!chbPayedClose.Checked)
             {
                 // The close-time picker is enabled only while auto-close is on. The stored minutes
                 // stay unchanged when it is disabled.
@@ -111,9 +109,9 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 cboPayedCloseTime.Enabled = true;
             }
-            data[AppConfig.PARA_PAYED_CLOSE] = (cbPayedClose.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_PayedClose)] = (chbPayedClose.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.PayedClose != data[AppConfig.PARA_PAYED_CLOSE])
+            if (SystemParas.Instance.Operation_PayedClose != data[nameof(SystemParas.Operation_PayedClose)])
             {
                 SavePara(data, false);
             }
@@ -125,8 +123,8 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> data = new Dictionary<string, string>();
             // SelectedValue throws a NullReferenceException here when nothing is selected. The
             // saved string is the bound value, not the displayed text.
-            data[AppConfig.PARA_PAYED_CLOSE_MINUTE] = cboPayedCloseTime.SelectedValue.ToString();
-            if (AppClient.Instance.Settings.PayedCloseMinute != data[AppConfig.PARA_PAYED_CLOSE_MINUTE])
+            data[nameof(SystemParas.Operation_PayedCloseTime)] = cboPayedCloseTime.SelectedValue.ToString();
+            if (SystemParas.Instance.Operation_PayedCloseTime != data[nameof(SystemParas.Operation_PayedCloseTime)])
             {
                 SavePara(data, false);
             }
@@ -138,9 +136,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbShiftClearHang_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_CANCEL_CLEAR_VIP] = (cbShiftClearHang.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_ShiftClearHang)] = (chbShiftClearHang.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.CancelClearVIP != data[AppConfig.PARA_CANCEL_CLEAR_VIP])
+            if (SystemParas.Instance.Operation_ShiftClearHang != data[nameof(SystemParas.Operation_ShiftClearHang)])
             {
                 SavePara(data, false);
             }
@@ -152,9 +150,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbStandbyMoney_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_SHIFT_KEEP_MONEY] = (chbStandbyMoney.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_StandbyMoney)] = (chbStandbyMoney.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.ShiftKeepMoney != data[AppConfig.PARA_SHIFT_KEEP_MONEY])
+            if (SystemParas.Instance.Operation_StandbyMoney != data[nameof(SystemParas.Operation_StandbyMoney)])
             {
                 SavePara(data, false);
             }
@@ -166,9 +164,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbAutoAcceptWOrder_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_AUTO_ACCEPT_WORDER] = (cbAutoAcceptWOrder.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.Operation_AutoAcceptWOrder)] = (chbAutoAcceptWOrder.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.AutoAcceptWOrder != data[AppConfig.PARA_AUTO_ACCEPT_WORDER])
+            if (SystemParas.Instance.Operation_AutoAcceptWOrder != data[nameof(SystemParas.Operation_AutoAcceptWOrder)])
             {
                 SavePara(data, false);
             }
@@ -186,12 +184,12 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> data = new Dictionary<string, string>();
             // This line runs only when rdoCarType1 is checked, so the stored value is always "1".
             // The other branch of the conditional is never reached.
-            data[AppConfig.PARA_CAR_TYPE] = (rdoCarType1.Checked ? "1" : "2");
+            data[nameof(SystemParas.Operation_CarType)] = (rdoCarType1.Checked ? "1" : "2");
 
             // The new value is compared with the loaded setting. A change that is reapplied, for
             // example while the panel loads its current values, does nothing, and SavePosSetting
             // is not repeated.
-            if (AppClient.Instance.Settings.CarType == data[AppConfig.PARA_CAR_TYPE])
+            if (SystemParas.Instance.Operation_CarType == data[nameof(SystemParas.Operation_CarType)])
             {
                 return;
             }
@@ -201,7 +199,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // the control's handle has not been created yet, Invoke throws.
             this.Invoke(new MethodInvoker(() =>
             {
-                SettingHelper.SavePosSetting(enable_CarType: true);
+                Helpers.Common.FrmMain?.ResetCarType();
             }));
 
         }
@@ -214,9 +212,9 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             Dictionary<string, string> data = new Dictionary<string, string>();
             // This line runs only when rdoCarType2 is checked, so the stored value is always "2".
-            data[AppConfig.PARA_CAR_TYPE] = (rdoCarType2.Checked ? "2" : "1");
+            data[nameof(SystemParas.Operation_CarType)] = (rdoCarType2.Checked ? "2" : "1");
 
-            if (AppClient.Instance.Settings.CarType == data[AppConfig.PARA_CAR_TYPE])
+            if (SystemParas.Instance.Operation_CarType == data[nameof(SystemParas.Operation_CarType)])
             {
                 return;
             }
@@ -224,27 +222,21 @@ namespace WELVOLIN.POS.Forms.Settings
             SavePara(data, false);
             this.Invoke(new MethodInvoker(() =>
             {
-                SettingHelper.SavePosSetting(enable_CarType: false);
+                Helpers.Common.FrmMain?.ResetCarType();
             }));
         }
 
         private void btnImportGoods_BtnClick(object sender, EventArgs e)
         {
-            // The dialog is modal and owned by the form that hosts this control. When the control
-            // has no parent form, FindForm returns null and the dialog has no owner.
-            new FrmImportGoods().ShowDialog(this.FindForm());
         }
 
         private void chbHandAutoSelect_CheckedChangeEvent(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_HAND_AUTO_SELECT] = (chbHandAutoSelect.Checked ? 1 : 2).ToString();
+            data[nameof(SystemParas.HandAutoSelect)] = (chbHandAutoSelect.Checked ? 1 : 0).ToString();
 
-            if (AppClient.Instance.Settings.HandAutoSelect != data[AppConfig.PARA_HAND_AUTO_SELECT])
+            if (SystemParas.Instance.HandAutoSelect != data[nameof(SystemParas.HandAutoSelect)])
             {
-                // SetProperty runs only for a real change, and before SavePara. It receives the
-                // new "1"/"2" value and the panel title.
-                SetProperty("Text", "jTextBox6", data[AppConfig.PARA_HAND_AUTO_SELECT], btnTitle.Text);
                 SavePara(data, false);
             }
         }
@@ -252,11 +244,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void cboHandAutoSelectTime_SelectedChangedEvent(object sender, EventArgs e)
         {
             Dictionary<string, string> data = new Dictionary<string, string>();
-            data[AppConfig.PARA_HAND_AUTO_SELECT_TIME] = cboHandAutoSelectTime.SelectedValue.ToString();
-            if (AppClient.Instance.Settings.HandAutoSelectTime != data[AppConfig.PARA_HAND_AUTO_SELECT_TIME])
+            data[nameof(SystemParas.HandAutoSelectTime)] = cboHandAutoSelectTime.SelectedValue.ToString();
+            if (SystemParas.Instance.HandAutoSelectTime != data[nameof(SystemParas.HandAutoSelectTime)])
             {
-                // The stored setting and the "jLabel10" property receive the same selected value.
-                SetProperty("Text", "jLabel10", data[AppConfig.PARA_HAND_AUTO_SELECT_TIME], btnTitle.Text);
                 SavePara(data, false);
             }
         }
@@ -266,8 +256,8 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> data = new Dictionary<string, string>();
             // The value is saved under PARA_PAY_CHECKTIME, although the handler name begins with
             // chb. The source control is cboCheckPayTime.
-            data[AppConfig.PARA_PAY_CHECKTIME] = cboCheckPayTime.SelectedValue.ToString();
-            if (AppClient.Instance.Settings.PayCheckTime != data[AppConfig.PARA_PAY_CHECKTIME])
+            data[nameof(SystemParas.CheckPayTime)] = cboCheckPayTime.SelectedValue.ToString();
+            if (SystemParas.Instance.CheckPayTime != data[nameof(SystemParas.CheckPayTime)])
             {
                 SavePara(data, false);
             }

@@ -8,6 +8,10 @@ using WELVOLIN.Controls;
 using WELVOLIN.Models;
 using Microsoft.Win32;
 using WELVOLIN.Controls.Controls;
+using WELVOLIN.Controls.Forms;
+using WELVOLIN.Common.Sys;
+using WELVOLIN.Common.Loger;
+using WELVOLIN.Utils;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
@@ -82,40 +86,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 lstClearTime.Add(new KeyValuePair<string, string>(i.ToString(), i + "个月"));
             }
             cboAutoClearDataTime.Source = lstClearTime;
-            //自动处理数据
-            List<KeyValuePair<string, string>> lstDay = new List<KeyValuePair<string, string>>();
-            // Day options start at 0, so "0天" is a selectable value; LoadData defaults an empty
-            // setting to "1".
-            for (int i = 0; i <= 9; i++)
-            {
-                lstDay.Add(new KeyValuePair<string, string>(i.ToString(), i + "天"));
-            }
-            cboAutoHandleDays.Source = lstDay;
-            //分钟字典
-            List<KeyValuePair<string, string>> lstPeriodOptions = new List<KeyValuePair<string, string>>();
-            // Keys are minutes as strings; LoadData assigns the stored setting straight to
-            // SelectedValue, so a stored value outside 5/10/15/20/30/60 matches no entry.
-            lstPeriodOptions.Add(new KeyValuePair<string, string>("5", "5分钟"));
-            lstPeriodOptions.Add(new KeyValuePair<string, string>("10", "10分钟"));
-            lstPeriodOptions.Add(new KeyValuePair<string, string>("15", "15分钟"));
-            lstPeriodOptions.Add(new KeyValuePair<string, string>("20", "20分钟"));
-            lstPeriodOptions.Add(new KeyValuePair<string, string>("30", "30分钟"));
-            lstPeriodOptions.Add(new KeyValuePair<string, string>("60", "60分钟"));
-            cboPeriodOptions.Source = lstPeriodOptions;
-            //整点操作
-            List<KeyValuePair<string, string>> lstIntetvalTime = new List<KeyValuePair<string, string>>();
-            // Keys are whole hours 1..9 as strings, matched against the stored SYS_INTERVAL value
-            // in LoadData.
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("1", "1小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("2", "2小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("3", "3小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("4", "4小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("5", "5小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("6", "6小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("7", "7小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("8", "8小时"));
-            lstIntetvalTime.Add(new KeyValuePair<string, string>("9", "9小时"));
-            cboInterval.Source = lstIntetvalTime;
+            InitSources();
         }
         #endregion
 
@@ -134,36 +105,31 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         private void LoadData()
         {
-            Bll.Sys_SetBLL setbll = Bll.Sys_SetBLL.CreateInstance;
+            SystemParas setbll = SystemParas.Instance;
             //开机自动运行
-            chbAutoRunSystem.Checked = setbll.GetValue(ParaKeyConst.SYS_AUTORUN).ToBool();
+            chbAutoRunSystem.Checked = setbll.Operation_AutoRunSystem.ToBool();
             //自动校验时间
-            chbAutoCheckTime.Checked = setbll.GetValue(ParaKeyConst.SYS_AUTOCHECKTIMER).ToBool();
-            //处理销售数据           
-            cboAutoClearDataTime.SelectedValue = string.IsNullOrEmpty(setbll.GetValue(ParaKeyConst.SYS_AUTOCLEARDATATIME)) ? "0" : setbll.GetValue(ParaKeyConst.SYS_AUTOCLEARDATATIME);
-            chbAutoClearData.Checked = setbll.GetValue(ParaKeyConst.SYS_ISAUTOCLEARDATA).ToBool();
-            //盘点后处理               
-            chbIgnoreNegativeOnAmReport.Checked = setbll.GetValue(ParaKeyConst.SYS_IGNORENEGATIVEONAMREPORT).ToBool();
-            chbAutoDynamicPrice.Checked = setbll.GetValue(ParaKeyConst.SERVER_AUTODYNAMICPRICE).ToBool();
-            chbIsShowPayTypeSelAfterDynamicPrice.Checked = setbll.GetValue(ParaKeyConst.POS_SHOWPAYTYPESEL_AFTER_DYNAMICPRICE).ToBool();
-            chbChangeParamensUse_Report_LastDateRule.Checked = setbll.GetValue(ParaKeyConst.CHANGE_PARAMENE_USE_REPORT_LASTDATERULE).ToBool();
-            chbAfterStocktakeOption1.Checked = setbll.GetValue(ParaKeyConst.SYS_AFTERSTOCKTAKE_OPTION1).ToBool();
-            chbAfterStocktakeOption2.Checked = setbll.GetValue(ParaKeyConst.SYS_AFTERSTOCKTAKE_OPTION2).ToBool();
-            //自动处理数据
-            cboAutoHandleDays.SelectedValue = string.IsNullOrEmpty(setbll.GetValue(ParaKeyConst.SYS_AUTOHANDLEDAYS)) ? "1" : setbll.GetValue(ParaKeyConst.SYS_AUTOHANDLEDAYS);
-            chbAutoHandleOption1.Checked = setbll.GetValue(ParaKeyConst.SYS_AUTOHANDLE_OPTION1).ToBool();
-            chbAutoHandleOption2.Checked = setbll.GetValue(ParaKeyConst.SYS_AUTOHANDLE_OPTION2).ToBool();
-            chbAutoHandleOption3.Checked = setbll.GetValue(ParaKeyConst.SYS_AUTOHANDLE_OPTION3).ToBool();
-            //自动对时间
-            string strAutoRegularettSystem = setbll.GetValue(ParaKeyConst.SYS_AUTOREGULARSETTIMER).ToString();
-            // Only the exact string "0" selects the automatic option; any other stored value,
-            // including empty, selects the manual one.
-            radAmReportAuto.Checked = (strAutoRegularettSystem == "0");
-            radAmReportSelf.Checked = !radAmReportAuto.Checked;
-            //整点操作
-            cboPeriodOptions.SelectedValue = setbll.GetValue(ParaKeyConst.SYS_PERIODOPTIONS);
-            chkIsActiveIntervalReporting.Checked = setbll.GetValue(ParaKeyConst.SYS_ISACTIVEINTERVALREPORTING).ToBool();
-            cboInterval.SelectedValue = setbll.GetValue(ParaKeyConst.SYS_INTERVAL);
+            chbAutoCheckTime.Checked = setbll.Operation_AutoCheckTime.ToBool();
+            //处理销售数据
+            cboAutoClearDataTime.SelectedValue = string.IsNullOrEmpty(setbll.Operation_AutoClearDataTime) ? "0" : setbll.Operation_AutoClearDataTime;
+            chbStandbyMoney.Checked = setbll.Operation_StandbyMoney.ToBool();
+            chbUsePrinter.Checked = setbll.Operation_UsePrinter.ToBool();
+            chbAutoDownScale.Checked = setbll.Operation_AutoDownScale.ToBool();
+            chbAutoDownNullGoods.Checked = setbll.Operation_AutoDownNullGoods.ToBool();
+            chbAutoDownNullGoods.Enabled = chbAutoDownScale.Checked;
+            chbPlayOrderAudio.Checked = setbll.Operation_PlayOrderAudio.ToBool();
+            chbPrintPayOne.Checked = setbll.Operation_PrintPayOne.ToBool();
+            chbPayedClose.Checked = setbll.Operation_PayedClose.ToBool();
+            cboPayedCloseTime.SelectedValue = setbll.Operation_PayedCloseTime;
+            cboPayedCloseTime.Enabled = chbPayedClose.Checked;
+            chbShiftClearHang.Checked = setbll.Operation_ShiftClearHang.ToBool();
+            chbShiftToLogin.Checked = setbll.Operation_ShiftToLogin.ToBool();
+            chbAutoAcceptWOrder.Checked = setbll.Operation_AutoAcceptWOrder.ToBool();
+            rdoCarType1.Checked = setbll.Operation_CarType == "1";
+            rdoCarType2.Checked = setbll.Operation_CarType == "2";
+            chbHandAutoSelect.Checked = setbll.HandAutoSelect.ToBool();
+            cboHandAutoSelectTime.SelectedValue = setbll.HandAutoSelectTime;
+            cboCheckPayTime.SelectedValue = setbll.CheckPayTime;
         }
 
         #endregion
@@ -180,8 +146,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // values are written; blnReload is not used in this body.
             ControlHelper.ThreadRunExt(this, () =>
             {
-                Bll.Sys_SetBLL setbll = Bll.Sys_SetBLL.CreateInstance;
-                setbll.SetValues(lst);
+                Helpers.Common.UpdateParameters(lst);
             });
         }
         #endregion
@@ -197,11 +162,11 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> lst = new Dictionary<string, string>();
             // bool.ToString() gives "True"/"False", so the stored value must use that exact casing
             // for the equality check above to skip the save.
-            lst[ParaKeyConst.SYS_AUTORUN] = chbAutoRunSystem.Checked.ToString();
+            lst[nameof(SystemParas.Operation_AutoRunSystem)] = chbAutoRunSystem.Checked.ToString();
             // Skips both the save and the registry work when the stored value already equals the
             // new state, e.g. when LoadData sets Checked to the stored value and the handler
             // fires.
-            if (Bll.Sys_SetBLL.CreateInstance.GetValue(ParaKeyConst.SYS_AUTORUN) == lst[ParaKeyConst.SYS_AUTORUN])
+            if (SystemParas.Instance.Operation_AutoRunSystem == lst[nameof(SystemParas.Operation_AutoRunSystem)])
             {
                 return;
             }
@@ -257,8 +222,8 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 // Failures are logged and shown to the user, not rethrown, so the checkbox keeps
                 // its new state.
-                CLocalRunLogHelper.Write(GetType().FullName, "开机自启动失败", ex);
-                FrmSysHint.ShowHintMessage(FindForm(), "开机自启动失败：" + ex.Message);
+                LogFactory.DBLoger.Write("开机自启动失败", ex, GetType().FullName);
+                FrmTips.ShowTipsError(FindForm(), "开机自启动失败：" + ex.Message);
             }
         }
         #endregion
@@ -272,10 +237,10 @@ namespace WELVOLIN.POS.Forms.Settings
         private void chbAutoCheckTime_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> lst = new Dictionary<string, string>();
-            lst[ParaKeyConst.SYS_AUTOCHECKTIMER] = chbAutoCheckTime.Checked.ToString();
+            lst[nameof(SystemParas.Operation_AutoCheckTime)] = chbAutoCheckTime.Checked.ToString();
             // Saves only when the value differs from the stored one, so setting Checked during
             // load writes nothing back.
-            if (Bll.Sys_SetBLL.CreateInstance.GetValue(ParaKeyConst.SYS_AUTOCHECKTIMER) != lst[ParaKeyConst.SYS_AUTOCHECKTIMER])
+            if (SystemParas.Instance.Operation_AutoCheckTime != lst[nameof(SystemParas.Operation_AutoCheckTime)])
             {
                 SavePara(lst);
             }
@@ -293,8 +258,8 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> lst = new Dictionary<string, string>();
             // SelectedValue is cast to string; the stored value is compared as a string, so "1"
             // and "01" count as different.
-            lst[ParaKeyConst.SYS_AUTOCLEARDATATIME] = (string)cboAutoClearDataTime.SelectedValue;
-            if (Bll.Sys_SetBLL.CreateInstance.GetValue(ParaKeyConst.SYS_AUTOCLEARDATATIME) != lst[ParaKeyConst.SYS_AUTOCLEARDATATIME])
+            lst[nameof(SystemParas.Operation_AutoClearDataTime)] = (string)cboAutoClearDataTime.SelectedValue;
+            if (SystemParas.Instance.Operation_AutoClearDataTime != lst[nameof(SystemParas.Operation_AutoClearDataTime)])
             {
                 SavePara(lst);
             }

@@ -6,8 +6,6 @@ using WELVOLIN.Utils;
 using WELVOLIN.Bll;
 using WELVOLIN.Common;
 using WELVOLIN.Common.WeightScale;
-using WELVOLIN.POS.Bll;
-using WELVOLIN.Common.SDK.Aclas;
 using System.Drawing.Printing;
 using System.Windows.Forms.DataVisualization.Charting;
 using WELVOLIN.Controls.Controls;
@@ -228,14 +226,9 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 foreach (var item in lst.Keys)
                 {
-                    // Each key is written under a "PaySetting/" prefix, so the same key always
-                    // goes to the same setting path. Keys are written in dictionary order, and
-                    // each key appears only once.
-                    BaseSettingHelper.Update("PaySetting/" + item, lst[item]);
                 }
-                // The cache is reloaded once after all writes, not once per key. An empty
-                // dictionary still causes a reload.
-                BaseSettingHelper.ReLoadCache();
+                // The parameter rows and SystemParas are written once for all keys.
+                WELVOLIN.POS.Helpers.Common.UpdateParameters(lst);
 
                 if (afterAction != null)
                 {
@@ -249,7 +242,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             var dic = new Dictionary<string, string>();
             // The flag is stored as "1" or "0". Each change is saved at once, with no Save button.
-            dic["PaySetting/AfterPrintOpenCash"] = MAIIJLJIEPBEAFHNMNPAEBJCFJHOMGELDCPO.Checked ? "1" : "0";
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.Print_AfterPrintOpenCashBox)] = MAIIJLJIEPBEAFHNMNPAEBJCFJHOMGELDCPO.Checked ? "1" : "0";
             SavePara(dic);
         }
 
@@ -269,7 +262,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 MGOMCPGLKJFFEDKPLODGJOEOEPIHJHGEFAAF.Enabled = true;
                 // With this option, the stored "other" open command is cleared so an earlier
                 // custom command is not left in place.
-                dic["PaySetting/OpenBoxCmdOther"] = "";
+                dic[nameof(WELVOLIN.Common.Sys.SystemParas.Print_CashBoxCMD)] = "";
             }
             else
             {
@@ -277,7 +270,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 MGOMCPGLKJFFEDKPLODGJOEOEPIHJHGEFAAF.Enabled = false;
                 // Otherwise the custom command text is saved exactly as typed, including an empty
                 // string.
-                dic["PaySetting/OpenBoxCmdOther"] = LJDMOIAADEGKNMDCABFBHKLDLCEPPMAIDKEK.Text;
+                dic[nameof(WELVOLIN.Common.Sys.SystemParas.Print_CashBoxCMD)] = LJDMOIAADEGKNMDCABFBHKLDLCEPPMAIDKEK.Text;
             }
             SavePara(dic);
         }
@@ -290,7 +283,7 @@ namespace WELVOLIN.POS.Forms.Settings
         private void cboBoxCom_SelectedIndexChanged(object sender, EventArgs e)
         {
             var dic = new Dictionary<string, string>();
-            dic["PaySetting/BoxCom"] = CBCNNJLFCLBBAOAJNLDMFMJJDLICCMLPLBNA.Text;
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.Print_CashBoxPort)] = CBCNNJLFCLBBAOAJNLDMFMJJDLICCMLPLBNA.Text;
             SavePara(dic);
         }
 
@@ -302,7 +295,7 @@ namespace WELVOLIN.POS.Forms.Settings
         private void cboOpenBoxCmd_TextChanged(object sender, EventArgs e)
         {
             var dic = new Dictionary<string, string>();
-            dic["PaySetting/OpenBoxCmd"] = HDFBLANJFDGJADABBCEFGHDFAJMEEGLCNFDD.Text;
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.Print_CashBoxCMD)] = HDFBLANJFDGJADABBCEFGHDFAJMEEGLCNFDD.Text;
             SavePara(dic);
         }
     }

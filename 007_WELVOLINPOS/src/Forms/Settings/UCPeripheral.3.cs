@@ -7,11 +7,11 @@ using WELVOLIN.Models;
 using WELVOLIN.Bll;
 using WELVOLIN.POS.Helpers;
 using WELVOLIN.Common;
+using WELVOLIN.Common.Loger;
 using WELVOLIN.Controls.Forms;
 using WELVOLIN.Utils;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls;
-using WELVOLIN.POS.Forms.Scale;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
@@ -22,7 +22,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             Dictionary<string, string> para = new Dictionary<string, string>();
             // Saves on every text change, so typing a rate saves each partial value in turn.
-            para[WELVOLIN.Common.Common.SystemParaKeys.HardwareCashBaud] = cboBoxBaud.Text;
+            para[nameof(WELVOLIN.Common.Sys.SystemParas.Print_CashBoxBaudRate)] = cboBoxBaud.SelectedValue;
             SavePara(para, null); 
         }
 
@@ -36,13 +36,13 @@ namespace WELVOLIN.POS.Forms.Settings
             txtFileCash.Text = System.IO.Path.GetFileNameWithoutExtension(dlg.FileName);
             Dictionary<string, string> para = new Dictionary<string, string>();
             // Only the file name is stored, with no folder and no extension.
-            para[WELVOLIN.Common.Common.SystemParaKeys.HardwareCashTicketFileName] = System.IO.Path.GetFileNameWithoutExtension(dlg.FileName);
+            para[nameof(WELVOLIN.Common.Sys.SystemParas.Print_CashBoxProcessFile)] = System.IO.Path.GetFileNameWithoutExtension(dlg.FileName);
             SavePara(para, null); 
         }
 
         private void btnTestCash_BtnClick(object sender, EventArgs e)
         {
-            WELVOLIN.Common.HardwareHelper.CallPrinterTest();
+            WELVOLIN.Common.Printer.CashBox.OpenCashBox();
         }
         #endregion
 
@@ -54,17 +54,17 @@ namespace WELVOLIN.POS.Forms.Settings
             // Only one radio can be checked, so the first match decides the format. When none is
             // checked the dictionary is empty, and SavePara gets nothing to save for this key.
             if (rdoBalanceCodeDAU.Checked)
-                para[Common.SPKeys.WeightBarcodeType] = "DAU";
+                para[nameof(WELVOLIN.Common.Sys.SystemParas.BalanceCodeType)] = "DAU";
             else if (rdoBalanceCodeYB.Checked)
-                para[Common.SPKeys.WeightBarcodeType] = "YB";
+                para[nameof(WELVOLIN.Common.Sys.SystemParas.BalanceCodeType)] = "YB";
             else if (rdoBalanceCodeMETTLER.Checked)
-                para[Common.SPKeys.WeightBarcodeType] = "METTLER";
+                para[nameof(WELVOLIN.Common.Sys.SystemParas.BalanceCodeType)] = "METTLER";
             else if (rdoBalanceCodeMETTLER2.Checked)
-                para[Common.SPKeys.WeightBarcodeType] = "METTLER2";
+                para[nameof(WELVOLIN.Common.Sys.SystemParas.BalanceCodeType)] = "METTLER2";
             else if (rdoBalanceCodeDAU2.Checked)
-                para[Common.SPKeys.WeightBarcodeType] = "DAU2";
+                para[nameof(WELVOLIN.Common.Sys.SystemParas.BalanceCodeType)] = "DAU2";
             else if (rdoBalanceCodeAoy.Checked)
-                para[Common.SPKeys.WeightBarcodeType] = "AOY";
+                para[nameof(WELVOLIN.Common.Sys.SystemParas.BalanceCodeType)] = "AOY";
             SavePara(para, null);
         }
         #endregion
@@ -74,7 +74,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             FrmWeightEdit frm = new FrmWeightEdit(null);
             if (frm.ShowDialog(this) != DialogResult.OK) return;
-            dbWeight.Log("电子秤-新增电子秤", Login.User.UserName);
+            LogFactory.DBLoger.Write("电子秤-新增电子秤", "电子秤", WELVOLIN.POS.Helpers.Common.LoginUser?.UseName);
             LoadWeight();
         }
 
@@ -82,13 +82,13 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             if (dataGridView2.CurrentRow == null)
             {
-                UiHelper.ShowMessageBoxUC(this, "请选择电子秤！");
+                FrmTips.ShowTipsInfo(FindForm(), "请选择电子秤！");
                 return;
             }
             WELVOLIN_WeightScale _model = (WELVOLIN_WeightScale)dataGridView2.CurrentRow.DataBoundItem;
             FrmWeightEdit frm = new FrmWeightEdit(_model);
             if (frm.ShowDialog(this) != DialogResult.OK) return;
-            dbWeight.Log("电子秤-编辑电子秤", Login.User.UserName);
+            LogFactory.DBLoger.Write("电子秤-编辑电子秤", "电子秤", WELVOLIN.POS.Helpers.Common.LoginUser?.UseName);
             LoadWeight();
         }
 
@@ -96,14 +96,14 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             if (dataGridView2.CurrentRow == null)
             {
-                UiHelper.ShowMessageBoxUC(this, "请选择电子秤！");
+                FrmTips.ShowTipsInfo(FindForm(), "请选择电子秤！");
                 return;
             }
             WELVOLIN_WeightScale _model = (WELVOLIN_WeightScale)dataGridView2.CurrentRow.DataBoundItem;
             // Deletes only after the user confirms, and the log entry follows a completed delete.
-            if (FrmDialog.ShowDialog(this, "确认要删除电子秤【" + _model.WScaleName + "】吗？") != System.Windows.Forms.DialogResult.OK) return;
+            if (FrmDialog.ShowDialog(this, "确认要删除电子秤【" + _model.WeightScaleName + "】吗？") != System.Windows.Forms.DialogResult.OK) return;
             dbWeight.Delete(_model);
-            dbWeight.Log("电子秤-删除电子秤", Login.User.UserName);
+            LogFactory.DBLoger.Write("电子秤-删除电子秤", "电子秤", WELVOLIN.POS.Helpers.Common.LoginUser?.UseName);
             LoadWeight();
         }
 
@@ -111,14 +111,14 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             if (dataGridView2.CurrentRow == null)
             {
-                UiHelper.ShowMessageBoxUC(this, "请选择电子秤！");
+                FrmTips.ShowTipsInfo(FindForm(), "请选择电子秤！");
                 return;
             }
             WELVOLIN_WeightScale scale = (WELVOLIN_WeightScale)dataGridView2.CurrentRow.DataBoundItem;
             FrmDownWeightScale frm = new FrmDownWeightScale(scale);
             // The log is written whatever result the dialog returns, cancel included.
             frm.ShowDialog(this);
-            dbWeight.Log("电子秤-下发商品", Login.User.UserName);
+            LogFactory.DBLoger.Write("电子秤-下发商品", "电子秤", WELVOLIN.POS.Helpers.Common.LoginUser?.UseName);
         }
         private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -128,42 +128,43 @@ namespace WELVOLIN.POS.Forms.Settings
                 // Column 4 holds the stored baud value. Enum.Parse turns it into the BaudRate
                 // member's name. A null cell or a value that doesn't parse throws, gets logged,
                 // and the cell keeps its raw value.
-                e.Value = Enum.Parse(typeof(BaudRate), e.Value.ToString()).ToString();
+                e.Value = Enum.Parse(typeof(WELVOLIN.Common.WeightScale.BarCodeWeightScaleBrand), e.Value.ToString()).ToString();
             }
             catch (Exception ex)
-            { LogHelper.Error("波特", ex); }
+            { LogFactory.FileLoger.WriteError("波特", ex); }
         }
         private void btnSetHotKey_BtnClick(object sender, EventArgs e)
         {
             if (dataGridView2.CurrentRow == null)
             {
-                UiHelper.ShowMessageBoxUC(this, "请选择电子秤！");
+                FrmTips.ShowTipsInfo(FindForm(), "请选择电子秤！");
                 return;
             }
             WELVOLIN_WeightScale scale = (WELVOLIN_WeightScale)dataGridView2.CurrentRow.DataBoundItem;
             // Stops before the hotkey form opens when the scale's hotkey number fails the integer
             // check.
-            if (!DataUtil.CheckInt(scale.WScaleNoHotkey, "热键"))
+            if (!int.TryParse(scale.HotKeyCount, out int hotKeyCount))
             {
+                FrmTips.ShowTipsError(FindForm(), "热键数量必须是整数！");
                 return;
             }
             FrmWeightHotkey frm = new FrmWeightHotkey(scale);
             // Logged even if the hotkey form is closed without changes.
             frm.ShowDialog(this);
-            dbWeight.Log("电子秤-设置热键", Login.User.UserName);
+            LogFactory.DBLoger.Write("电子秤-设置热键", "电子秤", WELVOLIN.POS.Helpers.Common.LoginUser?.UseName);
         }
         private void btnTestDisplay_BtnClick(object sender, EventArgs e)
         {
-            // Defaults to JISE, so when no type radio is checked the test still runs.
-            WELVOLIN.Common.CustomerDispiay.CustomerDispiayType type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.JISE;
+            // Defaults to Price, so when no type radio is checked the test still runs.
+            WELVOLIN.Common.CustomerDispiay.CustomerDispiayType type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Price;
             if (display_rdoType1.Checked)
-            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.JISE; }
+            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Price; }
             else if (display_rdoType2.Checked)
-            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.JISEND; }
+            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Total; }
             else if (display_rdoType3.Checked)
-            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.JISEXN; }
+            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Recive; }
             else if (display_rdoType4.Checked)
-            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.JISE2; }
+            { type = WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Change; }
             // The test display takes the line text as an integer. A text such as "456.8" goes
             // through ToInt, so what the display shows depends on how ToInt handles a decimal
             // string.
@@ -176,30 +177,29 @@ namespace WELVOLIN.POS.Forms.Settings
         private void display_cboCom_SelectedIndexChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> para = new Dictionary<string, string>();
-            // Saves the selected position in the list, not the port name, so reordering the combo
-            // items changes which port a saved setting points to.
-            para[WELVOLIN.Common.Common.SystemParaKeys.CustomerDispiayCom] = display_cboCom.SelectedIndex.ToString();
+            // Saves the port name, which the customer display opens.
+            para[nameof(WELVOLIN.Common.Sys.SystemParas.CustomerDisplayCom)] = display_cboCom.SelectedValue;
             SavePara(para, null);
         }
         private void display_cboRate_TextChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> para = new Dictionary<string, string>();
-            para[WELVOLIN.Common.Common.SystemParaKeys.CustomerDispiayRate] = display_cboRate.Text;
+            para[nameof(WELVOLIN.Common.Sys.SystemParas.CustomerDisplayBaudRate)] = display_cboRate.SelectedValue;
             SavePara(para, null);
         }
         private void display_chbType_CheckedChanged(object sender, EventArgs e)
         {
             Dictionary<string, string> para = new Dictionary<string, string>();
             string str = "";
-            object[] strArray = new object[]{Convert.ToInt32(display_chbType4.Checked), ":",
-                Convert.ToInt32(display_chbType2.Checked), ":", Convert.ToInt32(display_chbType.Checked), ":",
-                Convert.ToInt32(display_chbType1.Checked)};
+            object[] strArray = new object[]{Convert.ToInt32(display_chbType1.Checked), ",",
+                Convert.ToInt32(display_chbType2.Checked), ",", Convert.ToInt32(display_chbType.Checked), ",",
+                Convert.ToInt32(display_chbType4.Checked)};
             // Builds a colon-separated flag string, each box 1 or 0, in the order chbType4,
             // chbType2, chbType, chbType1; for example "1:0:0:1" means chbType4 and chbType1 are
             // checked. Whatever reads this key depends on that order, so changing it changes the
             // meaning of the saved setting.
             str = string.Concat(strArray);
-            para[WELVOLIN.Common.Common.SystemParaKeys.CustomerDispiayType] = str;
+            para[nameof(WELVOLIN.Common.Sys.SystemParas.CustomerDisplayShowType)] = str;
             SavePara(para, null);
         }
         private void display_rdoType_CheckedChanged(object sender, EventArgs e)
@@ -223,7 +223,7 @@ namespace WELVOLIN.POS.Forms.Settings
             GoodsBll bll = new GoodsBll();
             // Pulls every goods record that matches the flag. A failed search ends here silently,
             // with no message to the user.
-            var result = bll.Search(Common.CommonBase._Search.GoodsDAlleFlag, null, null);
+            var result = bll.Search("IsDelete=0", null, null);
             if (result.ResultCode != ResultCode.Successful) return;
             // Uses FindForm() to get the parent form that owns any window this opens, because this
             // is a user control and not a form itself.

@@ -2,6 +2,7 @@ using WELVOLIN.Common.WeightScale;
 using WELVOLIN.Common.WeightScale.ComWeightScale;
 using WELVOLIN.POS.Helpers;
 using WELVOLIN.Utils;
+using WELVOLIN.Common.Sys;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -32,25 +33,25 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             // The brand is parsed by name from the selected value; "-1" marks no selection and
             // skips filling the port defaults.
-            string weighColumn = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.GetSelectItemValue();
+            string weighColumn = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.SelectedValue;
 
             if (!string.IsNullOrEmpty(weighColumn) && weighColumn != "-1")
             {
                 // Enum.Parse throws ArgumentException if the value is not a ComWeightScaleBrand
                 // member, so the combo values must match the enum names.
-                IComWeightScale weightScale = ComWeightScaleFactory.Create((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), weighColumn));
+                IComWeightScale weightScale = ComWeightScaleFactory.CreateWeightScale((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), weighColumn));
                 if (weightScale != null)
                 {
                     // Picking a brand overwrites baud rate, data bits, stop bits and parity with
                     // that model's defaults; those controls then raise their own change events,
                     // which save each value unless the flag is set.
-                    JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.Text = weightScale.ComWeightScaleSetting.BaudRate.ToString();
-                    LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.SelectedValue = weightScale.ComWeightScaleSetting.DataLength.ToString();
+                    JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.TextValue = weightScale.Setting.BaudRate.ToString();
+                    LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.SelectedValue = weightScale.Setting.DataLength.ToString();
                     // Stop bits and parity are stored as the numeric enum values of
                     // System.IO.Ports, e.g. StopBits.One is "1" and Parity.None is "0".
-                    KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.SelectedValue = ((int)weightScale.ComWeightScaleSetting.StopBits).ToString();
-                    AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.SelectedValue = ((int)weightScale.ComWeightScaleSetting.ParityBit).ToString();
-                    DNEIEKPBLGBDIOLJIAHKILPLBKPLADEDMNFP.Text = weightScale.Weight_Vendor;
+                    KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.SelectedValue = ((int)weightScale.Setting.StopLength).ToString();
+                    AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.SelectedValue = ((int)weightScale.Setting.Parity).ToString();
+                    DNEIEKPBLGBDIOLJIAHKILPLBKPLADEDMNFP.Text = weightScale.ScaleRemark;
                 }
             }
 
@@ -59,10 +60,10 @@ namespace WELVOLIN.POS.Forms.Settings
             if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic["WeighColumn"] = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.GetSelectItemValue();
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Name)] = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.SelectedValue;
             // Saving happens only when the value differs from the current workstation setting, so
             // reselecting the same scale does not reinitialise it.
-            if (WorkStation.Current.WeighColumn != dic["WeighColumn"])
+            if (SystemParas.Instance.WeightScale_Name != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Name)])
             {
                 // After saving, the shared scale is reinitialised so the new setting takes effect
                 // without a restart.
@@ -77,35 +78,34 @@ namespace WELVOLIN.POS.Forms.Settings
         /// <param name="e"></param>
         private void ucBtnExt1_BtnClick(object sender, EventArgs e)
         {
-            string power_column = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.GetSelectItemValue();
+            string power_column = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.SelectedValue;
             // Unlike the name handler this does not check for null or empty, so an empty value
             // reaches Enum.Parse, which throws outside the try block.
             if (power_column == "-1") return;
 
-            IComWeightScale weightScale = ComWeightScaleFactory.Create((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), power_column));
+            IComWeightScale weightScale = ComWeightScaleFactory.CreateWeightScale((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), power_column));
             if (weightScale == null) return;
 
             // The test uses the values currently on screen, not the saved settings, so a
             // configuration can be tried before it is stored.
             ComWeightScaleSetting setting = new ComWeightScaleSetting();//从界面获取配置
-            setting.CurrentPortName = CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ.GetSelectItemValue();//通讯口
-            setting.BaudRate = JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.Text.ToInt();//波特率
-            setting.DataLength = LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.GetSelectItemValue().ToInt();//数据位
-            setting.StopBits = (System.IO.Ports.StopBits)KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.GetSelectItemValue().ToInt();//停止位
-            setting.ParityBit = (System.IO.Ports.Parity)AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.GetSelectItemValue().ToInt();//校验
+            setting.Com = CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ.SelectedValue;//通讯口
+            setting.BaudRate = JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.TextValue.ToInt();//波特率
+            setting.DataLength = LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.SelectedValue.ToInt();//数据位
+            setting.StopLength = (System.IO.Ports.StopBits)KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.SelectedValue.ToInt();//停止位
+            setting.Parity = (System.IO.Ports.Parity)AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.SelectedValue.ToInt();//校验
             // Timeout is in seconds, as the combo's own description says; ToInt converts each
             // field from its text.
-            setting.TimeOut = ANCMIAGCILINCHMCFKDEPKFKAENHCCKGOBAP.GetSelectItemValue().ToInt();//超时
-            weightScale.ComWeightScaleSetting = setting;
+            setting.SleepTime = ANCMIAGCILINCHMCFKDEPKFKAENHCCKGOBAP.SelectedValue.ToInt();//超时
+            weightScale.Setting = setting;
 
             try
             {
                 // 打开串口
-                weightScale.OpenWeight();
-                // Read first, then fetch: GetCurrentScale returns the result of the read just
-                // taken.
-                weightScale.ReadGoodsWeight();
-                WeightResult result = weightScale.GetCurrentScale();
+                weightScale.OpenMyScale();
+                // Wait the timeout for the scale's frames, then GetResult reads them.
+                System.Threading.Thread.Sleep(weightScale.Setting.SleepTime);
+                WeightResult result = weightScale.GetResult();
                 // The weight is shown with at least three and at most eight decimals, e.g. 1.5
                 // shows as 1.500 and 0.1234 as 0.1234.
                 lblResult.Text = string.Format("读取成功！{0}{1}", result.IsZero ? "零点" : "不是零点", result.Weight.ToString("0.000#####"));
@@ -121,7 +121,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // succeeded or not.
                 try
                 {
-                    weightScale.ClosWeight();
+                    weightScale.CloseMyScale();
                     weightScale.Dispose();
                 }
                 catch
@@ -145,9 +145,9 @@ namespace WELVOLIN.POS.Forms.Settings
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
             // Weighing type is stored as "1" when this radio button is checked and "0" otherwise.
-            dic["WeighType"] = AIFKJBLDLIIPKAIBOFKJBDCAACCKHIPONHCL.Checked ? "1" : "0";
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Type)] = AIFKJBLDLIIPKAIBOFKJBDCAACCKHIPONHCL.Checked ? "1" : "0";
 
-            if (WorkStation.Current.WeighType != dic["WeighType"])
+            if (SystemParas.Instance.WeightScale_Type != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Type)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -163,8 +163,8 @@ namespace WELVOLIN.POS.Forms.Settings
             if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic["WeighComPort"] = CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ.GetSelectItemValue();
-            if (WorkStation.Current.WeighComPort != dic["WeighComPort"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_COM)] = CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ.SelectedValue;
+            if (SystemParas.Instance.WeightScale_COM != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_COM)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -182,8 +182,8 @@ namespace WELVOLIN.POS.Forms.Settings
             Dictionary<string, string> dic = new Dictionary<string, string>();
             // Baud rate is saved from the raw text on every change, so each keystroke can save and
             // reinitialise the scale once it differs from the stored value.
-            dic["WeighBaudRate"] = JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.Text;
-            if (WorkStation.Current.WeighBaudRate != dic["WeighBaudRate"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_BaudRate)] = JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA.TextValue;
+            if (SystemParas.Instance.WeightScale_BaudRate != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_BaudRate)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -199,8 +199,8 @@ namespace WELVOLIN.POS.Forms.Settings
             if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic["WeighDataLength"] = LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.GetSelectItemValue();
-            if (WorkStation.Current.WeighDataLength != dic["WeighDataLength"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_DataLength)] = LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN.SelectedValue;
+            if (SystemParas.Instance.WeightScale_DataLength != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_DataLength)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -216,8 +216,8 @@ namespace WELVOLIN.POS.Forms.Settings
             if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic["WeighStopBits"] = KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.GetSelectItemValue();
-            if (WorkStation.Current.WeighStopBits != dic["WeighStopBits"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_StopLength)] = KMMBAMIMJGODAAJMBOMEJAHHBDIMEFDDNAIN.SelectedValue;
+            if (SystemParas.Instance.WeightScale_StopLength != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_StopLength)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -233,8 +233,8 @@ namespace WELVOLIN.POS.Forms.Settings
             if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic["WeighParityBits"] = AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.GetSelectItemValue();
-            if (WorkStation.Current.WeighParityBits != dic["WeighParityBits"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Parity)] = AKGPOGNKIJHBEPEPNGEHMGPAJHFBFEMAHLCH.SelectedValue;
+            if (SystemParas.Instance.WeightScale_Parity != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Parity)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -250,8 +250,8 @@ namespace WELVOLIN.POS.Forms.Settings
             if (CBFGFIKIEKIHNHDJPMOKOBCAADOHBABIFDKL) return;
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            dic["WeighTimeOut"] = ANCMIAGCILINCHMCFKDEPKFKAENHCCKGOBAP.GetSelectItemValue();
-            if (WorkStation.Current.WeighTimeOut != dic["WeighTimeOut"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Time)] = ANCMIAGCILINCHMCFKDEPKFKAENHCCKGOBAP.SelectedValue;
+            if (SystemParas.Instance.WeightScale_Time != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_Time)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }
@@ -268,8 +268,8 @@ namespace WELVOLIN.POS.Forms.Settings
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
             // Stored as "1" or "0", matching the format compared against WorkStation.Current.
-            dic["IsAutoGetWeigh"] = (this.GCALLMKLADNFIDGMNNALFEFOBOJGFANDDKCH.Checked ? "1" : "0");
-            if (WorkStation.Current.IsAutoGetWeigh != dic["IsAutoGetWeigh"])
+            dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_AutoGetWeight)] = (this.GCALLMKLADNFIDGMNNALFEFOBOJGFANDDKCH.Checked ? "1" : "0");
+            if (SystemParas.Instance.WeightScale_AutoGetWeight != dic[nameof(WELVOLIN.Common.Sys.SystemParas.WeightScale_AutoGetWeight)])
             {
                 SavePara(dic, () => { WELVOLIN.POS.Helpers.Common.InitWeightScale(); });
             }

@@ -24,19 +24,14 @@ namespace WELVOLIN.POS.Forms.Settings
         public void InitData()
         {
             
-            this.txtHotKeySize.Text = SystemParas.Instance.WeightScale_DataLength.ToString();
-            this.txtHotKeyScanCode.Text = SystemParas.Instance.WeightScale_AutoGetWeight;
+            this.txtHotKeySize.SelectedValue = SystemParas.Instance.WeightScale_DataLength;
+            this.txtHotKeyScanCode.Checked = SystemParas.Instance.WeightScale_AutoGetWeight.ToBool();
             // The port combo is set through TextValue, so a saved port that is not currently in
             // the list can still be shown.
             this.cboHotKeyCom.TextValue = SystemParas.Instance.WeightScale_COM +"";
             this.cboHotKeyBaudRate.SelectedValue = SystemParas.Instance.WeightScale_BaudRate+"";
             this.cboHotKeyStopBit.SelectedValue = SystemParas.Instance.WeightScale_StopLength.ToString();
-            this.txtHotKeyParity.Text = SystemParas.Instance.WeightScale_Parity.ToString();
-            this.txtHotKeyCount.Text = SystemParas.Instance.WeightScale_HotKeyCount.ToString();
-            this.txtPrint_HotKeyLabel1.Text = SystemParas.Instance.WeightScale_HotKeyLabel1.ToString();
-            this.txtPrint_HotKeyLabel2.Text = SystemParas.Instance.WeightScale_HotKeyLabel2.ToString();
-            this.txtPrint_HotKeyLabel3.Text = SystemParas.Instance.WeightScale_HotKeyLabel3.ToString();
-            this.txtPrint_HotKeyLabel4.Text = SystemParas.Instance.WeightScale_HotKeyLabel4.ToString();
+            this.txtHotKeyParity.SelectedValue = SystemParas.Instance.WeightScale_Parity;
 
             // An empty BalanceCodeType means no custom prefix is stored, so the fixed radio option
             // is selected and the prefix box is cleared. Any other value is shown as the prefix
@@ -51,13 +46,11 @@ namespace WELVOLIN.POS.Forms.Settings
                 rdbBalanceCodeType3.Checked = false;
                 txtBalanceCodePrefix.InputText = SystemParas.Instance.BalanceCodeType;
             }
-            txtBalanceCodeMoney.InputText = SystemParas.Instance.BalanceCodeMoney.ToString();
             chkPrint_AfterPrintOpenCashBox.Checked = SystemParas.Instance.Print_AfterPrintOpenCashBox.ToBool();
             txtPrint_CashBoxProcessFile.Text = SystemParas.Instance.Print_CashBoxProcessFile;
             cboPrint_CashBoxPort.TextValue = SystemParas.Instance.Print_CashBoxPort;
             cboPrint_CashBoxBaudRate.SelectedValue = SystemParas.Instance.Print_CashBoxBaudRate;
             txtPrint_CashBoxCMD.Text = SystemParas.Instance.Print_CashBoxCMD;
-            txtFileDisplayPath.Text = SystemParas.Instance.CustomerDisplayFile;
 
 
             // A blank stored port falls back to the first list entry. This needs the combo box to
@@ -95,16 +88,16 @@ namespace WELVOLIN.POS.Forms.Settings
         /// </summary>
         public static UCComboBox GetCboWeightScaleName()
         {
-            var pBllGoods = new Bll_WELVOLIN_Goods();
+            var pBllGoods = new BaseBll<WELVOLIN_WeightScale>();
             UCComboBox cboWeightScaleName = new UCComboBox();
             Dictionary<string, string> dtWeightScaleName = new Dictionary<string, string>();
 
-            var list = pBllGoods.GetList();
+            var list = pBllGoods.Search("");
             // Goods data is skipped when the result is an AspxCheckError or when the list is
             // empty, which leaves the combo box bound to an empty dictionary.
-            if (list.Code != ResultCode.AspxCheckError && list.Data.Count > 0)
+            if (list.Code != ResultCode.AspxCheckError && list.Result.Count > 0)
             {
-                foreach (WELVOLIN_Goods g in list.Data)
+                foreach (WELVOLIN_WeightScale g in list.Result)
                 {
                     // Dictionary.Add throws on a duplicate key, so two goods sharing one scale
                     // name stop the load. A null name also throws.

@@ -1,0 +1,65 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WELVOLIN.POS.Helpers
+{
+    /// <summary>
+    /// 购买校验：本程序没有购买凭证，按未购买运行，每个窗体右下角显示水印。
+    /// </summary>
+    public static class ValidBuyHelper
+    {
+        public const string WaterMarkText = "未购买版本";
+
+        /// <summary>是否已购买：没有任何凭证能让它为 true</summary>
+        public static bool IsBuy
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 启用水印：之后打开的每个窗体都加上水印
+        /// </summary>
+        public static void InitWaterMark()
+        {
+            Application.Idle -= Application_Idle;
+            Application.Idle += Application_Idle;
+        }
+
+        private static void Application_Idle(object sender, EventArgs e)
+        {
+            if (IsBuy)
+                return;
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Controls.ContainsKey(WaterMarkText))
+                    continue;
+                Label label = new Label();
+                label.Name = WaterMarkText;
+                label.Text = WaterMarkText;
+                label.AutoSize = true;
+                label.ForeColor = Color.Gray;
+                label.BackColor = Color.Transparent;
+                label.Font = new Font("Microsoft YaHei", 14F, FontStyle.Bold);
+                label.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
+                form.Controls.Add(label);
+                label.Location = new Point(form.ClientSize.Width - label.PreferredWidth - 10, form.ClientSize.Height - label.PreferredHeight - 10);
+                label.BringToFront();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 全局鼠标钩子：Windows 的系统钩子，这里没有（替身：开始、停止都不做事）。
+    /// </summary>
+    public static class MouseHook
+    {
+        public static void Start()
+        {
+        }
+
+        public static void Stop()
+        {
+        }
+    }
+}
