@@ -14,11 +14,11 @@ namespace WELVOLIN.Controls
     /// </summary>
     public static class ControlHelper
     {
-        private static readonly Dictionary<Control, int> freezeLevels = new Dictionary<Control, int>();
+        private static readonly HashSet<Control> frozen = new HashSet<Control>();
 
         /// <summary>
-        /// Stops layout and painting updates of a control while it is refilled. Calls nest: only the
-        /// outermost freeze suspends and only the matching last unfreeze resumes and repaints.
+        /// Stops layout and painting updates of a control while it is refilled, as a redraw switch:
+        /// a freeze of a frozen control changes nothing, and one unfreeze resumes and repaints.
         /// </summary>
         public static void FreezeControl(this Control control, bool isFrozen)
         {
@@ -26,29 +26,20 @@ namespace WELVOLIN.Controls
             {
                 return;
             }
-            lock (freezeLevels)
+            lock (frozen)
             {
-                freezeLevels.TryGetValue(control, out int level);
                 if (isFrozen)
                 {
-                    freezeLevels[control] = level + 1;
-                    if (level == 0)
+                    if (frozen.Add(control))
                     {
                         control.SuspendLayout();
                     }
                     return;
                 }
-                // An unfreeze with no freeze counted is ignored.
-                if (level == 0)
+                if (!frozen.Remove(control))
                 {
                     return;
                 }
-                if (level > 1)
-                {
-                    freezeLevels[control] = level - 1;
-                    return;
-                }
-                freezeLevels.Remove(control);
             }
             control.ResumeLayout(true);
             control.Invalidate(true);

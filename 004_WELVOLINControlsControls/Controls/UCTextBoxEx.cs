@@ -227,7 +227,9 @@ namespace WELVOLIN.Controls.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            txtInput.BackColor = IsFillColor && FillColor != Color.Transparent ? FillColor : BackColor;
+            Color color = IsFillColor && FillColor != Color.Transparent ? FillColor : BackColor;
+            // A TextBox takes no transparent colour under Mono: it shows the parent's, or white.
+            txtInput.BackColor = color.A == 255 ? color : (Parent != null && Parent.BackColor.A == 255 ? Parent.BackColor : Color.White);
             base.OnPaint(e);
         }
 
