@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts the POS under Xvfb on a fresh database, with the cloud API and update server stand-ins.
+# Starts the POS under Xvfb on a fresh database, with the cloud API, update server and device stand-ins.
 # Builds nothing: run `dotnet build WELVOLIN.slnx` first.
 #   POS_BIN   the build output of 007_WELVOLINPOS (default 007_WELVOLINPOS/bin/Debug)
 #   POS_RUN   the program folder to start from; it is made fresh on each start (default /tmp/welvolin-pos)
@@ -31,6 +31,10 @@ python3 "$ROOT/stubs/CloudApi/server.py" --port "$API_PORT" --copy-to "$POS_RUN/
 PIDS+=($!)
 python3 "$ROOT/stubs/UpdateServer/update_server.py" "$POS_RUN/updates" "$UPD_PORT" > "$POS_RUN/update-server.log" 2>&1 &
 PIDS+=($!)
+# The device stand-ins (printers, scale, pole display, drawer) and the settings that point at them.
+"$ROOT/stubs/Devices/start.sh" "$POS_RUN" > "$POS_RUN/devices.log" 2>&1
+PIDS+=($(cat "$POS_RUN/devices/pids"))
+export SCALE_WEIGHT="$POS_RUN/devices/weight" DEVICES_LOG="$POS_RUN/devices/sdk.log"
 sleep 1
 
 if [ -z "$DISPLAY" ]; then
