@@ -159,16 +159,6 @@ namespace WELVOLIN.Controls
             return "...";
         }
 
-        /// <summary>
-        /// Puts the stored value of key into lst (defaultValue, as the control keeps no earlier
-        /// value) and tells whether the control's text may be saved: false while it is blank.
-        /// </summary>
-        public static bool IsNotControlValidation(Control control, Dictionary<string, string> lst, string key, string defaultValue)
-        {
-            lst[key] = defaultValue;
-            return !string.IsNullOrWhiteSpace(control.Text);
-        }
-
         /// <summary>Brings the form that owns the window handle to the front and activates it.</summary>
         public static void SetForegroundWindow(IntPtr hWnd)
         {

@@ -24,10 +24,6 @@ namespace WELVOLIN.Utils
 
         public ResultCode ExcuteResult => Code;
 
-        public T Data => Result;
-
-        public T ResultData => Result;
-
         public string Msg => ErrorMsg;
 
         public string Message => ErrorMsg;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 using SqlSugar;
-using DbType = SqlSugar.DbType;
 
 namespace WELVOLIN.Dal
 {
@@ -34,8 +33,6 @@ namespace WELVOLIN.Dal
         }
 
         private SqlSugarClient Db { get { return m_ownClient ?? DbContext.SharedClient; } }
-
-        private DbType Engine { get { return Db.CurrentConnectionConfig.DbType; } }
 
         #region 事务
         public void BeginTran() { Db.Ado.BeginTran(); }
@@ -94,7 +91,7 @@ namespace WELVOLIN.Dal
 
         public DateTime GetDBTime()
         {
-            string sql = Engine == DbType.SqlServer ? "select getdate()" : Engine == DbType.MySql ? "select now()" : "select datetime('now','localtime')";
+            string sql = "select datetime('now','localtime')";
             return Convert.ToDateTime(Db.Ado.GetScalar(sql));
         }
         #endregion
@@ -119,7 +116,7 @@ namespace WELVOLIN.Dal
         public int InsertReturnIdentity(TEntity entity)
         {
             SugarParameter[] pars;
-            string identity = Engine == DbType.SqlServer ? "SELECT SCOPE_IDENTITY()" : Engine == DbType.MySql ? "SELECT LAST_INSERT_ID()" : "SELECT last_insert_rowid()";
+            string identity = "SELECT last_insert_rowid()";
             return Convert.ToInt32(Db.Ado.GetScalar(InsertSql(entity, out pars) + ";" + identity, pars));
         }
 
@@ -217,9 +214,7 @@ namespace WELVOLIN.Dal
             string name = m.Success ? m.Groups[1].Value : Regex.IsMatch((strSql ?? "").Trim(), @"^[\w\.]+$") ? strSql.Trim() : null;
             if (name != null)
             {
-                string sql = Engine == DbType.SqlServer ? "select count(1) from sys.objects where name=@name"
-                    : Engine == DbType.MySql ? "select count(1) from information_schema.TABLES where TABLE_SCHEMA=database() and TABLE_NAME=@name"
-                    : "select count(1) from sqlite_master where name=@name";
+                string sql = "select count(1) from sqlite_master where name=@name";
                 return Convert.ToInt32(Db.Ado.GetScalar(sql, new SugarParameter("@name", name))) > 0;
             }
             return Db.Ado.GetDataTable(strSql, pars).Rows.Count > 0;
@@ -229,7 +224,7 @@ namespace WELVOLIN.Dal
         #region 内部
         private string Quote(string name)
         {
-            return Engine == DbType.MySql ? "`" + name + "`" : "[" + name + "]";
+            return "[" + name + "]";
         }
 
         /// <summary>"where"/"and"/"or" in front is dropped; an empty clause means all rows.</summary>
@@ -242,10 +237,10 @@ namespace WELVOLIN.Dal
 
         private string Select(string where, string orderBy, int? top)
         {
-            string sql = "SELECT " + (top.HasValue && Engine == DbType.SqlServer ? "TOP " + top.Value + " " : "") + "* FROM " + Quote(s_map.TableName);
+            string sql = "SELECT * FROM " + Quote(s_map.TableName);
             if (where != null) sql += " WHERE " + where;
             if (!string.IsNullOrWhiteSpace(orderBy)) sql += " ORDER BY " + orderBy;
-            if (top.HasValue && Engine != DbType.SqlServer) sql += " LIMIT " + top.Value;
+            if (top.HasValue) sql += " LIMIT " + top.Value;
             return sql;
         }
 

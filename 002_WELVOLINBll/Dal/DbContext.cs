@@ -23,8 +23,7 @@ namespace WELVOLIN.Dal
             {
                 ConnectionString = ConnectionString,
                 DbType = DbType,
-                IsAutoCloseConnection = true,
-                IsShardSameThread = true
+                IsAutoCloseConnection = true
             });
         }
 

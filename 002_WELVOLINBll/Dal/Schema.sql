@@ -257,3 +257,66 @@ CREATE TABLE WELVOLIN_WeightScaleHotKey (
 
 -- The schema above is at the newest upgrade step (UpgradeHelper.HasUpgrade reads this row).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaName, ParaValue) VALUES ('Sql_Upgradesqlversion', 'Sql_Upgradesqlversion', '201908261');
+
+-- The receipt layout a new database starts with (80 mm paper, changed on the printer settings page).
+INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
+('Print_PaperSize', '80'),
+('Print_Columon_Width_80', '48'),
+('Print_Columon_GoodsNameWidth_80', '16'),
+('Print_Columon_PriceWidth_80', '10'),
+('Print_Columon_NumWidth_80', '8'),
+('Print_Columon_SubWidth_80', '10'),
+('Print_Item_GoodsName_80', '1'),
+('Print_Item_Num_80', '1'),
+('Print_Item_Price_80', '1'),
+('Print_Item_Sub_80', '1'),
+('Print_Item_PayTips_80', '1'),
+('Print_Item_PayName_80', '1'),
+('Print_Item_PayMoney_80', '1'),
+('Print_Columon_Width_58', '32'),
+('Print_Columon_GoodsNameWidth_58', '12'),
+('Print_Columon_PriceWidth_58', '7'),
+('Print_Columon_NumWidth_58', '6'),
+('Print_Columon_SubWidth_58', '7'),
+('Print_Item_GoodsName_58', '1'),
+('Print_Item_Num_58', '1'),
+('Print_Item_Price_58', '1'),
+('Print_Item_Sub_58', '1'),
+('Print_Item_PayTips_58', '1'),
+('Print_Item_PayName_58', '1'),
+('Print_Item_PayMoney_58', '1');
+
+-- The hot-key table's rows (WELVOLIN_HotKey): FrmName = the form that asks (Common.GetHotKeyAction(FrmName, key)),
+-- ActionKey = the action the form acts on, KeyValue = the key as FrmBase reports it (Common.HotKeys: the character of
+-- the key code, so F1..F12 = p..{, Delete = '.', Insert = '-', Up = '&', Down = '(', PageUp = '!', PageDown = '"',
+-- '=' / '-' keys = '=' / '-').
+INSERT INTO WELVOLIN_HotKey (FrmName, Sort, ActionName, ActionKey, KeyValue) VALUES
+('FrmMain', 1, '快捷键说明', 'HotAction24', 'p'),
+('FrmMain', 2, '挂单/取单', 'HotAction12', 'q'),
+('FrmMain', 3, '选择会员', 'HotAction26', 'r'),
+('FrmMain', 4, '订单查询', 'HotAction03', 's'),
+('FrmMain', 5, '收支现金', 'HotAction15', 't'),
+('FrmMain', 6, '外卖单', 'HotAction07', 'u'),
+('FrmMain', 7, '销售报表', 'HotAction25', 'v'),
+('FrmMain', 8, '清空购物车', 'HotAction11', 'w'),
+('FrmMain', 9, '快速结算', 'HotAction13', 'x'),
+('FrmMain', 10, '打开钱箱', 'HotAction01', 'y'),
+('FrmMain', 11, '锁定收银', 'HotAction23', 'z'),
+('FrmMain', 12, '结算', 'HotAction14', '{'),
+('FrmMain', 13, '上一行', 'HotAction18', '&'),
+('FrmMain', 14, '下一行', 'HotAction19', '('),
+('FrmMain', 15, '数量加', 'HotAction20', '='),
+('FrmMain', 16, '数量减', 'HotAction21', '-'),
+('FrmMain', 17, '删除商品', 'HotAction22', '.'),
+('FrmHangUp', 1, '删除挂单', 'FrmHangUp_Delete', '.'),
+('FrmHangUp', 2, '快捷键说明', 'FrmHangUp_Helper', 'p'),
+('FrmReturnGoods', 1, '上移', '键盘上移', '&'),
+('FrmReturnGoods', 2, '下移', '键盘下移', '('),
+('FrmReturnGoods', 3, '全部退货', '挂单', 'q'),
+('FrmReturnGoods', 4, '下一页', '键盘PageDown', '"'),
+('FrmReturnGoods', 5, '上一页', '键盘PageUp', '!'),
+('FrmReturnGoods', 6, '退货数量加', '键盘加号', '='),
+('FrmReturnGoods', 7, '退货数量减', '键盘减号', '-'),
+('FrmReturnGoods', 8, '快捷键说明', '快捷键说明', 'p'),
+('FrmOrderList', 1, '查询', 'btnselect', 'r'),
+('FrmVIP', 1, '新增会员', 'GenVipCard', 'q');

@@ -54,11 +54,4 @@ namespace WELVOLIN.Controls.Controls
         Sale,
         Type3
     }
-
-    /// <summary>The input types under the names the settings designer uses.</summary>
-    public static class FormsTextBoxTypes
-    {
-        public const TextInputType Normal = TextInputType.NotControl;
-        public const TextInputType Number = TextInputType.Number;
-    }
 }

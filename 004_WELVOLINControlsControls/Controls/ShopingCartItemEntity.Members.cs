@@ -13,9 +13,6 @@ namespace WELVOLIN.Controls.Controls
     /// </summary>
     public partial class ShopingCartItemEntity
     {
-        /// <summary>Key of the line for the display's add/remove/change calls.</summary>
-        public int OrderDetailGUID { get; set; }
-
         public string BarCode { get; set; }
 
         public string Spec { get; set; }
@@ -23,10 +20,6 @@ namespace WELVOLIN.Controls.Controls
         public int TypeOfUsing { get; set; }
 
         public decimal Discount { get; set; }
-
-        public object Discount_Price { get; set; }
-
-        public object StdDebus { get; set; }
 
         /// <summary>ID of the order detail the line was loaded from.</summary>
         public object SourceData { get; set; }

@@ -130,20 +130,6 @@ namespace WELVOLIN.Controls.Controls
             set { lbl.Text = value; }
         }
 
-        [Category("自定义"), Description("按钮颜色")]
-        public Color BtnColor
-        {
-            get { return FillColor; }
-            set { FillColor = value; }
-        }
-
-        [Category("自定义"), Description("文字颜色")]
-        public Color BtnFontColor
-        {
-            get { return lbl.ForeColor; }
-            set { lbl.ForeColor = value; }
-        }
-
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);

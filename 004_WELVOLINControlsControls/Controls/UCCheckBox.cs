@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WELVOLIN.Controls.Base;
 
 namespace WELVOLIN.Controls.Controls
 {
     /// <summary>
-    /// A check box drawn as an image (CheckedImage / UnCheckedImage, else a drawn box) followed by
-    /// TextValue. A click toggles Checked and raises CheckedChangeEvent.
+    /// A check box drawn as a box followed by TextValue. A click toggles Checked and raises CheckedChangeEvent.
     /// </summary>
     [DefaultEvent("CheckedChangeEvent")]
     public class UCCheckBox : UserControl
@@ -17,8 +15,6 @@ namespace WELVOLIN.Controls.Controls
         private string textValue = "复选框";
         private Color textColor = Color.FromArgb(62, 62, 62);
         private Color checkColor = Color.FromArgb(255, 77, 59);
-        private Image checkedImage;
-        private Image unCheckedImage;
 
         [Category("自定义"), Description("选中改变事件")]
         public event EventHandler CheckedChangeEvent;
@@ -44,74 +40,11 @@ namespace WELVOLIN.Controls.Controls
             }
         }
 
-        [Browsable(false)]
-        public CheckState CheckState
-        {
-            get { return isChecked ? CheckState.Checked : CheckState.Unchecked; }
-        }
-
         [Category("自定义"), Description("文字")]
         public string TextValue
         {
             get { return textValue; }
             set { textValue = value; Invalidate(); }
-        }
-
-        [Category("自定义"), Description("文字颜色")]
-        public Color TextColor
-        {
-            get { return textColor; }
-            set { textColor = value; Invalidate(); }
-        }
-
-        [Category("自定义"), Description("选中时的颜色")]
-        public Color CheckColor
-        {
-            get { return checkColor; }
-            set { checkColor = value; Invalidate(); }
-        }
-
-        [Category("自定义"), Description("填充颜色")]
-        public Color FillColor { get; set; }
-
-        [Category("自定义"), Description("选中时的图片")]
-        public Image CheckedImage
-        {
-            get { return checkedImage; }
-            set { checkedImage = value; Invalidate(); }
-        }
-
-        [Category("自定义"), Description("未选中时的图片")]
-        public Image UnCheckedImage
-        {
-            get { return unCheckedImage; }
-            set { unCheckedImage = value; Invalidate(); }
-        }
-
-        [Category("自定义"), Description("分组名")]
-        public string GroupName { get; set; }
-
-        [Category("自定义"), Description("分组类型")]
-        public CheckType GroupType { get; set; }
-
-        [Category("自定义"), Description("分组值")]
-        public string GroupVal { get; set; }
-
-        [Category("自定义")]
-        public Color SNAPAY_FORECOLOR
-        {
-            get { return TextColor; }
-            set { TextColor = value; }
-        }
-
-        [Category("自定义")]
-        public int SNAPAY_Size { get; set; }
-
-        [Category("自定义")]
-        public string SNAPAY_TEXT
-        {
-            get { return TextValue; }
-            set { TextValue = value; }
         }
 
         protected override void OnClick(EventArgs e)
@@ -125,23 +58,15 @@ namespace WELVOLIN.Controls.Controls
             base.OnPaint(e);
             int size = Math.Min(Height - 6, 20);
             Rectangle box = new Rectangle(2, (Height - size) / 2, size, size);
-            Image img = isChecked ? checkedImage : unCheckedImage;
-            if (img != null)
+            using (Pen pen = new Pen(isChecked ? checkColor : Color.Gray, 1))
             {
-                e.Graphics.DrawImage(img, box);
+                e.Graphics.DrawRectangle(pen, box);
             }
-            else
+            if (isChecked)
             {
-                using (Pen pen = new Pen(isChecked ? checkColor : Color.Gray, 1))
+                using (SolidBrush brush = new SolidBrush(checkColor))
                 {
-                    e.Graphics.DrawRectangle(pen, box);
-                }
-                if (isChecked)
-                {
-                    using (SolidBrush brush = new SolidBrush(checkColor))
-                    {
-                        e.Graphics.FillRectangle(brush, box.X + 4, box.Y + 4, box.Width - 7, box.Height - 7);
-                    }
+                    e.Graphics.FillRectangle(brush, box.X + 4, box.Y + 4, box.Width - 7, box.Height - 7);
                 }
             }
             TextRenderer.DrawText(e.Graphics, textValue, Font, new Rectangle(box.Right + 5, 0, Width - box.Right - 5, Height), textColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);

@@ -79,13 +79,6 @@ namespace WELVOLIN.Controls.Controls
             set { box.SelectedIndex = value < box.Items.Count ? value : -1; }
         }
 
-        /// <summary>Index of the choice (as SelectedIndex).</summary>
-        [Browsable(false)]
-        public int DDIndex
-        {
-            get { return box.SelectedIndex; }
-        }
-
         /// <summary>The value (Source key) of the choice; setting it chooses the item with that key.</summary>
         [Browsable(false)]
         public string SelectedValue
@@ -105,13 +98,6 @@ namespace WELVOLIN.Controls.Controls
         {
             get { return box.SelectedIndex < 0 ? null : Convert.ToString(box.Items[box.SelectedIndex]); }
             set { SelectedIndex = value == null ? -1 : box.Items.IndexOf(value); }
-        }
-
-        [Browsable(false)]
-        public string SelectedItem
-        {
-            get { return SelectedText; }
-            set { SelectedText = value; }
         }
 
         /// <summary>The shown text.</summary>
@@ -140,13 +126,6 @@ namespace WELVOLIN.Controls.Controls
             set { box.DropDownStyle = value; }
         }
 
-        [Category("自定义"), Description("下拉样式")]
-        public ComboBoxStyle DropDownStyle
-        {
-            get { return box.DropDownStyle; }
-            set { box.DropDownStyle = value; }
-        }
-
         [Category("自定义"), Description("下拉框高度")]
         public int DropPanelHeight
         {
@@ -168,16 +147,6 @@ namespace WELVOLIN.Controls.Controls
             set { box.BackColor = value; }
         }
 
-        [Category("自定义")]
-        public bool FormattingEnabled
-        {
-            get { return box.FormattingEnabled; }
-            set { box.FormattingEnabled = value; }
-        }
-
-        [Category("自定义"), Description("是否自定义生成")]
-        public bool IsCustomerBuilder { get; set; }
-
         /// <summary>Set by the peripheral settings; the list keeps no "all" entry either way.</summary>
         [Browsable(false)]
         public bool isnotall { get; set; }
@@ -191,45 +160,6 @@ namespace WELVOLIN.Controls.Controls
                 return source.FindIndex(p => p.Key == key);
             }
             return box.Items.IndexOf(key);
-        }
-
-        /// <summary>Fills the list with the items; each is its own value and text.</summary>
-        public void InitData(IEnumerable items)
-        {
-            List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
-            if (items != null)
-            {
-                foreach (object item in items)
-                {
-                    if (item is KeyValuePair<string, string>)
-                    {
-                        list.Add((KeyValuePair<string, string>)item);
-                    }
-                    else
-                    {
-                        string text = Convert.ToString(item);
-                        list.Add(new KeyValuePair<string, string>(text, text));
-                    }
-                }
-            }
-            Source = list;
-        }
-
-        /// <summary>Fills the list from objects, reading the shown text and the value from two of their properties.</summary>
-        public void InitData<T>(List<T> list, string displayMember, string valueMember)
-        {
-            DisplayMember = displayMember;
-            ValueMeber = valueMember;
-            PropertyInfo display = typeof(T).GetProperty(displayMember);
-            PropertyInfo val = typeof(T).GetProperty(valueMember);
-            Source = (list ?? new List<T>()).Select(p => new KeyValuePair<string, string>(
-                Convert.ToString(val.GetValue(p, null)), Convert.ToString(display.GetValue(p, null)))).ToList();
-        }
-
-        /// <summary>The shown text of the choice, empty when nothing is chosen.</summary>
-        public string SelectedTextEx()
-        {
-            return SelectedText ?? string.Empty;
         }
     }
 }

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using WELVOLIN.Models;
-using WELVOLIN.Utils;
 
 namespace WELVOLIN.Controls.Controls
 {
     /// <summary>
-    /// The cart's list calls: add, change, remove and clear lines, and the totals. A line is found
-    /// by its OrderDetailGUID. Each call redraws the rows from Source.
+    /// The cart's list calls: add and clear lines. Each call redraws the rows from Source.
     /// </summary>
     public partial class UCShopingCart
     {
@@ -69,30 +66,9 @@ namespace WELVOLIN.Controls.Controls
             get { return this.Controls.OfType<UCShopingCartItemBase>().ToList(); }
         }
 
-        [Browsable(false)]
-        public IList<BaseEntity> ItemsSource
-        {
-            get { return this.source == null ? new List<BaseEntity>() : this.source.Cast<BaseEntity>().ToList(); }
-        }
-
-        /// <summary>Sum of the lines' amounts (Money).</summary>
-        [Browsable(false)]
-        public decimal TotalAmount
-        {
-            get { return this.source == null ? 0m : this.source.Sum(p => p.Money.ToDecimal()); }
-        }
-
-        /// <summary>Sum of the lines' quantities, whole.</summary>
-        [Browsable(false)]
-        public int Num
-        {
-            get { return this.source == null ? 0 : (int)this.source.Sum(p => p.Num); }
-        }
-
         /// <summary>Adds a line (a ShopingCartItemEntity) at the end; a line without a row number gets the next one.</summary>
-        public void Add(BaseEntity item)
+        public void Add(ShopingCartItemEntity entity)
         {
-            ShopingCartItemEntity entity = (ShopingCartItemEntity)item;
             if (this.source == null)
             {
                 this.source = new List<ShopingCartItemEntity>();
@@ -113,47 +89,6 @@ namespace WELVOLIN.Controls.Controls
                 this.source.Clear();
             }
             this.selectItem = null;
-            this.ReloadSource();
-        }
-
-        public void RemoveItemSouce(int orderDetailGUID)
-        {
-            if (this.source == null)
-            {
-                return;
-            }
-            this.source.RemoveAll(p => p.OrderDetailGUID == orderDetailGUID);
-            this.ReloadSource();
-        }
-
-        /// <summary>The shown row of the line with this key, or null.</summary>
-        public UCShopingCartItemBase GetShopingCartItemBase(int orderDetailGUID)
-        {
-            if (this.source == null)
-            {
-                return null;
-            }
-            // Surplus rows are hidden but keep their old line, so only lines still in Source count.
-            return this.ItemControls.FirstOrDefault(p => p.DataSource != null && p.DataSource.OrderDetailGUID == orderDetailGUID && this.source.Contains(p.DataSource));
-        }
-
-        /// <summary>Sets the quantity of the line with this key; its amount follows, at the current price (the old price if the current one is below 0).</summary>
-        public void SetChanged(int orderDetailGUID, decimal num)
-        {
-            if (this.source == null)
-            {
-                return;
-            }
-            foreach (ShopingCartItemEntity entity in this.source.Where(p => p.OrderDetailGUID == orderDetailGUID))
-            {
-                decimal price = entity.Price2.ToDecimal();
-                if (price < 0)
-                {
-                    price = entity.Price1.ToDecimal();
-                }
-                entity.Num = num;
-                entity.Money = (num * price).ToString("0.00");
-            }
             this.ReloadSource();
         }
 

@@ -164,66 +164,11 @@ namespace WELVOLIN.Controls.Controls
         public object Theme { get; set; }
 
         [Category("自定义")]
-        public char PasswordChar
-        {
-            get { return txtInput.PasswordChar; }
-            set { txtInput.PasswordChar = value; }
-        }
-
-        [Category("自定义")]
-        public int MaxLength
-        {
-            get { return txtInput.MaxLength; }
-            set { txtInput.MaxLength = value; }
-        }
-
-        [Category("自定义")]
-        public bool Multiline
-        {
-            get { return txtInput.Multiline; }
-            set { txtInput.Multiline = value; }
-        }
-
-        [Category("自定义")]
         public bool ReadOnly
         {
             get { return txtInput.ReadOnly; }
             set { txtInput.ReadOnly = value; }
         }
-
-        [Category("自定义")]
-        public string[] Lines
-        {
-            get { return txtInput.Lines; }
-            set { txtInput.Lines = value; }
-        }
-
-        [Category("自定义"), Description("最多行数")]
-        public int MaxLines { get; set; }
-
-        [Category("自定义"), Description("字间距")]
-        public int WordSpacing { get; set; }
-
-        [Category("自定义"), Description("是否全读")]
-        public bool FullRead { get; set; }
-
-        [Category("自定义"), Description("是否自定义生成")]
-        public bool IsCustomerBuilder { get; set; }
-
-        [Category("自定义"), Description("数据源")]
-        public object DataSource { get; set; }
-
-        [Category("自定义"), Description("数据成员")]
-        public string DataMember { get; set; }
-
-        [Category("自定义"), Description("说明")]
-        public string Description { get; set; }
-
-        [Category("自定义"), Description("匹配的正则表达式")]
-        public string MatchRegex { get; set; }
-
-        [Category("自定义"), Description("不匹配时的提示")]
-        public string NoMatchTip { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {

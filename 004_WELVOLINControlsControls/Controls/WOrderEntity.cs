@@ -48,8 +48,6 @@ namespace WELVOLIN.Controls.Controls
         /// <summary>Picked up in the shop by the customer.</summary>
         public bool IsZiTi { get; set; }
 
-        public bool IsCompany { get; set; }
-
         /// <summary>Shelving state text; empty hides it.</summary>
         public string ChaJiaState { get; set; }
 

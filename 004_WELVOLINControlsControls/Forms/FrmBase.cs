@@ -95,17 +95,6 @@ namespace WELVOLIN.Controls.Forms
             Close();
         }
 
-        /// <summary>Runs when the form loads.</summary>
-        protected virtual void FrmOnload()
-        {
-        }
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            FrmOnload();
-        }
-
         /// <summary>Closes the form (the exit buttons of the screens).</summary>
         protected void DoClose()
         {

@@ -14,18 +14,12 @@ namespace WELVOLIN.Controls.Forms
             BackColor = Color.White;
             titleBar = new TitleBar(() => DoEsc()) { IsShowCloseBtn = true };
             titleBar.Attach(this);
-            FormClosing += FrmTemp_FormClosing;
         }
 
         public string FrmTitle
         {
             get { return titleBar.Title; }
             set { titleBar.Title = value; Text = value; }
-        }
-
-        /// <summary>Runs when the screen is closing; subclasses may cancel it.</summary>
-        protected virtual void FrmTemp_FormClosing(object sender, FormClosingEventArgs e)
-        {
         }
 
         /// <summary>Shows a message to the user and waits for it to be confirmed.</summary>

@@ -7,7 +7,7 @@ namespace WELVOLIN.Controls.Controls
     /// succeeds if the object held in DataSource is itself serializable.
     /// </summary>
     [Serializable]
-    public partial class ShopingCartItemEntity : WELVOLIN.Models.BaseEntity
+    public partial class ShopingCartItemEntity
     {
         private string __goodsID;
         public string GoodsID

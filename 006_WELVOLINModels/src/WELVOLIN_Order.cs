@@ -534,12 +534,12 @@ namespace WELVOLIN.Models
         /// 订单详情列表
         ///</summary>
         [SugarColumn(IsIgnore = true)]
-        public List<WELVOLIN_Order_Detail> LstDetails { get; set; }
+        public List<WELVOLIN_Order_Detail> LstDetails { get; set; } = new List<WELVOLIN_Order_Detail>();
         /// <summary>
         /// 支付明细列表
         ///</summary>
         [SugarColumn(IsIgnore = true)]
-        public List<WELVOLIN_Order_PayList> LstPays { get; set; }
+        public List<WELVOLIN_Order_PayList> LstPays { get; set; } = new List<WELVOLIN_Order_PayList>();
         /// <summary>
         /// 退单所属的原订单
         ///</summary>

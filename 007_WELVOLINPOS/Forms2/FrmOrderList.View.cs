@@ -103,7 +103,7 @@ namespace WELVOLIN.POS.Forms
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.ucSplitLine_V1);
             this.Controls.Add(this.panel1);
-            this.ClientSize = new Size(1000, 680);
+            this.ClientSize = new Size(1000, 620);
             this.FrmTitle = "订单查询";
             this.Load += new EventHandler(this.FrmOrderList_Load);
             this.Shown += new EventHandler(this.FrmOrderList_Shown);

@@ -20,7 +20,7 @@ namespace WELVOLIN.POS.Forms
         {
             m_vip = vip;
             Title = "会员充值";
-            ClientSize = new Size(420, 200);
+            ClientSize = new Size(420, 260);
             panel3.Controls.Add(new Label { Text = (vip == null ? "" : vip.name + " " + vip.phone), Location = new Point(20, 15), Size = new Size(360, 28) });
             panel3.Controls.Add(new Label { Text = "金额", Location = new Point(20, 50), Size = new Size(60, 28) });
             txtNum.Location = new Point(90, 50);

@@ -23,7 +23,7 @@ namespace WELVOLIN.POS.Forms
         {
             m_vip = vip ?? new API_VIPUser();
             Title = vip == null ? "新增会员" : "编辑会员";
-            ClientSize = new Size(420, 320);
+            ClientSize = new Size(420, 380);
             string[] captions = { "姓名", "手机", "卡号", "性别", "生日" };
             TextBox[] boxes = { txtName, txtPhone, txtCard, txtSex, txtBirthday };
             for (int i = 0; i < boxes.Length; i++)

@@ -137,7 +137,7 @@ namespace WELVOLIN.POS.Forms
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.txtFocus);
             this.Controls.Add(this.LinkPage);
-            this.ClientSize = new Size(1100, 700);
+            this.ClientSize = new Size(1100, 620);
             this.FrmTitle = "外卖单";
             this.Load += new EventHandler(this.FrmWOrderList_Load);
             this.VisibleChanged += new EventHandler(this.FrmWOrderList_VisibleChanged);

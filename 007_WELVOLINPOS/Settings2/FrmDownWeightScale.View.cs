@@ -58,11 +58,11 @@ namespace WELVOLIN.POS.Forms.Settings
             tt.Tick += timer1_Tick;
             Load += FrmDownWeightScale_Load;
 
-            ClientSize = new Size(1100, 700);
+            ClientSize = new Size(1000, 640);
             Controls.Add(panel2);
             Controls.Add(panel1);
             FrmTitle = "下发电子秤";
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
 
         private static UCBtnExt NewButton(string text, EventHandler click)

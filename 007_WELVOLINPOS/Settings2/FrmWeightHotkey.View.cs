@@ -61,12 +61,12 @@ namespace WELVOLIN.POS.Forms.Settings
             timer1.Tick += timer1_Tick;
             Load += FrmWeightHotkey_Load;
 
-            ClientSize = new Size(1100, 700);
+            ClientSize = new Size(1000, 640);
             Controls.Add(pnlMain);
             Controls.Add(pnlBottom);
             Controls.Add(pnlTop);
             FrmTitle = "电子秤热键";
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
         }
 
         private static UCBtnExt NewButton(string text, EventHandler click)

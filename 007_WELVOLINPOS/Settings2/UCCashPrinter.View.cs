@@ -122,6 +122,18 @@ namespace WELVOLIN.POS.Forms.Settings
             printerrdo1.CheckedChangeEvent += printerrdo1_CheckedChanged;
             printerrdo2.CheckedChangeEvent += printerrdo2_CheckedChanged;
             printerrdo3.CheckedChangeEvent += printerrdo3_CheckedChanged;
+            // Each type shows its own port panel (.2's handler does so for USB).
+            var panels = new Control[] { BKEMPFMJLEOLKGMIBMFECEBHCHOKEGFNHNAJ, NLHDKFDINNKFKNNAKOLBOKAIFKBIEIEFHOJG, NMKGLDKMHJFBPALNPFBMJMPJNCHFAALADBMJ, KLFDMLMBFNOFKAPEAPIEHCENFPPHEMBFLAEF };
+            var radios = new[] { printerrdo1, printerrdo2, printerrdo3 };
+            for (int i = 0; i < radios.Length; i++)
+            {
+                int index = i;
+                radios[i].CheckedChangeEvent += (s, e) =>
+                {
+                    if (!radios[index].Checked) return;
+                    for (int j = 0; j < panels.Length; j++) panels[j].Visible = j == index;
+                };
+            }
             JNDJCHCJEOEJPPGLLHOHBOLAPDILPOOCFALC.CheckedChangeEvent += printerrdo4_CheckedChanged;
             FIOOOPNFKELPLKAKHGBELEOIJECKENAHBMCM.CheckedChangeEvent += chbCheckState_CheckedChanged;
             btnTestPrinter.BtnClick += btnTestPrinter_BtnClick;
@@ -208,10 +220,11 @@ namespace WELVOLIN.POS.Forms.Settings
 
         private static FlowLayoutPanel Group(Control parent, string title)
         {
-            var box = new GroupBox { Text = title, AutoSize = true, Width = 640 };
-            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, MaximumSize = new Size(620, 0) };
-            box.Controls.Add(flow);
-            parent.Controls.Add(box);
+            var flow = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimumSize = new Size(470, 0), MaximumSize = new Size(470, 0), BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(3, 3, 3, 8) };
+            var caption = new Label { Text = title, AutoSize = true, Font = new Font("微软雅黑", 10F, FontStyle.Bold) };
+            flow.Controls.Add(caption);
+            flow.SetFlowBreak(caption, true);
+            parent.Controls.Add(flow);
             return flow;
         }
 

@@ -48,7 +48,6 @@ namespace WELVOLIN.POS.Forms.Settings
         private Panel panelCheckPayTime;
         private UCComboBox cboCheckPayTime;
         private Label lblCheckPayTime;
-        private System.Drawing.Size Size;
 
         private void InitSources()
         {

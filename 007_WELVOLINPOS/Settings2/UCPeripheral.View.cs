@@ -202,7 +202,7 @@ namespace WELVOLIN.POS.Forms.Settings
 
             // 条码秤
             g = Group(main, "条码秤");
-            dataGridView2 = LNPBFPNKOMDHHLOAFIBNGANIOPCMOBBPFKKI = new DataGridView { Width = 900, Height = 180, AutoGenerateColumns = false, AllowUserToAddRows = false, ReadOnly = true, RowHeadersVisible = false, BackgroundColor = Color.White, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+            dataGridView2 = LNPBFPNKOMDHHLOAFIBNGANIOPCMOBBPFKKI = new DataGridView { Width = 470, Height = 150, AutoGenerateColumns = false, AllowUserToAddRows = false, ReadOnly = true, RowHeadersVisible = false, BackgroundColor = Color.White, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
             foreach (var c in new[] { "WeightScaleName:名称", "WeightScaleIP:IP", "WeightScalePort:端口", "DepartmentID:部门", "WeightScaleBrand:品牌", "HotKeyCount:热键数量" })
             {
                 var p = c.Split(':');
@@ -246,10 +246,11 @@ namespace WELVOLIN.POS.Forms.Settings
 
         private static FlowLayoutPanel Group(Control parent, string title)
         {
-            var box = new GroupBox { Text = title, AutoSize = true, Width = 920, Padding = new Padding(5) };
-            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, MaximumSize = new Size(900, 0) };
-            box.Controls.Add(flow);
-            parent.Controls.Add(box);
+            var flow = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimumSize = new Size(480, 0), MaximumSize = new Size(480, 0), BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(3, 3, 3, 8) };
+            var caption = new Label { Text = title, AutoSize = true, Font = new Font("微软雅黑", 10F, FontStyle.Bold) };
+            flow.Controls.Add(caption);
+            flow.SetFlowBreak(caption, true);
+            parent.Controls.Add(flow);
             return flow;
         }
 

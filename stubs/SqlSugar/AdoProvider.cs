@@ -1,5 +1,5 @@
 // Stand-in for the SqlSugar ORM (not served by any registry): Ado over ADO.NET.
-// SQLite through Mono.Data.Sqlite, SQL Server through System.Data.SqlClient, MySQL through MySqlConnector.
+// SQLite through Mono.Data.Sqlite.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,30 +14,25 @@ namespace SqlSugar
 
         internal AdoProvider(ConnectionConfig config) { _config = config; }
 
-        public IDbConnection Connection
+        private IDbConnection Connection
         {
             get
             {
                 if (_connection == null)
                 {
-                    switch (_config.DbType)
-                    {
-                        case DbType.SqlServer: _connection = new System.Data.SqlClient.SqlConnection(_config.ConnectionString); break;
-                        case DbType.MySql: _connection = new MySqlConnector.MySqlConnection(_config.ConnectionString); break;
-                        default: _connection = new Mono.Data.Sqlite.SqliteConnection(_config.ConnectionString); break;
-                    }
+                    _connection = new Mono.Data.Sqlite.SqliteConnection(_config.ConnectionString);
                 }
                 return _connection;
             }
         }
 
-        public IDbTransaction Transaction { get; private set; }
+        private IDbTransaction Transaction { get; set; }
 
         public void Open()
         {
             if (Connection.State == ConnectionState.Open) return;
             Connection.Open();
-            if (_config.DbType == DbType.Sqlite) TSqlFunctions.OnOpen(Connection);
+            TSqlFunctions.OnOpen(Connection);
         }
 
         public void Close()
@@ -79,7 +74,7 @@ namespace SqlSugar
         {
             Open();
             var cmd = Connection.CreateCommand();
-            cmd.CommandText = _config.DbType == DbType.Sqlite ? TSqlFunctions.Translate(sql) : sql;
+            cmd.CommandText = TSqlFunctions.Translate(sql);
             cmd.Transaction = Transaction;
             if (pars != null)
             {
@@ -120,11 +115,6 @@ namespace SqlSugar
                 using (var reader = cmd.ExecuteReader())
                 {
                     var dt = new DataTable();
-                    if (_config.DbType != DbType.Sqlite)
-                    {
-                        dt.Load(reader);
-                        return dt;
-                    }
                     // SQLite types values per row, not per column: the columns hold objects
                     for (int i = 0; i < reader.FieldCount; i++)
                     {
@@ -141,24 +131,6 @@ namespace SqlSugar
                 }
             }
             finally { if (Transaction == null) AutoClose(); }
-        }
-
-        public DataTable GetDataTable(string sql, List<SugarParameter> pars)
-        {
-            return GetDataTable(sql, pars == null ? null : pars.ToArray());
-        }
-
-        /// <summary>The reader closes the connection with it when the connection closes itself.</summary>
-        public IDataReader GetDataReader(string sql, params SugarParameter[] pars)
-        {
-            var cmd = CreateCommand(sql, pars);
-            var behavior = Transaction == null && _config.IsAutoCloseConnection ? CommandBehavior.CloseConnection : CommandBehavior.Default;
-            return cmd.ExecuteReader(behavior);
-        }
-
-        public IDataReader GetDataReader(string sql, List<SugarParameter> pars)
-        {
-            return GetDataReader(sql, pars == null ? null : pars.ToArray());
         }
 
         public void Dispose()

@@ -25,20 +25,12 @@ namespace SqlSugar
         public object Value { get; set; }
     }
 
-    public enum DbType { MySql, SqlServer, Sqlite }
+    public enum DbType { Sqlite }
 
     public class ConnectionConfig
     {
         public string ConnectionString { get; set; }
         public DbType DbType { get; set; }
         public bool IsAutoCloseConnection { get; set; }
-        public bool IsShardSameThread { get; set; }
-    }
-
-    [Serializable]
-    public class DbTableInfo
-    {
-        public string Name { get; set; }
-        public string Description { get; set; }
     }
 }

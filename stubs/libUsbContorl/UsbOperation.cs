@@ -13,8 +13,6 @@ namespace libUsbContorl
     {
         public List<string> mCurrentDevicePath = new List<string>();
 
-        public string USBPath { get; private set; }
-
         public event EventHandler OnReadDataEvent;
 
         FileStream device;
@@ -34,7 +32,6 @@ namespace libUsbContorl
         public bool FindUSBPrinter()
         {
             mCurrentDevicePath = Directory.Exists(DeviceDir) ? Directory.GetFiles(DeviceDir).Select(Path.GetFileName).OrderBy(p => p).ToList() : new List<string>();
-            USBPath = mCurrentDevicePath.FirstOrDefault();
             return mCurrentDevicePath.Count > 0;
         }
 

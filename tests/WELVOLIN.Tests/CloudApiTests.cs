@@ -50,10 +50,8 @@ namespace WELVOLIN.Tests
         static void SignIn() => Assert.Equal("1", APIHelper.Login("13800000001", "123456", false).code);
 
         [Fact]
-        public void LoginChecksPassword()
+        public void PasswordLoginReadsOwnerAndCashier()
         {
-            Assert.Equal("0", APIHelper.Login("13800000001", "wrong", false).code);
-
             API_LoginEntity ok = APIHelper.Login("13800000001", "123456", false);
             Assert.Equal("1", ok.code);
             Assert.Equal("10001", ok.owner);

@@ -417,7 +417,7 @@ namespace WELVOLIN.POS.Forms
             // 
             // Column1
             // 
-            this.Column1.DataPropertyName = "BarCode";
+            this.Column1.DataPropertyName = "GoodsCode";
             dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.Column1.DefaultCellStyle = dataGridViewCellStyle5;
             this.Column1.HeaderText = "编码";
@@ -435,7 +435,7 @@ namespace WELVOLIN.POS.Forms
             // 
             // Column3
             // 
-            this.Column3.DataPropertyName = "Num";
+            this.Column3.DataPropertyName = "SaleNum";
             dataGridViewCellStyle6.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.Column3.DefaultCellStyle = dataGridViewCellStyle6;
             this.Column3.HeaderText = "数量";
@@ -444,7 +444,7 @@ namespace WELVOLIN.POS.Forms
             // 
             // Column4
             // 
-            this.Column4.DataPropertyName = "Price";
+            this.Column4.DataPropertyName = "GoodsMoney";
             dataGridViewCellStyle7.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.Column4.DefaultCellStyle = dataGridViewCellStyle7;
             this.Column4.HeaderText = "金额";

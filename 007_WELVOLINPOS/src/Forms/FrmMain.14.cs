@@ -26,8 +26,8 @@ namespace WELVOLIN.POS.Forms
                 case "HotAction01":
                     // The drawer opening is logged against the logged-in user before the drawer
                     // opens, so every opening leaves a record.
-                    Helpers.Common.DBLoger.Write("HotActionLog", "HotActionLog", Helpers.Common.LoginUser.UserName, null);
-                    Helpers.Common.OpenCashBox();
+                    WELVOLIN.Common.Loger.LogFactory.DBLoger.Write("HotActionLog", "HotActionLog", Helpers.Common.LoginUser.UseName, null);
+                    WELVOLIN.Common.Printer.CashBox.OpenCashBox();
                     break;
                 case "HotAction02":     //商品管理
                     Helpers.Common.OpenForm(new FrmGoodsList(), this);
@@ -107,7 +107,7 @@ namespace WELVOLIN.POS.Forms
                     // This compares the selected row with the first grid row, not the last one. As
                     // long as the selection is not on row 0, the action moves down; once it is, it
                     // selects the barcode text instead.
-                    if (dgvOrderForms.SelectRow != dgvOrderForms.Rows[0])
+                    if (dgvOrderForms.SelectRow != dgvOrderForms.Controls[0])
                     {
                         dgvOrderForms.SelectNextRow();
                     }
@@ -149,19 +149,19 @@ namespace WELVOLIN.POS.Forms
                     // Each entry groups the actions whose tips share one anchor area and side. An
                     // action missing from this list gets no tip. HotAction25 is not listed, so it
                     // shows no tip.
-                    List<HotKeyTipsEntity> tips = new List<HotKeyTipsEntity>()
+                    List<Helpers.Common.HotKeyTipsEntity> tips = new List<Helpers.Common.HotKeyTipsEntity>()
                     {
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction00", "HotAction01", "HotAction02", "HotAction03", "HotAction04", "HotAction06", "HotAction07", "HotAction15" }, Location = AnchorTipsLocation.Bottom, ClientRectangle = rect },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction10" }, Location = AnchorTipsLocation.Right, ClientRectangle = panExit.RectangleToScreen(panExit.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction23" }, Location = AnchorTipsLocation.Bottom, ClientRectangle = panLock.RectangleToScreen(panLock.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction22" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnDelete.RectangleToScreen(btnDelete.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction11" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnClearCar.RectangleToScreen(btnClearCar.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction12" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnHangUpOrder.RectangleToScreen(btnHangUpOrder.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction05" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnPrintLabel.RectangleToScreen(btnPrintLabel.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction26" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnSelectVIP.RectangleToScreen(btnSelectVIP.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction13" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnFastPay.RectangleToScreen(btnFastPay.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction14" }, Location = AnchorTipsLocation.Top, ClientRectangle = btnPay.RectangleToScreen(btnPay.ClientRectangle) },
-                        new HotKeyTipsEntity() { Keys = new List<string>() { "HotAction18", "HotAction19", "HotAction20", "HotAction21", "HotAction16", "HotAction17" }, Location = AnchorTipsLocation.Right, ClientRectangle = rect1 }
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction00", "HotAction01", "HotAction02", "HotAction03", "HotAction04", "HotAction06", "HotAction07", "HotAction15" }, TipLocation = AnchorTipsLocation.Bottom, Rect = rect },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction10" }, TipLocation = AnchorTipsLocation.Right, Rect = panExit.RectangleToScreen(panExit.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction23" }, TipLocation = AnchorTipsLocation.Bottom, Rect = panLock.RectangleToScreen(panLock.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction22" }, TipLocation = AnchorTipsLocation.Top, Rect = btnDelete.RectangleToScreen(btnDelete.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction11" }, TipLocation = AnchorTipsLocation.Top, Rect = btnClearCar.RectangleToScreen(btnClearCar.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction12" }, TipLocation = AnchorTipsLocation.Top, Rect = btnHangUpOrder.RectangleToScreen(btnHangUpOrder.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction05" }, TipLocation = AnchorTipsLocation.Top, Rect = btnPrintLabel.RectangleToScreen(btnPrintLabel.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction26" }, TipLocation = AnchorTipsLocation.Top, Rect = btnSelectVIP.RectangleToScreen(btnSelectVIP.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction13" }, TipLocation = AnchorTipsLocation.Top, Rect = btnFastPay.RectangleToScreen(btnFastPay.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction14" }, TipLocation = AnchorTipsLocation.Top, Rect = btnPay.RectangleToScreen(btnPay.ClientRectangle) },
+                        new Helpers.Common.HotKeyTipsEntity() { Keys = new List<string>() { "HotAction18", "HotAction19", "HotAction20", "HotAction21", "HotAction16", "HotAction17" }, TipLocation = AnchorTipsLocation.Right, Rect = rect1 }
                     };
                     // "HotkeyHelpTitle" is passed as a key, the same way the log call above passes
                     // its names.

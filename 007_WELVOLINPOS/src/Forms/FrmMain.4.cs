@@ -29,16 +29,16 @@ namespace WELVOLIN.POS.Forms
                 var shopCartItem = new ShopingCartItemEntity();
                 shopCartItem.SetGoodsCode(result.Result.Code);
                 shopCartItem.SetGoodsName(result.Result.Name);
-                shopCartItem.SetSpec(result.Result.Spec);
+                shopCartItem.SetSpec(result.Result.Specs);
                 shopCartItem.SetNum(1);
 
-                shopCartItem.SetBarCode(result.Result.Bar_code);
+                shopCartItem.SetBarCode(result.Result.Code);
 
                 shopCartItem.SetOldPrice((result.Result.Price_unit.HasValue ? result.Result.Price_unit.Value : decimal.Zero).ToString("0.00"));
                 // Promotion price applies only when the item is on promotion and its promotion
                 // province matches the logged-in organisation code; otherwise the ordinary unit
                 // price is used.
-                if (result.Result.Is_promotion == 1 && string.Equals(FrmMain.Login_ORG_CODE, ORByFORMAT.FormatValue<string>(result.Result.Promotion_province)))
+                if (result.Result.Is_promotion == 1 && result.Result.Promotion_endtime.ToDateOrNull() > DateTime.Now)
                 {
                     shopCartItem.SetPrice((result.Result.Promotion_price.HasValue ? result.Result.Promotion_price.Value : decimal.Zero).ToString("0.00"));
                     shopCartItem.SetMoney((result.Result.Promotion_price.HasValue ? result.Result.Promotion_price.Value : decimal.Zero).ToString("0.00"));
@@ -50,6 +50,7 @@ namespace WELVOLIN.POS.Forms
                 }
                 shopCartItem.Index = shopingCartItemList.Count + 1;
                 shopCartItem.GoodsObj = result.Result;
+                shopCartItem.GoodsID = result.Result.ID;
                 AddGoods(shopCartItem);
                 return;
             }
@@ -74,10 +75,10 @@ namespace WELVOLIN.POS.Forms
             var shopCartEn = new ShopingCartItemEntity();
             shopCartEn.SetGoodsCode(resultST.Result.Code);
             shopCartEn.SetGoodsName(resultST.Result.Name);
-            shopCartEn.SetSpec(resultST.Result.Spec);
-            shopCartEn.SetBarCode(resultST.Result.Bar_code);
+            shopCartEn.SetSpec(resultST.Result.Specs);
+            shopCartEn.SetBarCode(resultST.Result.Code);
             shopCartEn.SetOldPrice((resultST.Result.Price_unit.HasValue ? resultST.Result.Price_unit.Value : decimal.Zero).ToString("0.00"));
-            if (resultST.Result.Is_promotion == 1 && string.Equals(FrmMain.Login_ORG_CODE, ORByFORMAT.FormatValue<string>(resultST.Result.Promotion_province)))
+            if (resultST.Result.Is_promotion == 1 && resultST.Result.Promotion_endtime.ToDateOrNull() > DateTime.Now)
             {
                 shopCartEn.SetPrice((resultST.Result.Promotion_price.HasValue ? resultST.Result.Promotion_price.Value : decimal.Zero).ToString("0.00"));
             }
@@ -87,6 +88,7 @@ namespace WELVOLIN.POS.Forms
             }
             shopCartEn.Index = shopingCartItemList.Count + 1;
             shopCartEn.GoodsObj = resultST.Result;
+            shopCartEn.GoodsID = resultST.Result.ID;
 
             // The barcode's leading characters pick the item: digits at positions 2-6 are the
             // goods code, positions 7-11 hold the encoded figure. Each branch also requires the
@@ -124,7 +126,7 @@ namespace WELVOLIN.POS.Forms
                 decimal weight = Convert.ToDecimal(strValue.Substring(7, 5).Insert(2, "."));
                 shopCartEn.SetNum(weight);
                 decimal unitPrice;
-                if (resultST.Result.Is_promotion == 1 && string.Equals(FrmMain.Login_ORG_CODE, ORByFORMAT.FormatValue<string>(resultST.Result.Promotion_province)))
+                if (resultST.Result.Is_promotion == 1 && resultST.Result.Promotion_endtime.ToDateOrNull() > DateTime.Now)
                 {
                     unitPrice = resultST.Result.Promotion_price.HasValue ? resultST.Result.Promotion_price.Value : decimal.Zero;
                 }
@@ -169,7 +171,7 @@ namespace WELVOLIN.POS.Forms
                 strValue = txtSearch.Text.Trim();
             }
 
-            if (ObjectUtil.IsNotEmpty(strValue))
+            if (!strValue.IsEmpty())
             {
                 decimal inputPrice;
                 // A number below 10000, or any number written with a decimal point, is taken as a

@@ -30,17 +30,17 @@ namespace WELVOLIN.POS.Forms
             ExcuteResultMsg<WELVOLIN_Order> order = new OrderBll().SearchLastOrder();
             if (order.ResultCode == ResultCode.Successful)
             {
-                KCLOLDKNGMIECJAPMHCLILMLBOAOCKLOALOI.Text = order.Result.ChargeMoney.ToString("F" + DecimalManager.DecimalPlaces);
+                KCLOLDKNGMIECJAPMHCLILMLBOAOCKLOALOI.Text = order.Result.ActualMoney.ToString("F" + DecimalManager.DecimalPlaces);
 
                 DDCFMPDLOKMOFPMCCPOAGOCDIENKGDABIKNG.Text = order.Result.OrderMoney.ToString("F" + DecimalManager.DecimalPlaces);
 
-                KGNCEHGGCLMHKHENBHNBMFNCHJFGIHEOHNKO.Text = order.Result.MoneyBack.ToString("F" + DecimalManager.DecimalPlaces);
+                KGNCEHGGCLMHKHENBHNBMFNCHJFGIHEOHNKO.Text = order.Result.GiveChange.ToString("F" + DecimalManager.DecimalPlaces);
 
-                BKOHAEANIAPJEJBHEAFLGLAPDHAJJOCOIHEL.Text = order.Result.ChargeMoney.ToString("F" + DecimalManager.DecimalPlaces);
+                BKOHAEANIAPJEJBHEAFLGLAPDHAJJOCOIHEL.Text = order.Result.ActualMoney.ToString("F" + DecimalManager.DecimalPlaces);
 
                 NEFEIJDKPKCCDBGAFJNIMKHECGJOOKADLEOM.Text = order.Result.OrderMoney.ToString("F" + DecimalManager.DecimalPlaces);
 
-                EPHJNCKCICJPFKHKAOBLDMHCHPBLEEGPLMPC.Text = order.Result.MoneyBack.ToString("F" + DecimalManager.DecimalPlaces);
+                EPHJNCKCICJPFKHKAOBLDMHCHPBLEEGPLMPC.Text = order.Result.GiveChange.ToString("F" + DecimalManager.DecimalPlaces);
             }
         }
 
@@ -50,7 +50,7 @@ namespace WELVOLIN.POS.Forms
         private void ucShopingCart1_SourceChanged(object sender, EventArgs e)
         {
             UCShopingCartItemBase cartItem = (UCShopingCartItemBase)sender;
-            WELVOLIN_Order_Detail orderDetail = m_currentOrder.LstDetails.Find(s => s.GoodsID == cartItem.DataSource.GoodsID);
+            WELVOLIN_Order_Detail orderDetail = m_currentOrder.LstDetails.Find(s => s.GoodsId == cartItem.DataSource.GoodsID);
             if (orderDetail == null)
                 return;
 
@@ -60,20 +60,20 @@ namespace WELVOLIN.POS.Forms
             if (Convert.ToDecimal(cartItem.DataSource.nudSaleNum) <= 0)
             {
                 //数量为0时移除商品
-                if (orderDetail.OperationType == DBOperationType.New)
+                if (orderDetail.Identify == DBOperationType.Insert)
                     m_currentOrder.LstDetails.Remove(orderDetail);
                 else
-                    orderDetail.OperationType = DBOperationType.Delete;
+                    orderDetail.Identify = DBOperationType.Delete;
 
                 NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.RemoveAll(s => s == cartItem.DataSource);
                 // Numbering is redone after a removal so ItemSort stays gap-free from 1.
                 ResetSort();
             }
-            else if (orderDetail.OperationType != DBOperationType.New)
+            else if (orderDetail.Identify != DBOperationType.Insert)
             {
                 // Lines that are already saved become Update. New lines stay New so the save still
                 // inserts them.
-                orderDetail.OperationType = DBOperationType.Update;
+                orderDetail.Identify = DBOperationType.Update;
             }
             // Totals are recalculated before the paging check, so they already reflect the removed
             // or changed line.
@@ -86,7 +86,7 @@ namespace WELVOLIN.POS.Forms
                 // start index becomes 7. If the cart holds fewer items than one page, the result
                 // is negative.
                 NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count - OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.PageSize;
-                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.ReloadSource();
+                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
             }
         }
 
@@ -116,13 +116,13 @@ namespace WELVOLIN.POS.Forms
             // The selection is read before ReloadSource, because reloading rebuilds the item
             // controls.
             OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ReloadSource();
+            // An emptied cart (cleared, parked or paid) has no row to select.
+            if (OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count == 0) return;
 
             if (oldEntity == null)
             {//如果没有选中，则选中第一条数据
                 foreach (UCShopingCartItemBase item in OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Controls)
                 {
-                    // Reading Source[0] throws if the page is empty. The caller only reloads after
-                    // the cart is shown non-empty.
                     if (item.DataSource == OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[0])
                     {
                         OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SetSelectItem(item);
@@ -197,9 +197,9 @@ namespace WELVOLIN.POS.Forms
                 //锁定控件，防止更新，显示的时候调整界面位置导致所有控件重新刷新
                 this.LockControlPaint();
                 // The focus timer only runs while the form is visible.
-                JBMCEGKKCLKJEJPCJNNMJBLBFBCJJJFEPIDN.Enabled = VisibleExt;
+                JBMCEGKKCLKJEJPCJNNMJBLBFBCJJJFEPIDN.Enabled = Visible;
 
-                if (VisibleExt)
+                if (Visible)
                 {
                     //清空上次称重的数据
                     NLADMAEPGMBJGKNNJHNCFPHAPPOMHHLJJPMH = null;
@@ -232,11 +232,6 @@ namespace WELVOLIN.POS.Forms
                         //加载分类
                         LoadRootClass();
 
-                        //加载商品
-                        LoadGoodsClass();
-
-                        //加载商品菜单
-                        LoadGoodsPrice();
 
                         //加载最后一笔订单
                         LoadLastOrder();
@@ -260,28 +255,27 @@ namespace WELVOLIN.POS.Forms
                             {
                                 if (FrmDialog.ShowDialog(this, "订单号：" + order.OrderID + " 支付失败，请修复订单后可继续购物，金额：" + order.OrderMoney, "订单修复", true, true, false, true, new Size(0, 50)) == DialogResult.OK)
                                 {
-                                    order.UpdateTime();
+                                    order.LastOptionDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                     // The order is paid only if charge minus change covers the
                                     // amount rounded to 2 places. For example, order 10.004
                                     // becomes 10.00, and with charge 20 and change 10 the status
                                     // becomes 1.
-                                    if (Math.Round(order.OrderMoney, 2) <= order.ChargeMoney - order.MoneyBack)
+                                    if (Math.Round(order.OrderMoney, 2) <= order.ActualMoney - order.GiveChange)
                                     {
-                                        order.OrderStatus = 1;
+                                        order.IsFinish = 1;
                                     }
                                     WELVOLIN_Order_PayList pay = order.LstPays.FirstOrDefault(je);
                                     // FirstOrDefault can return null here, and the next line would
                                     // then throw.
-                                    pay.OperationType = DBOperationType.Update;
-                                    pay.UpdateTime();
-                                    pay.CountPay = 1;
-                                    pay.SetUpdated();
+                                    pay.Identify = DBOperationType.Update;
+                                    pay.PayDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                                    pay.IsVer = 1;
                                     order.LstDetails.ForEach(jf);
-                                    order.SetUpdated();
+                                    order.Identify = DBOperationType.Update;
                                     new OrderBll().SaveOrder(order);
                                     // The cached copy is dropped after saving, so a later failed
                                     // check cannot restore it over the saved order.
-                                    OrderCacheHelper.Remove(order.OrderCode);
+                                    WELVOLIN.POS.Helpers.Common.ClearCacheOrder(order.OrderID);
                                 }
                                 checkPay = false;
                             }
@@ -298,22 +292,22 @@ namespace WELVOLIN.POS.Forms
                             m_currentOrder = Json.ToJsonObject<WELVOLIN_Order>(Json.ToJson(order));
 
                             //订单中有会员时加载会员信息
-                            if (!string.IsNullOrEmpty(order.VIPCode))
+                            if (!string.IsNullOrEmpty(order.VipPhone))
                             {
                                 API_VIPUser result = new API_VIPUser();
-                                result.user_id = order.VIPID;
-                                result.user_code = order.VIPCode;
+                                result.card = order.VipCard;
+                                result.phone = order.VipPhone;
                                 ADBBNLGLEADJEBIAKAICDOOHBGOHFJCANGJA(result);
                             }
                             foreach (var item in order.LstDetails)
                             {
-                                ShopingCartItemEntity entity = new ShopingCartItemEntity { BarCode = item.GoodsCode, GoodsID = item.GoodsID, Name = item.GoodsName, StdDebus = item.StdDebus, Unit = item.GoodsUnit, };
-                                entity.nudNum = item.GoodsNumber.ToString("F" + DecimalManager.DecimalPlaces);
-                                entity.nudSaleNum = item.RealCount.ToString("F" + DecimalManager.DecimalPlaces);
+                                ShopingCartItemEntity entity = new ShopingCartItemEntity { BarCode = item.GoodsCode, GoodsID = item.GoodsId, Name = item.GoodsName, Unit = item.GoodsUnit, };
+                                entity.nudNum = item.SaleNum.ToString("F" + DecimalManager.DecimalPlaces);
+                                entity.nudSaleNum = item.SaleNum.ToString("F" + DecimalManager.DecimalPlaces);
                                 // The sale price falls back to a quantity when GoodsMoney is null
                                 // or 0. RealCount is used if it is positive, otherwise
                                 // GoodsNumber.
-                                entity.nudSalePrice = ((item.GoodsMoney ?? 0) == 0 ? (item.RealCount > 0 ? item.RealCount : item.GoodsNumber).ToString("F" + DecimalManager.DecimalPlaces) : item.GoodsMoney.Value.ToString("F" + DecimalManager.DecimalPlaces));
+                                entity.nudSalePrice = ((item.GoodsMoney ?? 0) == 0 ? (item.SaleNum > 0 ? item.SaleNum : item.SaleNum).ToString("F" + DecimalManager.DecimalPlaces) : item.GoodsMoney.Value.ToString("F" + DecimalManager.DecimalPlaces));
                                 // Each line is numbered one after the current detail count before
                                 // AddGoods adds it.
                                 entity.ItemSort = m_currentOrder.LstDetails.Count+1;
@@ -351,24 +345,23 @@ namespace WELVOLIN.POS.Forms
             for (int wait = 0; wait < 10; wait++)
             {
                 // Throws if no payment matches jg.
-                API_PayEntity payResult = PayHelper.QueryOrderPay(order.OrderCode, order.LstPays.FirstOrDefault(jg).PayMoney.ToString());
+                API_PayEntity payResult = APIHelper.CheckPay(order.OrderID, order.LstPays.FirstOrDefault(jg).OrderPayId.ToString());
                 if (payResult.code == "SUCCESS")
                 {
                     #region 更新订单支付为已收款，订单状态修改为支付成功
-                    order.UpdateTime();
-                    if (Math.Round(order.OrderMoney, 2) <= order.ChargeMoney - order.MoneyBack)
+                    order.LastOptionDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    if (Math.Round(order.OrderMoney, 2) <= order.ActualMoney - order.GiveChange)
                     {
-                        order.OrderStatus = 1;
+                        order.IsFinish = 1;
                     }
                     WELVOLIN_Order_PayList pay = order.LstPays.FirstOrDefault(jh);
-                    pay.OperationType = DBOperationType.Update;
-                    pay.UpdateTime();
-                    pay.CountPay = 1;
-                    pay.SetUpdated();
+                    pay.Identify = DBOperationType.Update;
+                    pay.PayDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    pay.IsVer = 1;
                     order.LstDetails.ForEach(ji);
-                    order.SetUpdated();
+                    order.Identify = DBOperationType.Update;
                     new OrderBll().SaveOrder(order);
-                    OrderCacheHelper.Remove(order.OrderCode);
+                    WELVOLIN.POS.Helpers.Common.ClearCacheOrder(order.OrderID);
                     #endregion
 
                     paid = true;
@@ -388,12 +381,12 @@ namespace WELVOLIN.POS.Forms
             if (!paid)
             {
                 #region 支付未成功时还原订单
-                WELVOLIN_Order cacheOrder = OrderCacheHelper.GetOrder(order.OrderCode);
+                WELVOLIN_Order cacheOrder = WELVOLIN.POS.Helpers.Common.GetCacheOrder(order.OrderID);
                 if (cacheOrder != null)
                 {
                     new OrderBll().ResaveOrder(cacheOrder);
                 }
-                OrderCacheHelper.Remove(order.OrderCode);
+                WELVOLIN.POS.Helpers.Common.ClearCacheOrder(order.OrderID);
                 #endregion
             }
         }

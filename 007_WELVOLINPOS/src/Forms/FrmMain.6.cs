@@ -26,6 +26,8 @@ namespace WELVOLIN.POS.Forms
         void AddGoods(ShopingCartItemEntity goods, WELVOLIN.Models.WELVOLIN_Order_Detail orderDetail = null)
         {
             WELVOLIN.Models.WELVOLIN_Order_Detail od = null;
+            // The tap path keeps the goods code as BarCode; the cart rows read GoodsCode.
+            if (goods.GoodsCode == null) goods.GoodsCode = goods.BarCode;
             this.NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM = 1;
             if (this.NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK == null)
             {
@@ -35,16 +37,16 @@ namespace WELVOLIN.POS.Forms
             if (this.m_currentOrder == null)
             {
                 m_currentOrder = new WELVOLIN.Models.WELVOLIN_Order();
-                m_currentOrder.Init(DBOperationType.Insert);
+                m_currentOrder.Identify = DBOperationType.Insert;
                 // Order and detail IDs are both taken from the current tick count.
-                m_currentOrder.OrderID = DateHelper.Now.Ticks.ToString();
+                m_currentOrder.OrderID = DateTime.Now.Ticks.ToString();
                 // Member details are copied only when the order is first created; a member set
                 // after the first item is not written to the order here.
                 if (GetCurrentMember() != null)
                 {
-                    m_currentOrder.IsMember = 1;
-                    m_currentOrder.MemberID = GetCurrentMember().ID;
-                    m_currentOrder.MemberName = GetCurrentMember().Name;
+                    m_currentOrder.IsVip = 1;
+                    m_currentOrder.VipCard = GetCurrentMember().card;
+                    m_currentOrder.VipPhone = GetCurrentMember().phone;
                 }
             }
             // A passed-in detail is assumed to belong to the order already, so only a newly built
@@ -53,29 +55,29 @@ namespace WELVOLIN.POS.Forms
             if (isNew)
             {
                 od = new WELVOLIN.Models.WELVOLIN_Order_Detail();//订单详细 
-                od.DetailID = DateHelper.Now.Ticks.ToString();
+                od.DetailID = DateTime.Now.Ticks.ToString();
                 od.OrderID = m_currentOrder.OrderID;
-                od.CreateTicks = DateHelper.Now.Ticks;
+                od.ItemSort = this.m_currentOrder.LstDetails.Count + 1;
                 od.GoodsName = goods.GoodsName;
-                od.GoodsID = goods.ID;
-                od.BarCode = goods.BarCode;
-                od.Unit = goods.Unit;
-                od.Counts = goods.CurrentQuantity.ToDecimal();
-                od.Money = goods.Price.ToDecimal();
-                od.Price = goods.Price.ToDecimal();
+                od.GoodsId = goods.ID;
+                od.GoodsCode = goods.BarCode;
+                od.GoodsUnit = goods.Unit;
+                od.SaleNum = goods.CurrentQuantity.ToDecimal();
+                od.GoodsPrice = goods.Price.ToDecimal();
+                od.ActualPrice = goods.Price.ToDecimal();
                 // Line total is quantity times unit price, e.g. 3 × 2.50 = 7.50.
-                od.TotalMoney = goods.CurrentQuantity.ToDecimal() * goods.Price.ToDecimal();
+                od.GoodsMoney = goods.CurrentQuantity.ToDecimal() * goods.Price.ToDecimal();
                 od.Discount = goods.Discount;
-                od.GoodsMoney = goods.Money.ToDecimal();
-                od.Init(DBOperationType.Insert);
+                od.PromotionPrice = goods.Price.ToDecimal();
+                od.Identify = DBOperationType.Insert;
                 orderDetail = od;
             }
             if (goods.GoodsBase is WELVOLIN.Models.WELVOLIN_Goods)
-                orderDetail.WELVOLIN_Goods = (WELVOLIN.Models.WELVOLIN_Goods)goods.GoodsBase;
+                orderDetail.Goods = (WELVOLIN.Models.WELVOLIN_Goods)goods.GoodsBase;
             else
-                orderDetail.WELVOLIN_Goods = FCLGKJDBFHAPHFPPLNKIHIGDENLAKLLNLACK.SelectEntity(goods.ID.ToString());
+                orderDetail.Goods = FCLGKJDBFHAPHFPPLNKIHIGDENLAKLLNLACK.SelectEntity(goods.ID.ToString());
             // 客显
-            WELVOLIN.POS.Helpers.Common.ShowCustomerDisplay(WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Title_Goods, goods.Price.ToDecimal(), false);
+            WELVOLIN.POS.Helpers.Common.ShowCustomerDisplay(WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.Price, goods.Price.ToDecimal(), false);
             goods.OrderDetail = orderDetail;
             if (isNew)
             {
@@ -84,9 +86,9 @@ namespace WELVOLIN.POS.Forms
             NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Add(goods);
             // When the cart holds more entries than the viewer shows, TotalRecord gets the
             // overflow, e.g. 12 entries with ItemCount 10 gives 2.
-            if (NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count() > this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ItemCount)
+            if (NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count() > this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.PageSize)
             {
-                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.TotalRecord = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count() - this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ItemCount;
+                NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Count() - this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.PageSize;
             }
             ResetSort();
             NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
@@ -98,7 +100,7 @@ namespace WELVOLIN.POS.Forms
             {
                 if (item.DataSource == this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count - 1])
                 {
-                    this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SelectedItem = item;
+                    this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SetSelectItem(item);
                     break;
                 }
             }
@@ -115,7 +117,7 @@ namespace WELVOLIN.POS.Forms
             // discarded from here.
             if (m_currentOrder != null && m_currentOrder.LstPays != null && m_currentOrder.LstPays.Count > 0)
             {
-                MessageManager.ToastError(this, "请忽现金操作，清空购物车！");
+                FrmTips.ShowTipsError(this, "请忽现金操作，清空购物车！");
                 return;
             }
             // Reset order: items, order, member and paging are cleared before Calculation so the
@@ -123,7 +125,7 @@ namespace WELVOLIN.POS.Forms
             NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
             this.m_currentOrder = null;
             SetCurrentMember(null);
-            this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.TotalRecord = 0;
+            this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
             this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
             this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
             Calculation();
@@ -131,7 +133,7 @@ namespace WELVOLIN.POS.Forms
             // throws.
             try
             {
-                ((IDBLoger)Globals.Container.Resolve<ILoger>()).Write(WELVOLIN.POS.Properties.Language.Strings.CleanUpInformation, "[" + WELVOLIN.POS.Properties.Language.Strings.CleanUpInformation + "]", AccountHelper.AccountUser.EmployeeName, null);
+                LogFactory.DBLoger.Write(WELVOLIN.POS.Properties.Language.Strings.CleanUpInformation, "[" + WELVOLIN.POS.Properties.Language.Strings.CleanUpInformation + "]", WELVOLIN.POS.Helpers.Common.LoginUser.UseName, null);
             }
             catch { }
         }
@@ -168,15 +170,15 @@ namespace WELVOLIN.POS.Forms
             // reflect the current item values.
             goodsList.ForEach(UpdateGoodsItem);
 
-            m_currentOrder.MatchesCalulatePrice();
+            WELVOLIN.Common.Business.Bill.OrderCalculation(m_currentOrder);
 
             if (this.m_currentOrder != null)
             {
                 // Amounts are shown with two decimals, e.g. 12.5 becomes "12.50".
-                AMIOFFIIHGMMHPEHKFMGOEFGIHMNJJJIDBDN.Text = m_currentOrder.TotalMoney.ToString("F2");
-                ABNFPAACMMDHIJPCKHDDJAAFBBNGNOFKBPHF.Text = m_currentOrder.TotalLess.ToString("F2");
-                this.LEBOBOPFMGGBFFNFMNFBFCMDFBCENAKJOELA.Text = m_currentOrder.Backmoney.ToString(string.Empty);
-                this.OMPOFBPJKMCMAGLGLPIABEGAAIJLBINJGCGI.Text = m_currentOrder.TrueMoney.ToString("F2");
+                AMIOFFIIHGMMHPEHKFMGOEFGIHMNJJJIDBDN.Text = m_currentOrder.OrderMoney.ToString("F2");
+                ABNFPAACMMDHIJPCKHDDJAAFBBNGNOFKBPHF.Text = m_currentOrder.OrderMoneyDpay.ToString("F2");
+                this.LEBOBOPFMGGBFFNFMNFBFCMDFBCENAKJOELA.Text = m_currentOrder.GiveChange.ToString(string.Empty);
+                this.OMPOFBPJKMCMAGLGLPIABEGAAIJLBINJGCGI.Text = m_currentOrder.ReceivableMoney.ToString("F2");
             }
             else
             {
@@ -186,7 +188,6 @@ namespace WELVOLIN.POS.Forms
                 this.AMIOFFIIHGMMHPEHKFMGOEFGIHMNJJJIDBDN.Text = string.Empty;  //合计金额   
             }
 
-            m_currentOrder.CalculateOrderText();
         }
 
 
@@ -196,24 +197,24 @@ namespace WELVOLIN.POS.Forms
             // Checkout needs an order holding at least one detail line.
             if (this.m_currentOrder == null || this.m_currentOrder.LstDetails.Count <= 0)
             {
-                MessageManager.ToastError(this, WELVOLIN.POS.Properties.Language.Strings.OrderListNotFound);
+                FrmTips.ShowTipsError(this, WELVOLIN.POS.Properties.Language.Strings.OrderListNotFound);
 
                 return;
             }
 
-            ((IDBLoger)Globals.Container.Resolve<ILoger>()).Write(WELVOLIN.POS.Properties.Language.Strings.PayMsg, WELVOLIN.POS.Properties.Language.Strings.PayMsg, AccountHelper.AccountUser.EmployeeName, null);
+            LogFactory.DBLoger.Write(WELVOLIN.POS.Properties.Language.Strings.PayMsg, WELVOLIN.POS.Properties.Language.Strings.PayMsg, WELVOLIN.POS.Helpers.Common.LoginUser.UseName, null);
             var test = this.NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Cast<WELVOLIN.Controls.Controls.ShopingCartItemEntity>();
 
-            m_currentOrder.MatchesCalulatePrice();
-            m_currentOrder.EmployeeID = AccountHelper.AccountUser.EmployeeID;
-            m_currentOrder.EmployeeName = AccountHelper.AccountUser.EmployeeName;
+            WELVOLIN.Common.Business.Bill.OrderCalculation(m_currentOrder);
+            m_currentOrder.CreateUserID = WELVOLIN.POS.Helpers.Common.LoginUser.UserPhone;
+            m_currentOrder.CreateUserName = WELVOLIN.POS.Helpers.Common.LoginUser.UseName;
             // Order time is stored as text in "yyyy-MM-dd HH:mm:ss" form.
-            m_currentOrder.OrderTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            m_currentOrder.CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             var dialog = new FrmPay(m_currentOrder);
-            dialog.Member = GetCurrentMember();
+            dialog.VIP = GetCurrentMember();
 
-            var dia = dialog.ShowCustomDialog(this);
+            var dia = dialog.ShowDialog(this);
 
             // Read the order back from the store after the dialog closes, because the payment
             // dialog may have saved or completed it. Single quotes are doubled so an OrderID
@@ -227,12 +228,12 @@ namespace WELVOLIN.POS.Forms
                     m_currentOrder = orders.Result[0];
                     // Status 1 is the only state that clears the cart and loads the last order;
                     // any other stored status leaves the reloaded order on screen.
-                    if (m_currentOrder.Status == 1)
+                    if (m_currentOrder.IsFinish == 1)
                     {
                         this.NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
                         this.m_currentOrder = null;
                         SetCurrentMember(null);
-                        this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.TotalRecord = 0;
+                        this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
                         this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
                         this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
                         this.Calculation();
@@ -244,7 +245,7 @@ namespace WELVOLIN.POS.Forms
                     this.NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
                     this.m_currentOrder = null;
                     SetCurrentMember(null);
-                    this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.TotalRecord = 0;
+                    this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
                     this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
                     this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
                     Calculation();

@@ -54,22 +54,22 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN_Order2 i1;
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
-                GlobalConstant.GlobalDBLoger.Write("点击挂单", "收银操作", GlobalConstant.CurrentUser.Name);
+                LogFactory.DBLoger.Write("点击挂单", "收银操作", Helpers.Common.LoginUser.UseName, null);
 
-                i1 = (WELVOLIN_Order2)frm.ChangeModel;
+                i1 = frm.SelectSource;
                 m_currentOrder = Json.ToJsonObject<WELVOLIN_Order>(Json.ToJson(i1));
                 // The copied order still holds the parked lines. They are cleared here and
                 // re-added one by one through AddGoods below, with i1 as the source.
                 m_currentOrder.LstDetails.Clear();
                 // The recalled order already exists in storage, so later saves update it rather
                 // than insert it.
-                m_currentOrder.OptType = DBOperationType.Update;
+                m_currentOrder.Identify = DBOperationType.Update;
 
-                if (!string.IsNullOrEmpty(i1.VIPName))
+                if (!string.IsNullOrEmpty(i1.VipPhone))
                 {
                     API_VIPUser person = new API_VIPUser();
-                    person.ID = i1.VIPID;
-                    person.Name = i1.VIPName;
+                    person.card = i1.VipCard;
+                    person.phone = i1.VipPhone;
                     this.ShowVipInfo(person);
                 }
 
@@ -77,15 +77,14 @@ namespace WELVOLIN.POS.Forms
                 {
                     ShopingCartItemEntity itemEntity = new ShopingCartItemEntity(){
 
-                        GoodsID = item.GoodsID,
-                        GoodBarcode=item.GoodsBarcode,
+                        GoodsID = item.GoodsId,
+                        GoodBarcode=item.GoodsCode,
                         Name =item.GoodsName,
-                        Spec=item.Spec,
                         Number =( m_currentOrder.LstDetails.Count+1),                        
-                        Price = item.GoodsPrice.ToString(WELVOLIN.POS.Data.Config.DecimalFormat[0]),
-                        Qty = item.GoodsNum.ToString(WELVOLIN.POS.Data.Config.DecimalFormat[0]),
-                        TotalPrice = (item.GoodsMoney ?? 0).ToString(WELVOLIN.POS.Data.Config.DecimalFormat[0]),
-                        Unit =item.Unit 
+                        Price = item.GoodsPrice.ToString("F" + DecimalManager.DecimalPlaces),
+                        Qty = item.SaleNum.ToString("F" + DecimalManager.DecimalPlaces),
+                        TotalPrice = (item.GoodsMoney ?? 0).ToString("F" + DecimalManager.DecimalPlaces),
+                        Unit =item.GoodsUnit 
                     };
                     AddGoods(itemEntity);
                 }
@@ -163,7 +162,7 @@ namespace WELVOLIN.POS.Forms
 
         private void panLock_MouseDown(object sender, MouseEventArgs e)
         {
-            GlobalConstant.GlobalDBLoger.Write("锁定收银", "收银操作", GlobalConstant.CurrentUser.Name);
+            LogFactory.DBLoger.Write("锁定收银", "收银操作", Helpers.Common.LoginUser.UseName, null);
 
             // The flag stays true only while the modal lock dialog is open.
             this.m_IsAutoLock = true;
@@ -182,14 +181,14 @@ namespace WELVOLIN.POS.Forms
                 return;
             }
 
-            GlobalConstant.GlobalDBLoger.Write("点击结算按钮", "唤醒结算界面", GlobalConstant.CurrentUser.Name);
+            LogFactory.DBLoger.Write("点击结算按钮", "唤醒结算界面", Helpers.Common.LoginUser.UseName, null);
 
             // Totals are recalculated and the cashier and time of day are stamped just before
             // payment opens, so the pay screen sees current values.
-            m_currentOrder.Calculate();
-            m_currentOrder.CashierID = GlobalConstant.CurrentUser.ID;
-            m_currentOrder.CashierName = GlobalConstant.CurrentUser.Name;
-            m_currentOrder.RecordTime = DateTime.Now.ToString("HH:mm:ss");
+            WELVOLIN.Common.Business.Bill.OrderCalculation(m_currentOrder);
+            m_currentOrder.CreateUserID = Helpers.Common.LoginUser.UserPhone;
+            m_currentOrder.CreateUserName = Helpers.Common.LoginUser.UseName;
+            m_currentOrder.LastOptionDate = DateTime.Now.ToString("HH:mm:ss");
 
             FrmPay frm = new FrmPay(m_currentOrder);
             ControlHelper.ThreadRunExt(this, () =>
@@ -208,10 +207,10 @@ namespace WELVOLIN.POS.Forms
             {
                 // Passes the search box text as the initial query, or an empty string when that
                 // box or its text is null.
-                FrmVIP frm = new FrmVIP( this.查询字段?.TextValue??"");
+                FrmVIP frm = new FrmVIP( this.查询字段?.InputText??"");
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    SetOrderVip((API_VIPUser)frm.Tag);
+                    SetOrderVip(frm.m_vip);
                 }
             }
         }
@@ -230,8 +229,8 @@ namespace WELVOLIN.POS.Forms
                 }
 
                 m_currentOrder.IsVip = 0;
-                m_currentOrder.VIPName = "";
-                m_currentOrder.VIPCode = "";
+                m_currentOrder.VipPhone = "";
+                m_currentOrder.VipCard = "";
             }
             else
             {
@@ -243,8 +242,8 @@ namespace WELVOLIN.POS.Forms
 
                 // IsVip is kept as 1 or 0 together with the name and code.
                 m_currentOrder.IsVip = 1;
-                m_currentOrder.VIPName = vip.Name;
-                m_currentOrder.VIPCode = vip.Code;
+                m_currentOrder.VipPhone = vip.phone;
+                m_currentOrder.VipCard = vip.card;
             }
         }
 
@@ -293,22 +292,22 @@ namespace WELVOLIN.POS.Forms
             Dictionary<string, string> 参数值 = new Dictionary<string, string>();
 
             // Toggles between "1" and "2". Any value other than "1" switches to "1".
-            if (Clip.价格按钮状态 == "1")
+            if (AppConfig.Current.DisplayMode == "1")
             {
-                参数值.Add("价格按钮状态", "2");
+                参数值.Add("Operation_CarType", "2");
             }
             else
             {
-                参数值.Add("价格按钮状态", "1");
+                参数值.Add("Operation_CarType", "1");
             }
 
-            if (Clip.价格按钮状态 != 参数值["价格按钮状态"])
+            if (AppConfig.Current.DisplayMode != 参数值["Operation_CarType"])
             {
                 WELVOLIN.POS.Helpers.Common.UpdateParameters(参数值);
             }
 
             // Logs the mode value as read back from Clip after the update.
-            GlobalConstant.GlobalDBLoger.Write("切换价格按钮状态：" + Clip.价格按钮状态, "收银操作", GlobalConstant.CurrentUser.Name);
+            LogFactory.DBLoger.Write("切换价格按钮状态：" + AppConfig.Current.DisplayMode, "收银操作", Helpers.Common.LoginUser.UseName, null);
 
             this.ResetCarType();
         }

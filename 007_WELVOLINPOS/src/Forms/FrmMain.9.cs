@@ -38,7 +38,7 @@ namespace WELVOLIN.POS.Forms
                 try
                 {
                     var entity = APIHelper.Login(Helpers.Common.LoginUser.UserPhone, "", true, null);
-                    if (entity.Code == LoginSuccessCode)
+                    if (entity.code == LoginSuccessCode)
                     {
                         // The listener runs on a background thread so it neither blocks this retry
                         // loop nor keeps the process alive after the main form exits.
@@ -53,7 +53,7 @@ namespace WELVOLIN.POS.Forms
                 {
                     // A thrown login error is logged and retried after the same one-second pause,
                     // not passed on to the caller.
-                    LogHelper.Instance.Error("自动登录出错！", ex);
+                    LogHelper.Error(GetType(), "自动登录出错！", ex);
                     Thread.Sleep(1000);
                 }
             }
@@ -61,32 +61,32 @@ namespace WELVOLIN.POS.Forms
 
         private static bool IsCartPay(WELVOLIN_Order_PayList p)
         {
-            return p.Method == 0 && p.Sub_method == (int)eZhifubaoMethod.Web;
+            return p.IsVer == 0;
         }
 
         private static bool IsMacthSuccess(WELVOLIN_Order_PayList p)
         {
-            return p.Method == 0;
+            return p.IsVer == 0;
         }
 
         private static void OrderDetailsChange(WELVOLIN_Order_Detail p)
         {
-            p.Setorderstate(DBOperationType.Edit);
+            p.Identify = DBOperationType.Update;
         }
 
         private static bool IsCartPay2(WELVOLIN_Order_PayList p)
         {
-            return p.Method == 0;
+            return p.IsVer == 0;
         }
 
         private static bool IsMacthSuccess2(WELVOLIN_Order_PayList p)
         {
-            return p.Method == 0;
+            return p.IsVer == 0;
         }
 
         private static void OrderDetailsChange2(WELVOLIN_Order_Detail p)
         {
-            p.Setorderstate(DBOperationType.Edit);
+            p.Identify = DBOperationType.Update;
         }
 
         private static void setBulk(ShopingCartItemEntity p)
@@ -96,11 +96,11 @@ namespace WELVOLIN.POS.Forms
             entity = (WELVOLIN_Order_Detail)p.DataSource;
             // Lines still marked as added are left untouched; only lines that already exist take
             // the cart quantity.
-            if (entity.Orderstate == DBOperationType.Add)
+            if (entity.Identify == DBOperationType.Insert)
             {
                 return;
             }
-            entity.GoodsNum = p.Num;
+            entity.SaleNum = p.Num;
             // Lines whose goods code has five characters keep their money; every other edited line
             // has its money reset to zero.
             if (entity.GoodsCode.Length == 5)
@@ -133,8 +133,8 @@ namespace WELVOLIN.POS.Forms
 
                     // Falls back to the line's unit when the goods unit is empty, and prefers the
                     // old unit price when one is set.
-                    list = Helpers.Common.GetLabelPrintItem(orderDetail.GoodsCode, orderDetail.GoodsName, "", string.IsNullOrEmpty(orderDetail.Goods.Unit) ? orderDetail.Unit : orderDetail.Goods.Unit, "", "", ((orderDetail.Goods.Price_unit_Old.HasValue ? orderDetail.Goods.Price_unit_Old.Value : orderDetail.GoodsPrice)).ToString(GoodsPriceFormats), Helpers.Common.LoginUser.UserName);
-                    flag = WELVOLIN.POS.Helpers.Common.PrintLabel.DoPrint(list, 1);
+                    list = Helpers.Common.GetLabelPrintItem(orderDetail.GoodsCode, orderDetail.GoodsName, "", string.IsNullOrEmpty(orderDetail.Goods.Measurement_unit) ? orderDetail.GoodsUnit : orderDetail.Goods.Measurement_unit, "", "", ((orderDetail.Goods.Price_unit_Old.HasValue ? orderDetail.Goods.Price_unit_Old.Value : orderDetail.GoodsPrice)).ToString(GoodsPriceFormats), Helpers.Common.LoginUser.UseName);
+                    flag = WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter.DoPrint(list, 1);
                     if (!flag)
                     {
                         // The first failed print stops the loop; the tip shown afterwards reads
@@ -146,7 +146,7 @@ namespace WELVOLIN.POS.Forms
 
                 try
                 {
-                    CommonBll.Instance.BillLogger.Write(Message.BILLVIEW_PRINT, "商品标签", Helpers.Common.LoginUser.UserName, null);
+                    LogFactory.DBLoger.Write("打印", "商品标签", Helpers.Common.LoginUser.UseName, null);
                 }
                 catch
                 {
@@ -157,13 +157,13 @@ namespace WELVOLIN.POS.Forms
                 // UI thread.
                 ControlHelper.ThreadInvokerControl(this, delegate
                 {
-                    if (WELVOLIN.POS.Helpers.Common.PrintLabel.Printer.LastError.Code == 0)
+                    if (WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter.CheckPrinterStatus() == 0)
                     {
                         ShowTips("商品标签打印成功！");
                     }
                     else
                     {
-                        ShowTips(Message.LABELPRINT_ERROR + WELVOLIN.POS.Helpers.Common.PrintLabel.Printer.LastError.Message);
+                        ShowTips("标签打印失败：" + WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter.CheckPrinterStatus());
                     }
                 });
 
@@ -172,7 +172,7 @@ namespace WELVOLIN.POS.Forms
             {
                 ControlHelper.ThreadInvokerControl(this, () =>
                 {
-                    ShowTips(Message.LABELPRINT_ERROR + ex.Message);
+                    ShowTips("标签打印失败：" + ex.Message);
                 });
             }
         }

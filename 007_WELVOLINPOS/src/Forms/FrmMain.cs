@@ -170,7 +170,7 @@ namespace WELVOLIN.POS.Forms
             // The business objects are created before InitializeComponent. The handlers wired
             // after it need the designer controls to exist.
             InitializeComponent();
-            InitializeView();
+            InitializeView(); InitializePos2View(); InitializeActions();
             this.tbCodeNo.txtInput.KeyDown += new KeyEventHandler(txtInput_KeyDown);
             this.tbCodeNo.txtInput.TextChanged += new EventHandler(txtInput_TextChanged);
             this.tbSearchText.txtInput.KeyDown += new KeyEventHandler(txtInput_KeyDown);
