@@ -174,12 +174,5 @@ namespace WELVOLIN.Controls
             form.BringToFront();
             form.Activate();
         }
-
-        public static Control[] ToArray(Control.ControlCollection controls)
-        {
-            Control[] array = new Control[controls.Count];
-            controls.CopyTo(array, 0);
-            return array;
-        }
     }
 }

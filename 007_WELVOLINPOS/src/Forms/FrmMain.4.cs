@@ -35,9 +35,8 @@ namespace WELVOLIN.POS.Forms
                 shopCartItem.SetBarCode(result.Result.Code);
 
                 shopCartItem.SetOldPrice((result.Result.Price_unit.HasValue ? result.Result.Price_unit.Value : decimal.Zero).ToString("0.00"));
-                // Promotion price applies only when the item is on promotion and its promotion
-                // province matches the logged-in organisation code; otherwise the ordinary unit
-                // price is used.
+                // Promotion price applies only when the item is on promotion and its promotion has
+                // not ended; otherwise the ordinary unit price is used.
                 if (result.Result.Is_promotion == 1 && result.Result.Promotion_endtime.ToDateOrNull() > DateTime.Now)
                 {
                     shopCartItem.SetPrice((result.Result.Promotion_price.HasValue ? result.Result.Promotion_price.Value : decimal.Zero).ToString("0.00"));
@@ -101,7 +100,7 @@ namespace WELVOLIN.POS.Forms
                 shopCartEn.SetMoney(money.ToString("0.00"));
                 decimal unitPrice;
                 // Unlike the other branches, this one uses the promotion price without checking
-                // the login organisation against the promotion province.
+                // the promotion's end time.
                 if (resultST.Result.Is_promotion == 1 && resultST.Result.Promotion_price.HasValue)
                 {
                     unitPrice = resultST.Result.Promotion_price.Value;

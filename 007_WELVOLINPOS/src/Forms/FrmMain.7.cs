@@ -61,9 +61,9 @@ namespace WELVOLIN.POS.Forms
                 // The copied order still holds the parked lines. They are cleared here and
                 // re-added one by one through AddGoods below, with i1 as the source.
                 m_currentOrder.LstDetails.Clear();
-                // The recalled order already exists in storage, so later saves update it rather
-                // than insert it.
-                m_currentOrder.Identify = DBOperationType.Update;
+                // The recalled order stands only in the parked-order table (WELVOLIN_Order2), not in
+                // the order table, so paying it saves it as a new order.
+                m_currentOrder.Identify = DBOperationType.Insert;
 
                 if (!string.IsNullOrEmpty(i1.VipPhone))
                 {

@@ -1,8 +1,6 @@
 using WELVOLIN.Common;
 using WELVOLIN.Common.Printer;
 using WELVOLIN.Common.Sys;
-using WELVOLIN.Models.QueryViews;
-using WELVOLIN.POS.Forms.Memo;
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WELVOLIN.Bll;
+using WELVOLIN.Common.Sys;
+using WELVOLIN.Controls.Controls;
+using WELVOLIN.Controls.Controls.Goods;
+using WELVOLIN.Controls.Forms;
+using WELVOLIN.Models;
+using WELVOLIN.POS.Forms;
+using Xunit;
+
+namespace WELVOLIN.Tests
+{
+    using Common = WELVOLIN.POS.Helpers.Common;
+
+    /// <summary>
+    /// The selling screen's own jobs (FrmMain.3–.7/.14) on a new database each: goods by tap and by
+    /// code, a quantity step, hang-up, the hot-key map, the empty-cart refusal.
+    /// </summary>
+    public class MainScreenTests : IDisposable
+    {
+        readonly string m_dir = Path.Combine(Path.GetTempPath(), "welvolin-main-" + Guid.NewGuid().ToString("N"));
+        readonly FrmMain m_frm;
+
+        public MainScreenTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            Assert.True(CommonHelper.InitDB(m_dir));
+            new UserInfoBll().SaveUser(new List<WELVOLIN_UserInfo> { new WELVOLIN_UserInfo { UseID = "u1", UseName = "Cashier", UserPhone = "13800000001", UsePassword = "123456" } });
+            Common.LoginUser = new UserInfoBll().Login("13800000001").Result;
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "CustomerDisplayCom", "" } });
+            new GoodsBll().SaveGoods(new List<WELVOLIN_Goods> {
+                new WELVOLIN_Goods { ID = "g014", Code = "6900000000014", Name = "Cola", Category_Id = "c2", Price_unit = 3m },
+                new WELVOLIN_Goods { ID = "g008", Code = "6900000000008", Name = "Mango", Category_Id = "c1", Price_unit = 9.9m } });
+            m_frm = new FrmMain();
+            Call("FrmMain_Load", null, EventArgs.Empty);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            m_frm.Dispose();
+            try { Directory.Delete(m_dir, true); } catch (IOException) { }
+        }
+
+        object Call(string name, params object[] args) =>
+            typeof(FrmMain).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(m_frm, args);
+
+        T Get<T>(string name)
+        {
+            const BindingFlags b = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var p = typeof(FrmMain).GetProperty(name, b);
+            return (T)(p != null ? p.GetValue(m_frm) : typeof(FrmMain).GetField(name, b).GetValue(m_frm));
+        }
+
+        WELVOLIN_Order Order => m_frm.m_currentOrder;
+
+        void Scan(string code)
+        {
+            Get<TextBox>("txtSearch").Text = code;
+            Call("txtSearch_SearchClick", null, null);
+        }
+
+        static void Wait(Func<bool> done) { for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(25); } }
+
+        [Fact]
+        public void CodeTypedInTheCodeBoxAddsTheGoodsToTheOrder()
+        {
+            Scan("6900000000014");
+            Assert.Equal("6900000000014", Order.LstDetails.Single().GoodsCode);
+            Assert.Equal(3m, Order.OrderMoney);
+            Assert.Single(Get<UCShopingCart>("ucShopingCart").Source);
+            Assert.Equal("", Get<TextBox>("txtSearch").Text);
+        }
+
+        [Fact]
+        public void TappedGoodsQuantityStepRecomputesTheOrder()
+        {
+            var tile = new UCTouchGoodsItem { DataSource = new GoodsListItemEntity { CurGoods = new GoodsBll().SearchGoods("6900000000008").Result } };
+            Call("ucGoods_SelectedItemEvent", tile, EventArgs.Empty);
+            Get<UCShopingCart>("ucShopingCart").ItemControls.First().NumAddClick();
+            Assert.Equal(2m, Order.LstDetails.Single().SaleNum);
+            Assert.Equal(19.8m, Order.OrderMoney);
+        }
+
+        [Fact]
+        public void HangingUpParksTheOrderAndEmptiesTheCart()
+        {
+            Scan("6900000000014");
+            Scan("6900000000008");
+            Call("btnHangUpOrder_BtnClick", null, EventArgs.Empty);
+            Wait(() => Order == null);
+            var parked = new Order2Bll().Search("", null).Result.Single();
+            Assert.Equal(12.9m, parked.OrderMoney);
+            Assert.Empty(Get<UCShopingCart>("ucShopingCart").Source);
+        }
+
+        [Fact]
+        public void HotKeyActionClearsTheCart()
+        {
+            Scan("6900000000014");
+            Call("ExecuteHotAction", "HotAction11");
+            Assert.Null(Order);
+            Assert.Empty(Get<List<object>>("listLeftSource"));
+        }
+
+        [Fact]
+        public void PayingAnEmptyCartIsRefused()
+        {
+            Call("btnPay_BtnClick", null, EventArgs.Empty);
+            Assert.Empty(Application.OpenForms.OfType<FrmPay>());
+            Assert.Empty(new OrderBll().Search("", null).Result);
+        }
+    }
+}
