@@ -29,5 +29,15 @@ namespace WELVOLIN.Utils
             typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(grid, setting, null);
         }
+
+        /// <summary>
+        /// 数据源内容改变后重新绑定，使表格显示最新数据
+        /// </summary>
+        public static void RefreshDataSource(this DataGridView grid)
+        {
+            object source = grid.DataSource;
+            grid.DataSource = null;
+            grid.DataSource = source;
+        }
     }
 }

@@ -24,6 +24,10 @@ namespace WELVOLIN.Utils
 
         public ResultCode ExcuteResult => Code;
 
+        public T Data => Result;
+
+        public T ResultData => Result;
+
         public string Msg => ErrorMsg;
 
         public string Message => ErrorMsg;

@@ -50,6 +50,11 @@ namespace WELVOLIN.Utils
             }
         }
 
+        public static int ToInt32(this object o)
+        {
+            return ToInt(o);
+        }
+
         /// <summary>转为金额/数量，无效值为 0</summary>
         public static decimal ToDecimal(this object o)
         {
@@ -99,6 +104,11 @@ namespace WELVOLIN.Utils
             {
                 return 0d;
             }
+        }
+
+        public static float ToFloat(this object o)
+        {
+            return (float)ToDouble(o);
         }
 
         /// <summary>
@@ -172,6 +182,12 @@ namespace WELVOLIN.Utils
             return null;
         }
 
+        /// <summary>日期部分，yyyy-MM-dd</summary>
+        public static string ToDateString(this DateTime d)
+        {
+            return d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
         /// <summary>null、DBNull、空白字符串和 default(DateTime) 为空</summary>
         public static bool IsEmpty(this object o)
         {
@@ -184,6 +200,17 @@ namespace WELVOLIN.Utils
         public static bool IsNullOrEmpty(this string s)
         {
             return string.IsNullOrEmpty(s);
+        }
+
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> e)
+        {
+            return e == null || !e.Any();
+        }
+
+        /// <summary>界面提示文本</summary>
+        public static string CSFormat(string s)
+        {
+            return s ?? "";
         }
 
         /// <summary>"x,y" 转为坐标，无效值为 Point.Empty</summary>
@@ -226,6 +253,18 @@ namespace WELVOLIN.Utils
         public static string ToPrimaryKey(this Guid g)
         {
             return g.ToString("N");
+        }
+
+        public static bool ContainsAny(this string s, string[] parts)
+        {
+            if (string.IsNullOrEmpty(s) || parts == null) return false;
+            return parts.Any(p => !string.IsNullOrEmpty(p) && s.Contains(p));
+        }
+
+        /// <summary>SQL 文本常量：加单引号，内部单引号加倍</summary>
+        public static string Q(this string s)
+        {
+            return "'" + (s ?? "").Replace("'", "''") + "'";
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 
 namespace WELVOLIN.Utils
 {
@@ -7,6 +8,11 @@ namespace WELVOLIN.Utils
     /// </summary>
     public static class FileHelper
     {
+        public static string ReadFromFile(string path, Encoding encoding)
+        {
+            return File.ReadAllText(path, encoding);
+        }
+
         /// <summary>
         /// 删除文件，或删除目录及其内容；不存在时不做任何事
         /// </summary>
@@ -19,6 +25,23 @@ namespace WELVOLIN.Utils
             else if (Directory.Exists(path))
             {
                 Directory.Delete(path, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 目录
+    /// </summary>
+    public static class DirectoryHelper
+    {
+        /// <summary>程序的临时目录（不存在时创建）</summary>
+        public static string TempDir
+        {
+            get
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "WELVOLIN");
+                Directory.CreateDirectory(dir);
+                return dir;
             }
         }
     }

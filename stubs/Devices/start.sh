@@ -24,7 +24,10 @@ run scale --dev "$OUT/scale" --brand "${SCALE_BRAND:-DaHua_Asc30AB}" --weight-fi
 run serial --dev "$OUT/pole" --out "$OUT/pole.bin"
 touch "$BIN/usb/drawer"
 python3 "$HERE/devices.py" settings --db "$BIN/WELVOLIN.db" \
-  Print_NetIP=127.0.0.1 Print_NetPort=9100 LabelPrint_NetIP=127.0.0.2 LabelPrint_NetPort=9100 \
-  WeightScale_COM="$OUT/scale" CustomerDisplayCom="$OUT/pole" CustomerDisplayBaudRate=9600 \
+  Print_PrintType=NetPrint Print_NetIP=127.0.0.1 Print_NetPort=9100 \
+  LabelPrint_PrintType=NetPrint LabelPrint_NetIP=127.0.0.2 LabelPrint_NetPort=9100 \
+  WeightScale_Name="${SCALE_BRAND:-DaHua_Asc30AB}" WeightScale_COM="$OUT/scale" WeightScale_BaudRate=9600 \
+  WeightScale_DataLength=8 WeightScale_StopLength=1 WeightScale_Parity=0 WeightScale_Time=100 WeightScale_AutoGetWeight=1 \
+  CustomerDisplayCom="$OUT/pole" CustomerDisplayBaudRate=9600 \
   Print_CashBoxPort=USB Print_USBName=drawer Print_CashBoxCMD=27,112,0,60,255
 echo "device stand-ins started; output in $OUT"

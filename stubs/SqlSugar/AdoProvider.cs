@@ -1,5 +1,5 @@
 // Stand-in for the SqlSugar ORM (not served by any registry): Ado over ADO.NET.
-// SQLite through Mono.Data.Sqlite.
+// SQLite through Mono.Data.Sqlite, SQL Server through System.Data.SqlClient, MySQL through MySqlConnector.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,25 +14,30 @@ namespace SqlSugar
 
         internal AdoProvider(ConnectionConfig config) { _config = config; }
 
-        private IDbConnection Connection
+        public IDbConnection Connection
         {
             get
             {
                 if (_connection == null)
                 {
-                    _connection = new Mono.Data.Sqlite.SqliteConnection(_config.ConnectionString);
+                    switch (_config.DbType)
+                    {
+                        case DbType.SqlServer: _connection = new System.Data.SqlClient.SqlConnection(_config.ConnectionString); break;
+                        case DbType.MySql: _connection = new MySqlConnector.MySqlConnection(_config.ConnectionString); break;
+                        default: _connection = new Mono.Data.Sqlite.SqliteConnection(_config.ConnectionString); break;
+                    }
                 }
                 return _connection;
             }
         }
 
-        private IDbTransaction Transaction { get; set; }
+        public IDbTransaction Transaction { get; private set; }
 
         public void Open()
         {
             if (Connection.State == ConnectionState.Open) return;
             Connection.Open();
-            TSqlFunctions.OnOpen(Connection);
+            if (_config.DbType == DbType.Sqlite) TSqlFunctions.OnOpen(Connection);
         }
 
         public void Close()
@@ -74,7 +79,7 @@ namespace SqlSugar
         {
             Open();
             var cmd = Connection.CreateCommand();
-            cmd.CommandText = TSqlFunctions.Translate(sql);
+            cmd.CommandText = _config.DbType == DbType.Sqlite ? TSqlFunctions.Translate(sql) : sql;
             cmd.Transaction = Transaction;
             if (pars != null)
             {
@@ -115,6 +120,11 @@ namespace SqlSugar
                 using (var reader = cmd.ExecuteReader())
                 {
                     var dt = new DataTable();
+                    if (_config.DbType != DbType.Sqlite)
+                    {
+                        dt.Load(reader);
+                        return dt;
+                    }
                     // SQLite types values per row, not per column: the columns hold objects
                     for (int i = 0; i < reader.FieldCount; i++)
                     {
@@ -131,6 +141,24 @@ namespace SqlSugar
                 }
             }
             finally { if (Transaction == null) AutoClose(); }
+        }
+
+        public DataTable GetDataTable(string sql, List<SugarParameter> pars)
+        {
+            return GetDataTable(sql, pars == null ? null : pars.ToArray());
+        }
+
+        /// <summary>The reader closes the connection with it when the connection closes itself.</summary>
+        public IDataReader GetDataReader(string sql, params SugarParameter[] pars)
+        {
+            var cmd = CreateCommand(sql, pars);
+            var behavior = Transaction == null && _config.IsAutoCloseConnection ? CommandBehavior.CloseConnection : CommandBehavior.Default;
+            return cmd.ExecuteReader(behavior);
+        }
+
+        public IDataReader GetDataReader(string sql, List<SugarParameter> pars)
+        {
+            return GetDataReader(sql, pars == null ? null : pars.ToArray());
         }
 
         public void Dispose()

@@ -25,12 +25,20 @@ namespace SqlSugar
         public object Value { get; set; }
     }
 
-    public enum DbType { Sqlite }
+    public enum DbType { MySql, SqlServer, Sqlite }
 
     public class ConnectionConfig
     {
         public string ConnectionString { get; set; }
         public DbType DbType { get; set; }
         public bool IsAutoCloseConnection { get; set; }
+        public bool IsShardSameThread { get; set; }
+    }
+
+    [Serializable]
+    public class DbTableInfo
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
     }
 }

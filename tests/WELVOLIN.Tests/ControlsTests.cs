@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WELVOLIN.Controls.Controls;
 using Xunit;
@@ -26,6 +28,56 @@ namespace WELVOLIN.Tests
                 Assert.Equal(2m, cart.Source[1].Num);
                 Assert.Equal("6.00", cart.Source[1].Money);
             }
+        }
+
+        [Fact]
+        public void Pager_PagesA25ItemSource()
+        {
+            UCPagerControl pager = new UCPagerControl { Source = Enumerable.Range(0, 25).Cast<object>().ToList(), PageSize = 10 };
+            List<object> shown = null;
+            pager.ShowChanged += lst => shown = lst;
+
+            pager.Reload();
+            Assert.Equal(Enumerable.Range(0, 10).Cast<object>(), shown);
+            pager.NextPage();
+            pager.NextPage();
+            Assert.Equal(Enumerable.Range(20, 5).Cast<object>(), shown);
+            pager.NextPage();
+            Assert.Equal(20, pager.StartIndex);
+            pager.LastPage();
+            Assert.Equal(Enumerable.Range(10, 10).Cast<object>(), shown);
+        }
+
+        [Fact]
+        public void TextBoxEx_NumberInput_RefusesALetter()
+        {
+            UCTextBoxEx box = new UCTextBoxEx { InputType = TextInputType.Number };
+            box.InputText = "12";
+            KeyPressEventArgs letter = new KeyPressEventArgs('a');
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box.txtInput, new object[] { letter });
+            Assert.True(letter.Handled);
+
+            box.txtInput.Text = "12a";
+            Assert.Equal("12", box.InputText);
+            box.txtInput.Text = "12.5";
+            Assert.Equal("12.5", box.InputText);
+        }
+
+        [Fact]
+        public void ComboBox_RaisesSelectionEvent()
+        {
+            UCComboBox combo = new UCComboBox
+            {
+                Source = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("1", "One"), new KeyValuePair<string, string>("2", "Two") }
+            };
+            int raised = 0;
+            combo.SelectedChangedEvent += (s, e) => raised++;
+
+            combo.SelectedValue = "2";
+
+            Assert.Equal(1, raised);
+            Assert.Equal("Two", combo.SelectedText);
+            Assert.Equal(1, combo.SelectedIndex);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using WELVOLIN.Bll;
+using WELVOLIN.DBUpdater;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
 using Xunit;
@@ -23,6 +24,16 @@ namespace WELVOLIN.Tests
         public void Dispose()
         {
             try { Directory.Delete(m_dir, true); } catch { }
+        }
+
+        [Fact]
+        public void StartupCheckPassesOnNewDatabase()
+        {
+            Assert.True(File.Exists(Path.Combine(m_dir, "WELVOLIN.db")));
+            var steps = typeof(UpgradeHelper).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(UpgradeHelper))).ToList();
+            Assert.NotEmpty(steps);
+            Assert.All(steps, t => Assert.True(((UpgradeHelper)Activator.CreateInstance(t)).HasUpgrade(), t.Name));
+            Assert.True(CommonHelper.InitDB(m_dir));
         }
 
         [Fact]
@@ -111,6 +122,20 @@ namespace WELVOLIN.Tests
             var read = new Sys_ParameterBll().Select("Print_NetIP").Result;
             Assert.Equal("2", read.ParaValue);
             Assert.Equal("ip", read.ParaName);
+        }
+
+        [Fact]
+        public void ChangeRecordNamesThePropertyNotTheSetterCode()
+        {
+            var pay = new WELVOLIN_Order_PayList { PayType = 1 };
+            pay.BeginRecord();
+            pay.PayType = 2;
+            pay.EndRecord();
+            pay.ActualMoney = 3m;
+            Assert.Equal(1, pay.DictPropertyValueChanged["PayType"]);
+            Assert.Single(pay.DictPropertyValueChanged);
+            pay.ClearRecord();
+            Assert.Empty(pay.DictPropertyValueChanged);
         }
     }
 }

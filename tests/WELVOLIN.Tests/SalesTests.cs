@@ -45,6 +45,7 @@ namespace WELVOLIN.Tests
         {
             Directory.CreateDirectory(m_dir);
             Assert.True(CommonHelper.InitDB(m_dir));
+            Assert.True(Common.LoadParameters());
             new UserInfoBll().SaveUser(new List<WELVOLIN_UserInfo> { new WELVOLIN_UserInfo { UseID = "u1", UseName = "Cashier", UserPhone = "13800000001", UsePassword = "123456" } });
             Common.LoginUser = new UserInfoBll().Login("13800000001").Result;
             // the pole display the pay screen writes to (devices.py on a pty pair)

@@ -106,6 +106,7 @@ namespace WELVOLIN.POS.Forms.Settings
 				this.currentControl = new UCCashPrinter();
 				break;
 			case "3,27":
+				this.currentControl = new UCLabelPrinter();
 				break;
 			case "3,33":
 				this.currentControl = new UCPeripheral();

@@ -51,11 +51,11 @@ namespace WELVOLIN.POS.Forms.Settings
             Boolean printerFound = usb.FindUSBPrinter();
             if (printerFound)
             {
-                cboUSB.Items.Add(usb.USBPath);
+                cboUSB.Items.Add(usb.mCurrentDevicePath[0]);
             }
 
             //打印机类型为非电子标签打印机的话 就把连接类型改为打印机连接方式
-            if (SystemParas.Instance.LabelPrint_PrintType == PrinterType.Label.ToString())
+            if (SystemParas.Instance.LabelPrint_LabelType.ToBool())
             {
                 radioLabelPrinter.Checked = true;
                 TagState();
@@ -66,8 +66,8 @@ namespace WELVOLIN.POS.Forms.Settings
                 ptype_CheckedChanged(this.radioPrinter, null);
             }
 
-            cboUSB.SelectedValue = SystemParas.Instance.LabelPrint_DriveName; //打印机的类型
-            cboPrinters.SelectedValue = SystemParas.Instance.LabelPrint_USBName;
+            cboUSB.SelectedValue = SystemParas.Instance.LabelPrint_USBName; //打印机的类型
+            cboPrinters.SelectedValue = SystemParas.Instance.LabelPrint_DriveName;
 
             cboSerial.Text = SystemParas.Instance.LabelPrint_SerialCom;
             // A blank stored serial port means no serial setup has been saved yet, so the baud
@@ -79,6 +79,7 @@ namespace WELVOLIN.POS.Forms.Settings
 
             txtIp.InputText = SystemParas.Instance.LabelPrint_NetIP;
             txtPort.InputText = SystemParas.Instance.LabelPrint_NetPort;
+            chkLan.Checked = SystemParas.Instance.LabelPrint_PrintType == PrinterComType.NetPrint.ToString();
 
             chkChechState.Checked = SystemParas.Instance.LabelPrint_CheckState.ToBool();
 
@@ -138,10 +139,10 @@ namespace WELVOLIN.POS.Forms.Settings
 
             chkUnit_1_1.Checked = SystemParas.Instance.LabelPrint_Location_Unit_1.ToBool();
             chkUnit_1_2.Checked = SystemParas.Instance.LabelPrint_Location_Unit_2.ToBool();
-            cboLabelSize_1_1.SelectedValue = SystemParas.Instance.LabelPrint_Location_Size_1;
-            cboLabelSize_1_2.SelectedValue = SystemParas.Instance.LabelPrint_Location_Size_2;
-            cboLabelLocation_1_1.SelectedValue = SystemParas.Instance.LabelPrint_Location_Level_1;
-            cboLabelLocation_1_2.SelectedValue = SystemParas.Instance.LabelPrint_Location_Level_2;
+            chkLabelSize_1_1.Checked = SystemParas.Instance.LabelPrint_Location_Size_1.ToBool();
+            chkLabelSize_1_2.Checked = SystemParas.Instance.LabelPrint_Location_Size_2.ToBool();
+            chkLabelLocation_1_1.Checked = SystemParas.Instance.LabelPrint_Location_Level_1.ToBool();
+            chkLabelLocation_1_2.Checked = SystemParas.Instance.LabelPrint_Location_Level_2.ToBool();
             chkBarcode_1_1.Checked = SystemParas.Instance.LabelPrint_Location_Barcode_1.ToBool();
             chkBarcode_1_2.Checked = SystemParas.Instance.LabelPrint_Location_Barcode_2.ToBool();
             chkPrice_1_1.Checked = SystemParas.Instance.LabelPrint_Location_Price_1.ToBool();
@@ -151,10 +152,6 @@ namespace WELVOLIN.POS.Forms.Settings
             chkPeople_1_2.Checked = SystemParas.Instance.LabelPrint_Location_People_2.ToBool();
 
 
-            // The stored cut position is an integer. It is cast to PrinterCuttingType, and the
-            // enum name becomes the selected value. For example, a stored "1" selects the name of
-            // the enum member whose value is 1.
-            cboLabelCompetence.SelectedValue = ((PrinterCuttingType)(SystemParas.Instance.LabelPrint_CutPostion.ToInt())).ToString(); //隐藏了
 
             //判断设置是否改变
             SetPara_IsChanged = false;
@@ -252,7 +249,7 @@ namespace WELVOLIN.POS.Forms.Settings
             if (radioPrinter.Checked == true)                    //选中打印机
             {
                 printer.PrinterName = cboPrinters.TextValue;
-                printer.PrinterCuttingType = PrinterCuttingType.PrinterDefault;
+                printer.PrinterCuttingType = PrinterCuttingType.NotCutting;
                 if (chkLan.Checked == true)   //使用网络连接方式
                 {
                     // The address must match RegularHelper.pattern_ip or nothing is saved. The
@@ -279,13 +276,12 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 // For the label printer, the cutting mode comes only from radioManualCutting.
                 // Connection fields are not copied.
-                printer.PrinterCuttingType = radioManualCutting.Checked ? PrinterCuttingType.ManualCut : PrinterCuttingType.AutoCut;
+                printer.PrinterCuttingType = radioManualCutting.Checked ? PrinterCuttingType.NotCutting : PrinterCuttingType.AllCutting;
 
             }
 
             LabelPrinterEntity labelPrinter = new LabelPrinterEntity();
             labelPrinter.Direction = radioCross.Checked;
-            labelPrinter.DPI = cboDPI.SelectedItem.ToString();
             // Label sizes are in the units LabelPrinterEntity expects. Group 1 gives 50x30 or
             // 20x30, and group 2 gives 90x70 or 50x30.
             if (radioLabelSize_1.Checked == true)
@@ -303,115 +299,14 @@ namespace WELVOLIN.POS.Forms.Settings
                     labelPrinter.GAP = numLabelGAP_1.Num.ToInt();
             }
 
-            //词牌
-            if (chkLabelName_1_1.Checked == true)
-            {
-                // The Setting* flag follows whether the edit box is visible, so it stays false
-                // while printCompetence_CheckedChanged keeps those boxes hidden.
-                labelPrinter.SettingLabelName = txtEditCodeValue_1_1.Visible;//隐藏了
-                if (txtEditCodeValue_1_1.Visible == true)
-                    labelPrinter.CustomLabelName = txtEditCodeValue_1_1.InputText;
-            }
-            if (chkLabelName_1_2.Checked == true)
-            {
-                labelPrinter.SettingLabelName2 = txtEditCodeValue_1_2.Visible;
-                if (txtEditCodeValue_1_2.Visible == true)
-                    labelPrinter.CustomLabelName = txtEditCodeValue_1_2.InputText;
-            }
-
-            if (chkName_1_1.Checked == true)
-            {
-                labelPrinter.SettingName = txtEditName_1_1.Visible;
-                if (txtEditName_1_1.Visible)
-                    labelPrinter.CustomName = txtEditName_1_1.InputText;
-            }
-            if (chkName_1_2.Checked == true)
-            {
-                labelPrinter.SettingName2 = txtEditName_1_2.Visible;
-                if (txtEditName_1_2.Visible)
-                    labelPrinter.CustomName2 = txtEditName_1_2.InputText;
-            }
-
-            if (chkAddress_1_1.Checked == true)
-            {
-                labelPrinter.SettingAddress = txtEditAddress_1_1.Visible;
-                if (txtEditAddress_1_1.Visible == true)
-                    labelPrinter.CustomAddress = txtEditAddress_1_1.InputText;
-            }
-            if (chkAddress_1_2.Checked == true)
-            {
-                labelPrinter.SettingAddress2 = txtEditAddress_1_2.Visible;
-                if (txtEditAddress_1_2.Visible == true)
-                    labelPrinter.CustomAddress2 = txtEditAddress_1_2.InputText;
-            }
-
-            if (chkBarcode_1_1.Checked == true) labelPrinter.SettingUpc = true;
-            if (chkBarcode_1_2.Checked == true) labelPrinter.SettingUpc2 = true;
-
-            if (chkUnit_1_1.Checked == true) labelPrinter.SettingUnit = true;
-            if (chkUnit_1_2.Checked == true) labelPrinter.SettingUnit2 = true;
-
-            if (chkName_1_1.Checked == true)
-                labelPrinter.SettingTaxCodeName = true;
-            if (chkName_1_2.Checked == true)
-                labelPrinter.SettingTaxCodeName2 = true;
-
-            if (chkLabelSize_1_1.Checked == true)
-                labelPrinter.SettingTaxCodeSize = true;
-            if (chkLabelSize_1_2.Checked == true)
-                labelPrinter.SettingTaxCodeSize2 = true;
-
-            if (chkLabelLocation_1_1.Checked == true)
-                labelPrinter.SettingTaxCodeLocation = true;
-            if (chkLabelLocation_1_2.Checked == true)
-                labelPrinter.SettingTaxCodeLocation2 = true;
-
-            if (chkLabelBarcode_1_1.Checked == true)
-                labelPrinter.SettingTaxCodeBarcode = true;
-            if (chkLabelBarcode_1_2.Checked == true)
-                labelPrinter.SettingTaxCodeBarcode2 = true;
-
-            if (chkLabelPrice_1_1.Checked == true)
-                labelPrinter.SettingTaxCodePrice = true;
-            if (chkLabelPrice_1_2.Checked == true)
-                labelPrinter.SettingTaxCodePrice2 = true;
-
-            if (chkLabelPeople_1_1.Checked == true)
-                labelPrinter.SettingTaxCodePeople = true;
-            if (chkLabelPeople_1_2.Checked == true)
-                labelPrinter.SettingTaxCodePeople2 = true;
-
-            // This is a bit mask: 1 for chkGAP_1_1 and 2 for chkGAP_1_2. For example, both checked
-            // gives 3, and neither gives 0.
-            int ivalue = 0;
-            if (chkGAP_1_1.Checked == true)
-            {
-                ivalue += 1;
-            }
-            if (chkGAP_1_2.Checked == true)
-            {
-                ivalue += 2;
-            }
-
-            labelPrinter.SettingValue = ivalue;
-            // Alignment is 0 whenever the free-text box is visible. Otherwise it is the combo
-            // value as an integer.
-            labelPrinter.SettingAlignment = txtEditCompetence.Visible ? 0 : cboCompetence.SelectedValue.ToInt();
-
-            // The printer client is created and configured before any parameters are saved. An
-            // exception here leaves the stored settings untouched.
-            var printerClient = LabelPrinterFactory.CreatePrinter(labelPrinter, printer.PrinterComType);
-
-
-            printerClient.EntryPrinter(printer);
 
             // This is a fresh object holding every label setting. SysParaOp.SaveParas persists all
             // of it, including the fields not copied into SystemParas.Instance below.
             var sys = new SystemParas
                      {
-                         LabelPrint_PrintType = this.radioLabelPrinter.Checked ? "Label" : "Printer",
-                         LabelPrint_DriveName = cboUSB.Text,
-                         LabelPrint_USBName = cboPrinters.Text,
+                         LabelPrint_PrintType = (chkLan.Checked ? PrinterComType.NetPrint : !string.IsNullOrEmpty(cboUSB.TextValue) ? PrinterComType.UsbPrint : !string.IsNullOrEmpty(cboSerial.Text) ? PrinterComType.SerialPrint : PrinterComType.DriverPrint).ToString(),
+                         LabelPrint_DriveName = cboPrinters.TextValue,
+                         LabelPrint_USBName = cboUSB.TextValue,
                          LabelPrint_SerialCom = cboSerial.Text,
                          LabelPrint_SerialBaud = cboSerial.TextValue,
                          LabelPrint_DPI = cboDPI.SelectedValue as string,
@@ -429,25 +324,24 @@ namespace WELVOLIN.POS.Forms.Settings
                          LabelPrint_JianJu_1 = numLabelGAP_1.Num.ToString(),
                          LabelPrint_JianJu_2 = numLabelGAP_2.Num.ToString(),
 
-                         LabelPrint_Location_Code_1 = SysParaOp.ToString_YESNO(chkLabelName_1_1.Checked),
-                         LabelPrint_Location_Code_2 = SysParaOp.ToString_YESNO(chkLabelName_1_2.Checked),
-                         LabelPrint_Location_Name_1 = SysParaOp.ToString_YESNO(chkName_1_1.Checked),
-                         LabelPrint_Location_Name_2 = SysParaOp.ToString_YESNO(chkName_1_2.Checked),
-                         LabelPrint_Location_Address_1 = SysParaOp.ToString_YESNO(chkAddress_1_1.Checked),
-                         LabelPrint_Location_Address_2 = SysParaOp.ToString_YESNO(chkAddress_1_2.Checked),
-                         LabelPrint_Location_Unit_1 = SysParaOp.ToString_YESNO(chkUnit_1_1.Checked),
-                         LabelPrint_Location_Unit_2 = SysParaOp.ToString_YESNO(chkUnit_1_2.Checked),
-                         LabelPrint_Location_Size_1 = SysParaOp.ToString_YESNO(chkLabelSize_1_1.Checked),
-                         LabelPrint_Location_Size_2 = SysParaOp.ToString_YESNO(chkLabelSize_1_2.Checked),
-                         LabelPrint_Location_Level_1 = SysParaOp.ToString_YESNO(chkLabelLocation_1_1.Checked),
-                         LabelPrint_Location_Level_2 = SysParaOp.ToString_YESNO(chkLabelLocation_1_2.Checked),
-                         LabelPrint_Location_Barcode_1 = SysParaOp.ToString_YESNO(chkLabelBarcode_1_1.Checked),
-                         LabelPrint_Location_Barcode_2 = SysParaOp.ToString_YESNO(chkLabelBarcode_1_2.Checked),
-                         LabelPrint_Location_Price_1 = SysParaOp.ToString_YESNO(chkLabelPrice_1_1.Checked),
-                         LabelPrint_Location_Price_2 = SysParaOp.ToString_YESNO(chkLabelPrice_1_2.Checked),
-                         LabelPrint_Location_People_1 = SysParaOp.ToString_YESNO(chkLabelPeople_1_1.Checked),
-                         LabelPrint_Location_People_2 = SysParaOp.ToString_YESNO(chkLabelPeople_1_2.Checked),
-                         LabelPrint_CutPostion = cboLabelCompetence.SelectedValue.ToInt().ToString()
+                         LabelPrint_Location_Code_1 = chkLabelName_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Code_1_Initial : "",
+                         LabelPrint_Location_Code_2 = chkLabelName_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Code_2_Initial : "",
+                         LabelPrint_Location_Name_1 = chkName_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Name_1_Initial : "",
+                         LabelPrint_Location_Name_2 = chkName_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Name_2_Initial : "",
+                         LabelPrint_Location_Address_1 = chkAddress_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Address_1_Initial : "",
+                         LabelPrint_Location_Address_2 = chkAddress_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Address_2_Initial : "",
+                         LabelPrint_Location_Unit_1 = chkUnit_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Unit_1_Initial : "",
+                         LabelPrint_Location_Unit_2 = chkUnit_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Unit_2_Initial : "",
+                         LabelPrint_Location_Size_1 = chkLabelSize_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Size_1_Initial : "",
+                         LabelPrint_Location_Size_2 = chkLabelSize_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Size_2_Initial : "",
+                         LabelPrint_Location_Level_1 = chkLabelLocation_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Level_1_Initial : "",
+                         LabelPrint_Location_Level_2 = chkLabelLocation_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Level_2_Initial : "",
+                         LabelPrint_Location_Barcode_1 = chkLabelBarcode_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Barcode_1_Initial : "",
+                         LabelPrint_Location_Barcode_2 = chkLabelBarcode_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Barcode_2_Initial : "",
+                         LabelPrint_Location_Price_1 = chkLabelPrice_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_Price_1_Initial : "",
+                         LabelPrint_Location_Price_2 = chkLabelPrice_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_Price_2_Initial : "",
+                         LabelPrint_Location_People_1 = chkLabelPeople_1_1.Checked ? SystemParas.Instance.LabelPrint_Location_People_1_Initial : "",
+                         LabelPrint_Location_People_2 = chkLabelPeople_1_2.Checked ? SystemParas.Instance.LabelPrint_Location_People_2_Initial : ""
 
                      };
 
@@ -480,6 +374,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 SystemParas.Instance.LabelPrint_NetPort = sys.LabelPrint_NetPort;
 
             SysParaOp.SaveParas(sys);
+            WELVOLIN.POS.Helpers.Common.InitLabelPrinter();
 
             // After a successful save the panel counts as unchanged again.
             SetPara_IsChanged = false;
@@ -639,7 +534,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // whichever control is passed as the sender.
             ModelListOp<PrinterCuttingPostion> modelOp = new ModelListOp<PrinterCuttingPostion>();
             modelOp.DataSource = PrinterCuttingPostion.COLLECTION;
-            cboLabelCompetence.SelectUCItemHander += cboLabelCompetence_SelectedIndexChanged;
+            cboLabelCompetence.SelectedChangedEvent += cboLabelCompetence_SelectedIndexChanged;
             cboLabelCompetence.SetModelList(modelOp);
         }
 
@@ -649,7 +544,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // list and the first combo's selection handler.
             if (cboLabelSize_1_1.Tag != null)
             {
-                (cboLabelSize_1_2 as WELVOLIN.Controls.Controls.UCComboBox).SelectUCItemHander = cboLabelSize_1_1.Tag as SelectItemHander<string>;
+                (cboLabelSize_1_2 as WELVOLIN.Controls.Controls.UCComboBox).SelectedChangedEvent += cboLabelSize_1_1.Tag as EventHandler;
                 cboLabelSize_1_1.SetModelList((ModelListOp<string>)cboLabelSize_1_1.Tag);
                 cboLabelSize_1_2.SetModelList((ModelListOp<string>)cboLabelSize_1_1.Tag);
             }
@@ -661,7 +556,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // combo feeds both location combos.
             if (cboLabelLocation_1_1.Tag != null)
             {
-                (cboLabelLocation_1_2 as WELVOLIN.Controls.Controls.UCComboBox).SelectUCItemHander = cboLabelLocation_1_1.Tag as SelectItemHander<string>;
+                (cboLabelLocation_1_2 as WELVOLIN.Controls.Controls.UCComboBox).SelectedChangedEvent += cboLabelLocation_1_1.Tag as EventHandler;
                 cboLabelLocation_1_1.SetModelList((ModelListOp<string>)cboLabelLocation_1_1.Tag);
                 cboLabelLocation_1_2.SetModelList((ModelListOp<string>)cboLabelLocation_1_1.Tag);
             }

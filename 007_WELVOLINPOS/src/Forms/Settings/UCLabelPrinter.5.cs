@@ -19,48 +19,37 @@ namespace WELVOLIN.POS.Forms.Settings
         #region 打印测试
 
         /// <summary>
-        /// Sends a fixed sample label to the current print control. The control must implement
-        /// ILabelPrinter, because the cast yields null otherwise and the background task then fails
-        /// on the first call.
+        /// Sends a fixed sample label to the program's current label printer. With none set up
+        /// (Common.CurrentLabelPrinter null), the background task fails on the first call.
         /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
 
-            ILabelPrinter printer = this.CurrentPrintControl as ILabelPrinter;
+            ILabelPrinter printer = WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter;
 
-            // The sample draws a rule at Y 25, bold text at Y 40 and a second rule at Y 195, so
-            // both rules span 350 wide starting from X 10.
+            // The sample has a mark at Y 25, double-size text at Y 40 and a mark at Y 195, all
+            // from X 10 (a label item carries a position and a font size; its key is the text).
             List<KeyValuePair<string, LabelPrintItem>> lstPrint = new List<KeyValuePair<string, LabelPrintItem>>();
             lstPrint.Add(new KeyValuePair<string, LabelPrintItem>("", new LabelPrintItem()
             {
-                Type = LabelPrintType.Line,
-                PrintX = 10,
-                PrintY = 25,
-                Width = 350,
-                LineWidth = 2
+                X = 10,
+                Y = 25
+            }));
+
+            lstPrint.Add(new KeyValuePair<string, LabelPrintItem>("测试打印", new LabelPrintItem()
+            {
+                X = 100,
+                Y = 40,
+                FontType = InstructFontType.DoubleHeightWidth
             }));
 
             lstPrint.Add(new KeyValuePair<string, LabelPrintItem>("", new LabelPrintItem()
             {
-                Type = LabelPrintType.Text,
-                PrintX = 100,
-                PrintY = 40,
-                PrintText = "测试打印",
-                FontName = "宋体",
-                FontSize = 18,
-                Bold = true
+                X = 10,
+                Y = 195
             }));
 
-            lstPrint.Add(new KeyValuePair<string, LabelPrintItem>("", new LabelPrintItem()
-            {
-                Type = LabelPrintType.Line,
-                PrintX = 10,
-                PrintY = 195,
-                Width = 350,
-                LineWidth = 2
-            }));
-
-            this.ShowMessage("最终开始打印....");
+            FrmTips.ShowTipsInfo(this.FindForm(), "最终开始打印....");
 
             // Printing runs off the UI thread so a slow printer does not freeze the panel. Any
             // error is shown back on the control's thread.
@@ -101,11 +90,11 @@ namespace WELVOLIN.POS.Forms.Settings
                         // only when the update reports that a reload is needed.
                         if (blnReload)
                         {
-                            ILabelPrinter dpinter = this.CurrentPrintControl as ILabelPrinter;
+                            ILabelPrinter dpinter = WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter;
                             if (dpinter != null)
                             {
-                                dpinter.LoadPrintSetting();
-                                this.LoadPrintSetting();
+                                WELVOLIN.POS.Helpers.Common.InitLabelPrinter();
+                                this.UCLabelPrinter_Load(this, EventArgs.Empty);
                             }
                         }
                     });
