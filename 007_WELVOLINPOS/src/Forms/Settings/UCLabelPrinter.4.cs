@@ -374,7 +374,13 @@ namespace WELVOLIN.POS.Forms.Settings
                 SystemParas.Instance.LabelPrint_NetPort = sys.LabelPrint_NetPort;
 
             SysParaOp.SaveParas(sys);
+            // The label printer is set up again from the saved connection and takes the page's label geometry.
             WELVOLIN.POS.Helpers.Common.InitLabelPrinter();
+            if (WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter != null)
+            {
+                WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter.CurrentPrinter.LabelSize = labelPrinter.LabelSize;
+                WELVOLIN.POS.Helpers.Common.CurrentLabelPrinter.CurrentPrinter.GAP = labelPrinter.GAP;
+            }
 
             // After a successful save the panel counts as unchanged again.
             SetPara_IsChanged = false;
