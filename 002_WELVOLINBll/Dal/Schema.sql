@@ -286,6 +286,31 @@ INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('Print_Item_PayName_58', '1'),
 ('Print_Item_PayMoney_58', '1');
 
+-- The label layout a new database starts with: 203 dpi, 50 x 30 mm labels with a 2 mm gap, and the default field
+-- positions (x,y in mm) that the label printer page stores for each ticked field.
+INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
+('LabelPrint_DPI', '203'),
+('LabelPrint_Size_1', '1'),
+('LabelPrint_JianJu_1', '2'),
+('LabelPrint_Location_Code_1_Initial', '2,2'),
+('LabelPrint_Location_Name_1_Initial', '2,7'),
+('LabelPrint_Location_Price_1_Initial', '2,12'),
+('LabelPrint_Location_Unit_1_Initial', '30,12'),
+('LabelPrint_Location_Size_1_Initial', '2,17'),
+('LabelPrint_Location_Level_1_Initial', '30,17'),
+('LabelPrint_Location_Address_1_Initial', '2,22'),
+('LabelPrint_Location_People_1_Initial', '30,22'),
+('LabelPrint_Location_Barcode_1_Initial', '2,27'),
+('LabelPrint_Location_Code_2_Initial', '2,2'),
+('LabelPrint_Location_Name_2_Initial', '2,7'),
+('LabelPrint_Location_Price_2_Initial', '2,12'),
+('LabelPrint_Location_Unit_2_Initial', '30,12'),
+('LabelPrint_Location_Size_2_Initial', '2,17'),
+('LabelPrint_Location_Level_2_Initial', '30,17'),
+('LabelPrint_Location_Address_2_Initial', '2,22'),
+('LabelPrint_Location_People_2_Initial', '30,22'),
+('LabelPrint_Location_Barcode_2_Initial', '2,27');
+
 -- The hot-key table's rows (WELVOLIN_HotKey): FrmName = the form that asks (Common.GetHotKeyAction(FrmName, key)),
 -- ActionKey = the action the form acts on, KeyValue = the key as FrmBase reports it (Common.HotKeys: the character of
 -- the key code, so F1..F12 = p..{, Delete = '.', Insert = '-', Up = '&', Down = '(', PageUp = '!', PageDown = '"',

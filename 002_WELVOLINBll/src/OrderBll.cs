@@ -352,7 +352,9 @@ namespace WELVOLIN.Bll
             m_dalBase.BeginTran();
 
             //订单主表
-            List<WELVOLIN_Order> lstOrder = m_dalBase.QueryList(strWhere,null,intTop, "LastOptionDate");
+            List<WELVOLIN_Order> lstOrder;
+            try { lstOrder = m_dalBase.QueryList(strWhere,null,intTop, "LastOptionDate"); }
+            catch { m_dalBase.RollbackTran(); throw; }
 
             //订单详情
             if (lstOrder!=null)
@@ -402,6 +404,7 @@ namespace WELVOLIN.Bll
 
             // When no order matches, an empty order is returned instead of null, so callers always
             // receive an object.
+            m_dalBase.CommitTran();
             return ExcuteMessage.Sucess<WELVOLIN_Order>(new WELVOLIN_Order(), "");
 
         }

@@ -30,4 +30,6 @@ python3 "$HERE/devices.py" settings --db "$BIN/WELVOLIN.db" \
   WeightScale_DataLength=8 WeightScale_StopLength=1 WeightScale_Parity=0 WeightScale_Time=100 WeightScale_AutoGetWeight=1 \
   CustomerDisplayCom="$OUT/pole" CustomerDisplayBaudRate=9600 \
   Print_CashBoxPort=USB Print_USBName=drawer Print_CashBoxCMD=27,112,0,60,255
+# the networked barcode scale (settings → 外设设置 → 条码秤) on the DaHua stand-in
+sqlite3 "$BIN/WELVOLIN.db" "INSERT OR IGNORE INTO WELVOLIN_WeightScale (ID, WeightScaleName, WeightScaleIP, WeightScalePort, WeightScaleBrand, DepartmentID, HotKeyCount) VALUES ('dahua-stand-in', 'DaHua', '127.0.0.3', 4001, 'DaHua_TM', '1', '36');"
 echo "device stand-ins started; output in $OUT"

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -18,12 +19,13 @@ namespace WELVOLIN.Tests
 
     /// <summary>
     /// Devices as the program joins them (issue 12): the settings stubs/Devices/start.sh writes, read by
-    /// 007's Common.Init* at start, and the main screen's own loops, against devices.py on a pty pair.
+    /// 007's Common.Init* at start, and the main screen's own loop, against the devices.py stand-ins.
     /// </summary>
     public class DevicesE2ETests : IDisposable
     {
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "welvolin-e2e-" + Guid.NewGuid().ToString("N"));
         readonly List<Process> m_devices = new List<Process>();
+        readonly WELVOLIN.Common.Printer.IPrinter m_printer = Common.CurrentPrinter;
 
         public DevicesE2ETests()
         {
@@ -35,12 +37,33 @@ namespace WELVOLIN.Tests
         public void Dispose()
         {
             Common.StopAutoWightResult();
+            Common.CurrentPrinter = m_printer;
             m_devices.ForEach(p => { p.Kill(); p.WaitForExit(); });
         }
 
         static string Root([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
 
         static void Wait(Func<bool> done) { for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(25); } }
+
+        [Fact]
+        public void PaidOrdersTicketGoesToTheNetworkPrinterTheSettingsName()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0); l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            string received = Path.Combine(m_dir, "receipt.bin");
+            m_devices.Add(Process.Start(new ProcessStartInfo("python3", $"\"{Root()}/stubs/Devices/devices.py\" tcp --port {port} --out {received}") { UseShellExecute = false }));
+            Thread.Sleep(500);
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "Print_PrintType", "NetPrint" }, { "Print_NetIP", "127.0.0.1" }, { "Print_NetPort", port.ToString() } });
+            Common.InitPrinter();
+            var order = new WELVOLIN_Order { OrderID = "639328537072376890", OrderMoney = 9.9m, ReceivableMoney = 9.9m, ActualMoney = 10m, GiveChange = 0.1m, IsFinish = 1 };
+            order.LstDetails.Add(new WELVOLIN_Order_Detail { GoodsCode = "6900000000008", GoodsName = "Mango", GoodsPrice = 9.9m, ActualPrice = 9.9m, SaleNum = 1m });
+            var print = new Thread(() => Common.PrintOrder(order, "购物小票")) { IsBackground = true }; // a failure shows a MessageBox
+            print.Start();
+            print.Join(10000);
+            Wait(() => File.Exists(received) && File.ReadAllBytes(received).Length > 0);
+            var bytes = File.ReadAllBytes(received);
+            Assert.Equal(new byte[] { 0x1B, 0x40 }, bytes.Take(2));
+            Assert.Contains("订单号:639328537072376890", System.Text.Encoding.GetEncoding("GB2312").GetString(bytes));
+        }
 
         [Fact]
         public void ScaleWeightShowsOnTheMainScreensWeightLabel()
@@ -63,6 +86,7 @@ namespace WELVOLIN.Tests
                 Wait(() => label.Text == "重量：1.23");
                 Assert.Equal("重量：1.23", label.Text);
                 Common.StopAutoWightResult();
+            Common.CurrentPrinter = m_printer;
                 Thread.Sleep(300);
             }
         }

@@ -35,6 +35,9 @@ namespace WELVOLIN.POS.Helpers
             entity.PrinterIP = SystemParas.Instance.LabelPrint_NetIP;
             entity.PrinterWithNetPort = Ext.ToInt(SystemParas.Instance.LabelPrint_NetPort);
             entity.Direction = Ext.ToBool(SystemParas.Instance.LabelPrint_Direction);
+            // The label size and gap the label printer page saves (its first size group).
+            entity.LabelSize = Ext.ToBool(SystemParas.Instance.LabelPrint_Size_1) ? new Size(50, 30) : new Size(20, 30);
+            entity.GAP = Ext.ToInt(SystemParas.Instance.LabelPrint_JianJu_1);
             CurrentLabelPrinter = LabelPrinterFactory.CreatePrinter(entity, comType);
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using WELVOLIN.Bll.ImportProducts;
-using WELVOLIN.Bll.Model;
 using WELVOLIN.Common.Loger;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Forms;

@@ -1,17 +1,12 @@
-using WELVOLIN.Bll.SysManage;
 using WELVOLIN.Controls;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.Models.Online;
 using WELVOLIN.Utils;
-using WELVOLIN.Utils.Beans;
 using SqlSugar;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using WELVOLIN.Common.DBAssist;
-using WELVOLIN.Common.Extension;
 using WELVOLIN.Common.Loger;
 
 namespace WELVOLIN.POS.Forms.Settings

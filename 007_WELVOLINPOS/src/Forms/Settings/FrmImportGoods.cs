@@ -10,6 +10,7 @@ using WELVOLIN.Utils;
 using WELVOLIN.Common;
 using WELVOLIN.Bll;
 using WELVOLIN.Controls.Forms;
+using Updater;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
@@ -17,7 +18,6 @@ namespace WELVOLIN.POS.Forms.Settings
         private List<KeyValuePair<string, string>> 删除旧分类别名属性 = new List<KeyValuePair<string, string>>();
         private ImportJsonEntity 导入定义;
         private string 导入源类型编号 = string.Empty;
-        private System.ComponentModel.IContainer components = null;
         private UCRadioButton rdoType1;
         private UCRadioButton rdoType2;
         private UCRadioButton rdoType3;
