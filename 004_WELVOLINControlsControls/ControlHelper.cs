@@ -75,7 +75,9 @@ namespace WELVOLIN.Controls
 
         public static void ThreadRunExt(this Control parent, Action func, Action<object> callback, Control[] enableControl, bool showSplash = true, string msg = null, int splashDelayMs = 200)
         {
-            Control[] controls = (enableControl ?? new Control[0]).Where(c => c != null).ToArray();
+            // A form stands for its enabled controls: Mono ignores Close on a disabled form, and func may close it.
+            Control[] controls = (enableControl ?? new Control[0]).Where(c => c != null)
+                .SelectMany(c => c is Form ? c.Controls.Cast<Control>().Where(x => x.Enabled) : new[] { c }).ToArray();
             Form owner = parent?.FindForm();
             FrmLoading frmWait = null;
             System.Windows.Forms.Timer splashTimer = null;

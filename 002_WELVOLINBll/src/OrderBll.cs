@@ -354,7 +354,7 @@ namespace WELVOLIN.Bll
             //订单主表
             List<WELVOLIN_Order> lstOrder;
             try { lstOrder = m_dalBase.QueryList(strWhere,null,intTop, "LastOptionDate"); }
-            catch { m_dalBase.RollbackTran(); throw; }
+            catch (Exception ex) { m_dalBase.RollbackTran(); return ExcuteMessage.ErrorOfException<List<WELVOLIN_Order>>(ex, null); }
 
             //订单详情
             if (lstOrder!=null)

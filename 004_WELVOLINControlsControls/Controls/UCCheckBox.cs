@@ -47,6 +47,30 @@ namespace WELVOLIN.Controls.Controls
             set { textValue = value; Invalidate(); }
         }
 
+        [Category("自定义"), Description("方框的填充色")]
+        public Color FillColor { get; set; } = Color.Transparent;
+
+        [Category("自定义"), Description("文字颜色")]
+        public Color SNAPAY_FORECOLOR
+        {
+            get { return textColor; }
+            set { textColor = value; Invalidate(); }
+        }
+
+        [Category("自定义"), Description("文字大小")]
+        public int SNAPAY_Size
+        {
+            get { return (int)Font.Size; }
+            set { Font = new Font(Font.FontFamily, value); }
+        }
+
+        [Category("自定义"), Description("文字")]
+        public string SNAPAY_TEXT
+        {
+            get { return TextValue; }
+            set { TextValue = value; }
+        }
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
@@ -58,6 +82,13 @@ namespace WELVOLIN.Controls.Controls
             base.OnPaint(e);
             int size = Math.Min(Height - 6, 20);
             Rectangle box = new Rectangle(2, (Height - size) / 2, size, size);
+            if (FillColor.A > 0)
+            {
+                using (SolidBrush fill = new SolidBrush(FillColor))
+                {
+                    e.Graphics.FillRectangle(fill, box);
+                }
+            }
             using (Pen pen = new Pen(isChecked ? checkColor : Color.Gray, 1))
             {
                 e.Graphics.DrawRectangle(pen, box);

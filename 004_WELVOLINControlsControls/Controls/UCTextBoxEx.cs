@@ -202,20 +202,32 @@ namespace WELVOLIN.Controls.Controls
             };
             keys.EnterClick += (s, e) => { HideKeyboard(); txtInput.Focus(); SendKeys.Send("{ENTER}"); };
             keys.RetractClick += (s, e) => HideKeyboard();
-            keyboardForm = new KeyboardForm { Size = keys.Size };
-            keyboardForm.Controls.Add(keys);
+            Form form = new KeyboardForm { Size = keys.Size };
+            form.Controls.Add(keys);
             Point p = PointToScreen(new Point(0, Height));
-            keyboardForm.Location = p;
-            keyboardForm.Show(FindForm());
+            form.Location = p;
+            // Mono gives a form it shows the focus: the box's LostFocus must not close it then, so it
+            // is kept only after Show, and the focus goes back to the box.
+            form.Show(FindForm());
+            keyboardForm = form;
+            txtInput.Focus();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible) HideKeyboard();
         }
 
         private void HideKeyboard()
         {
-            if (keyboardForm != null && !keyboardForm.IsDisposed)
-            {
-                keyboardForm.Close();
-            }
+            // Disposed, not closed: Mono ignores Close on it while a dialog is modal.
+            Form form = keyboardForm;
             keyboardForm = null;
+            if (form != null && !form.IsDisposed)
+            {
+                form.Dispose();
+            }
         }
 
         /// <summary>A borderless pop-up that does not take the focus when shown.</summary>

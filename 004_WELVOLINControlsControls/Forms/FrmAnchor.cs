@@ -29,6 +29,8 @@ namespace WELVOLIN.Controls.Forms
             {
                 Point p = parentControl.PointToScreen(new Point(0, parentControl.Height));
                 p.Offset(deviation);
+                Rectangle s = Screen.FromControl(parentControl).WorkingArea;
+                p.X = Math.Max(s.Left, Math.Min(p.X, s.Right - Width));
                 Location = p;
             }
         }

@@ -100,7 +100,7 @@ namespace WELVOLIN.POS.Forms
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
 
             base.panel3.Controls.AddRange(new Control[] { txtInput, btnRead, panel1, btnAdd, btnEdit, btnApped, btnCancelVip, txtVIPNo, grpVIP, txtDiscountAmount });
-            this.ClientSize = new Size(530, 480);
+            this.ClientSize = new Size(530, 560);
             this.Title = "会员";
             this.Load += new EventHandler(this.FrmVIP_Load);
             this.VisibleChanged += new EventHandler(this.FrmVIP_VisibleChanged);

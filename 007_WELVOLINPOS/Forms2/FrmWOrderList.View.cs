@@ -224,8 +224,9 @@ namespace WELVOLIN.POS.Forms
             }
             ControlHelper.ThreadInvokerControl(this, () =>
             {
+                // SetSource selects the first card (ItemClick fills pnGoods), so clear before it.
+                if (page == 1) this.pnGoods.Controls.Clear();
                 this.pageOrderType.SetSource(list, page > 1);
-                this.pnGoods.Controls.Clear();
                 if (page == 1 && list.Count == 0)
                 {
                     this.lblOrderName.Text = this.lblOrderStatus.Text = this.lblTag.Text = this.lblOrderNumb.Text = "";

@@ -64,8 +64,6 @@ namespace WELVOLIN.POS.Forms.Settings
                 lstCount.Add(new KeyValuePair<string, string>(i.ToString(), i + "次"));
             }
             cboCheckPayTime.Source = lstCount;
-            // FrmImportGoods is out of the build (notes/pos3.md), so its button is not shown.
-            panelImportGoods.Visible = false;
         }
     }
 }

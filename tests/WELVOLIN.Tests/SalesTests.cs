@@ -196,6 +196,8 @@ namespace WELVOLIN.Tests
         {
             var frm = new FrmShift();
             frm.Show();
+            // 对账: the given totals SQL fails on this database (notes/pos2.md); it must not hold the handover's save
+            Call(frm, "btnDuiZhang_BtnClick", frm, EventArgs.Empty);
             Call(frm, "ShiftAction");
             Wait(() => !frm.Visible);
             Assert.Equal(DialogResult.Ignore, frm.DialogResult);
@@ -233,6 +235,9 @@ namespace WELVOLIN.Tests
             var frm = new FrmWOrderList();
             frm.Show();
             Wait(() => Field<UCWOrderList>(frm, "pageOrderType").Controls.Count > 0);
+            // the first card is selected: its goods (2 lines, each with a split line) are shown
+            Wait(() => Field<Panel>(frm, "pnGoods").Controls.OfType<UCWOrderGoods>().Count() == 2);
+            Assert.Equal(2, Field<Panel>(frm, "pnGoods").Controls.OfType<UCWOrderGoods>().Count());
             Assert.True(B_Order.ConfirmUserOrder("W202405010001").IsSuccess);
             Assert.Contains(APIHelper.GetWOrder(APIWOrderStatusRequest.confirmed).orders, o => o.orderNo == "W202405010001");
             Assert.DoesNotContain(APIHelper.GetWOrder(APIWOrderStatusRequest.confirm).orders, o => o.orderNo == "W202405010001");

@@ -88,7 +88,8 @@ namespace WELVOLIN.POS.Forms
                 var exec3 = order_bll.SaveOrder(order);
                 if (exec3.Code == ResultCode.Success && blnFinish)
                 {
-                    WELVOLIN.POS.Helpers.Common.PrintOrder(exec3.Result, "购物小票");
+                    // printed on the UI thread: PrintOrder reports a printer fault with a message box
+                    this.Invoke(new Action(() => WELVOLIN.POS.Helpers.Common.PrintOrder(exec3.Result, "购物小票")));
                 }
 
                 // The form is closed through Invoke because this delegate runs off the UI thread.

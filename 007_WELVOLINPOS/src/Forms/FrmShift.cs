@@ -16,7 +16,20 @@ namespace WELVOLIN.POS.Forms
         /// </summary>
         private void btnDuiZhang_BtnClick(object sender, EventArgs e)
         {
-            var m = EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.Reconciliation(Helpers.Common.LoginUser.UserPhone, Helpers.Common.LoginUser.Shifts.UserLoginTime);
+            ExcuteResultMsg<WELVOLIN_Shifts> m;
+            try
+            {
+                m = EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.Reconciliation(Helpers.Common.LoginUser.UserPhone, Helpers.Common.LoginUser.Shifts.UserLoginTime);
+            }
+            catch (Exception ex)
+            {
+                // The given totals SQL names columns this database has none of (notes/data.md): close the
+                // transaction Reconciliation opened, so the handover's save is not held in it.
+                EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.m_dalBase.RollbackTran();
+                WELVOLIN.Common.Loger.LogFactory.FileLoger.WriteError("对账", ex);
+                WELVOLIN.Controls.Forms.FrmTips.ShowTipsError(this, "对账失败：" + ex.Message);
+                return;
+            }
             if (m.ResultCode != ResultCode.Success)
             { return; }
 

@@ -144,13 +144,13 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 // Each full batch moves the bar by exactly 20, matching the batch size above.
                 pk.pb.ProcessExt.Value = pk.pb.ProcessExt.Value + 20;
-                pk.pb.LblProcess.Text = String.Concat(pk.pb.ProcessExt.Value, "/", pk.pb.ProcessExt.Maximum);
+                pk.pb.LblProcess.Text = String.Concat(pk.pb.ProcessExt.Value, "/", pk.pb.ProcessExt.MaxValue);
             }
 
             private void AfterImportAll()
             {
-                pk.pb.ProcessExt.Value = pk.pb.ProcessExt.Maximum;
-                pk.pb.LblProcess.Text = String.Concat(pk.pb.ProcessExt.Value, "/", pk.pb.ProcessExt.Maximum);
+                pk.pb.ProcessExt.Value = pk.pb.ProcessExt.MaxValue;
+                pk.pb.LblProcess.Text = String.Concat(pk.pb.ProcessExt.Value, "/", pk.pb.ProcessExt.MaxValue);
             }
 
             private void AfterSuccess()

@@ -83,7 +83,7 @@ namespace WELVOLIN.POS.Forms.Settings
             this.ClientSize = new System.Drawing.Size(600, 200);
             this.FrmTitle = null;
             this.Name = "FrmImportGoods";
-            this.Load += new System.EventHandler(this.OnLoad);
+            this.Load += new System.EventHandler(this.FrmImportGoods_Load);
             this.ResumeLayout(false);
 
         }

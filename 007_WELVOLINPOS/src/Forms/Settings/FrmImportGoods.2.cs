@@ -44,7 +44,7 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             // The database file is looked for directly inside the chosen folder; a missing file
             // clears the preset, so it is not used again without a new choice.
-            string strFile = Path.Combine(dlg.SelectedPath, this.HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN.DBFileName);
+            string strFile = Path.Combine(dlg.SelectedPath, this.HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN.SqlitePath);
             if (!File.Exists(strFile))
             {
                 MessageBox.Show((IWin32Window) this, "");
@@ -53,7 +53,7 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             this.LFBMGDCJNKOPMCDFJMCLAAEPMDMICENGNHCD.Text = strFile;
             this.KLAAELHCKABDKBKJHAKBCOMMJEEEPIFOILKF.Text = this.HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN.TableName;
-            this.BFGOFGJOKODAIJAKMOHKAIAOPJBIFCGLIIND.Checked = this.HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN.MobileNotSync;
+            this.BFGOFGJOKODAIJAKMOHKAIAOPJBIFCGLIIND.Checked = this.HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN.SqliteWal;
             base.Message("" + this.HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN.Name + "");
             // The table is loaded straight away, because the folder, file path and table name are
             // already known from the selected preset.
@@ -87,7 +87,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 {
                     return;
                 }
-                CColumnWidthChanged widthSum = new CColumnWidthChanged();
+                ControlWidthCounter widthSum = new ControlWidthCounter();
                 controlArray1[0].Width = e.Column.Width;
                 widthSum.intWidth = 0;
                 // The strip's width is rebuilt as the sum of all its header controls, so it stays
@@ -117,8 +117,8 @@ namespace WELVOLIN.POS.Forms.Settings
 
         private void btnLoadDB1_BtnClick(object sender, EventArgs e)
         {
-            CLoadDB1BtnClick click = new CLoadDB1BtnClick();
-            click.form = this;
+            DatabaseListLoader click = new DatabaseListLoader();
+            click.Owner = this;
             click.strIP = this.DCGLAAHJGEHMDNLFGOFABKIHKPGAPBCOJIAO.Text;
             click.strCheckType = this.IHLJNAFOAIDOPILKDIHMEFPJFAEGLCHOGNHC.Text;
             click.strUserName = this.AAJPBKOHDCDGLNNLHAEFICEBBMBCBMDIAGJG.Text;
@@ -153,7 +153,7 @@ namespace WELVOLIN.POS.Forms.Settings
             this.IHIMHIADHOAAJJLLEOLKDMCHNJDGACNPJKGJ.Source = null;
             // The database list is loaded off the UI thread so the window stays responsive while
             // the server is contacted.
-            ControlHelper.ThreadRunExt(this, new Action(click.LoadDatabases), null, new Control[0], true, null, 200);
+            ControlHelper.ThreadRunExt(this, new Action(click.Load), null, new Control[0], true, null, 200);
         }
 
         private void btnLoadDB2_BtnClick(object sender, EventArgs e)

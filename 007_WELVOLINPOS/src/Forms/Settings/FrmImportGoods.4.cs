@@ -24,7 +24,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // parent are expected here.
             schema.strTableName = e.Node.Parent.Text;
 
-            if (ACADDNHLDJGGHNFHGFLCKNJFCAKCPFHDJABM.IsChecked)
+            if (ACADDNHLDJGGHNFHGFLCKNJFCAKCPFHDJABM.Checked)
             {
                 var cParam = new CODBCReader()
                 {
@@ -74,13 +74,13 @@ namespace WELVOLIN.POS.Forms.Settings
                 PAEPKFELBFIJJCBAFEDJBILLKAMCPCLOHBFH.DataSource = null;
                 this.ThreadRunExt(cParam.Read);
             }
-            else if (HAFBPHPDIOMLACMDHFCNMMNKKJLEOLCBMDEJ.IsChecked)
+            else if (HAFBPHPDIOMLACMDHFCNMMNKKJLEOLCBMDEJ.Checked)
             {
                 var cParam = new CMysqlReader()
                 {
                     schema = schema,
                     strIP = HOKMLIHFJJCEKMKGLFBCFOONCAOGBGNGJGPJ.Text,
-                    intPort = ValueHelper.ToInt(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text),
+                    intPort = Ext.ToInt(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text),
                     strUserName = JDAPNDEKAIMFLECMIFFHBJCJINIFLBGCCGOD.Text,
                     strPassword = PJFNHPOPOGMKNKEMFOIDEOGLOJBGIKLEMAML.Text
                 };
@@ -112,7 +112,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 PAEPKFELBFIJJCBAFEDJBILLKAMCPCLOHBFH.DataSource = null;
                 this.ThreadRunExt(cParam.Read);
             }
-            else if (BFAHMLBODJCOBGPBAAPLGOOGPMFOFAPCPCHK.IsChecked)
+            else if (BFAHMLBODJCOBGPBAAPLGOOGPMFOFAPCPCHK.Checked)
             {
                 var cParam = new COleAccess()
                 {
@@ -136,7 +136,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 PAEPKFELBFIJJCBAFEDJBILLKAMCPCLOHBFH.DataSource = null;
                 this.ThreadRunExt(cParam.Read);
             }
-            else if (MBLGCECLILHLLFMMDEBKMJFHCMAMGLKCGFOD.IsChecked)
+            else if (MBLGCECLILHLLFMMDEBKMJFHCMAMGLKCGFOD.Checked)
             {
                 var cParam = new CFileReader()
                 {
@@ -172,56 +172,56 @@ namespace WELVOLIN.POS.Forms.Settings
             var check = uc.Tag.ToString();
             if (HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN == null)
             {
-                uc.Text = "(空)";
+                uc.TextValue = "(空)";
                 return;
             }
 
             var importParam = HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN;
             // Saved mappings are reused only for the three listed source types; any other type
             // leaves the column unmapped.
-            if (importParam.dbType != "TYPE_1" && importParam.dbType != "TYPE_2" && importParam.dbType != "TYPE_3")
+            if (importParam.SourceType != "TYPE_1" && importParam.SourceType != "TYPE_2" && importParam.SourceType != "TYPE_3")
             {
-                uc.Text = "(空)";
+                uc.TextValue = "(空)";
                 return;
             }
 
             // Auto-mapping applies only while the selected table matches the saved import's table
             // name, compared case-insensitively; for any other table every column starts as "(空)".
-            if (NJGHIHGPKNIPDMAEEEMELHBNDHFKPHFEHDBM.SelectedNode.Parent.Text.ToLower() != importParam.tableName.ToLower())
+            if (NJGHIHGPKNIPDMAEEEMELHBNDHFKPHFEHDBM.SelectedNode.Parent.Text.ToLower() != importParam.TableName.ToLower())
             {
-                uc.Text = "(空)";
+                uc.TextValue = "(空)";
                 return;
             }
 
-            // The first matching field wins: a header equal to both the brand and factory names is
-            // shown as brand.
-            if (string.Equals(check, importParam.brand, StringComparison.InvariantCultureIgnoreCase))
+            // The first matching field wins: a header equal to both the code and name fields is
+            // shown as code.
+            if (string.Equals(check, importParam.Field_Code, StringComparison.InvariantCultureIgnoreCase))
             {
-                uc.Text = "品牌";
+                uc.TextValue = "商品编码";
             }
-            else if (string.Equals(check, importParam.factory, StringComparison.InvariantCultureIgnoreCase))
+            else if (string.Equals(check, importParam.Field_Name, StringComparison.InvariantCultureIgnoreCase))
             {
-                uc.Text = "供应厂家";
+                uc.TextValue = "商品名称";
             }
-            else if (string.Equals(check, importParam.categoryID, StringComparison.InvariantCultureIgnoreCase))
+            else if (string.Equals(check, importParam.Field_Price, StringComparison.InvariantCultureIgnoreCase))
             {
-                uc.Text = "商品分类";
+                uc.TextValue = "售价";
             }
-            else if (string.Equals(check, importParam.gName, StringComparison.InvariantCultureIgnoreCase))
+            else if (string.Equals(check, importParam.Field_SinglePrice, StringComparison.InvariantCultureIgnoreCase))
             {
-                uc.Text = "商品";
+                uc.TextValue = "单价";
             }
-            else if (string.Equals(check, importParam.gCode, StringComparison.InvariantCultureIgnoreCase))
+            else if (string.Equals(check, importParam.Field_Spec, StringComparison.InvariantCultureIgnoreCase))
             {
-                uc.Text = "商品条码";
+                uc.TextValue = "规格";
             }
-            else if (string.Equals(check, importParam.gModel, StringComparison.InvariantCultureIgnoreCase))
+            else if (string.Equals(check, importParam.Field_Unit, StringComparison.InvariantCultureIgnoreCase))
             {
-                uc.Text = "类别型号";
+                uc.TextValue = "单位";
             }
             else
             {
-                uc.Text = "(空)";
+                uc.TextValue = "(空)";
             }
 
         }
@@ -230,7 +230,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
             try
             {
-                var counter = new WidthCounter();
+                var counter = new ControlWidthCounter();
                 // Auto-clean stays suspended while controls are added, and the finally block turns
                 // it back on even when an exception is thrown or the early return is taken.
                 this.IsAutoClean(true);
@@ -246,7 +246,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 uc.Dock = DockStyle.Left;
                 uc.Name = "ucColumn" + e.Column.Index;
                 uc.Source = LLFPIDLBNJCLDELKEELACICNCIBFLKGKJPNB;
-                uc.DropDownStyle = ComboBoxStyle.DropDownList;
+                uc.BoxStyle = ComboBoxStyle.DropDownList;
                 uc.Tag = e.Column.HeaderText;
 
                 uc.SelectedChangedEvent += uc_SelectedChangedEvent;
@@ -260,7 +260,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // The panel width is recomputed from all child controls, so it always matches the
                 // total width of the selectors.
                 counter.intWidth = 0;
-                NKIKEFLECKPGOOKJAAEJMGBGOGOFDOBPAIGD.Controls.Cast<Control>().ToList().ForEach(counter.Add);
+                NKIKEFLECKPGOOKJAAEJMGBGOGOFDOBPAIGD.Controls.Cast<Control>().ToList().ForEach(counter.AddWidth);
                 NKIKEFLECKPGOOKJAAEJMGBGOGOFDOBPAIGD.Width = counter.intWidth;
             }
             finally
@@ -290,8 +290,8 @@ namespace WELVOLIN.POS.Forms.Settings
             // mapping is kept.
             if (values.Count(matcher.IsSame) > 1)
             {
-                Warn("当" + uc.Text + "设置了一个字段后，其他字段不能与该字段设置相同");
-                uc.Text = "(空)";
+                Warn("当" + uc.TextValue + "设置了一个字段后，其他字段不能与该字段设置相同");
+                uc.TextValue = "(空)";
             }
         }
 

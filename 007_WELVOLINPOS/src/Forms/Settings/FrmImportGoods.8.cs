@@ -67,7 +67,7 @@ namespace WELVOLIN.POS.Forms.Settings
                         }
                         ConnectionConfig config = new ConnectionConfig();
                         config.ConnectionString = strConn;
-                        config.DbType = DbType.SqlServer;
+                        config.DbType = SqlSugar.DbType.SqlServer;
                         // Auto-closing means the connection is released after the single query, so
                         // no client is kept open between loads.
                         config.IsAutoCloseConnection = true;

@@ -86,7 +86,7 @@ namespace WELVOLIN.POS.Forms.Settings
         private UCBtnExt ucBtnExt10;
         private UCCheckBox ucCheckBox2;
         public FrmImportGoods() {
-            InitializeComponent();
+            InitializeView();
 
             // Clean-up options shown before an import, in display order. Keys are left empty and
             // some captions are blank, so code that reads this list must not look entries up by
@@ -144,7 +144,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // Saved values are filled in and the data is reloaded only once 导入定义 has been set.
                 // Before that, choosing a source just switches panels.
                 if (导入定义 != null) {
-                    txtType1Desc.Text = 导入定义.FillType1Desc;
+                    txtType1Desc.Text = 导入定义.MSSqlIP;
                     cboDb1Type.SelectedValue = "SPBrand";
                     // The handler is called directly with null sender and args, so it must not
                     // depend on either argument.
@@ -159,12 +159,12 @@ namespace WELVOLIN.POS.Forms.Settings
                 pnlImportType3.Visible = false;
                 pnlImportType4.Visible = false;
                 if (导入定义 != null) {
-                    txtServer.Text = 导入定义.Server;
+                    txtServer.Text = 导入定义.MySqlIP;
                     // Port is written back as text, and the box is overwritten with the saved
                     // value each time this source is picked.
-                    txtPort.Text = 导入定义.Port.ToString();
-                    txtUser.Text = 导入定义.User;
-                    txtSecret.Text = 导入定义.Secret;
+                    txtPort.Text = 导入定义.MySqlPort.ToString();
+                    txtUser.Text = 导入定义.MySqlUN;
+                    txtSecret.Text = 导入定义.MySqlPW;
                     btnLoadDB2_BtnClick(null, null);
                 }
             }

@@ -228,6 +228,9 @@ namespace WELVOLIN.POS.Forms.Settings
 
         private void btnImportGoods_BtnClick(object sender, EventArgs e)
         {
+            // The dialog is modal and owned by the form that hosts this control. When the control
+            // has no parent form, FindForm returns null and the dialog has no owner.
+            new FrmImportGoods().ShowDialog(this.FindForm());
         }
 
         private void chbHandAutoSelect_CheckedChangeEvent(object sender, EventArgs e)
