@@ -1,3 +1,5 @@
+// Small support classes the program calls; LocalTime is a stand-in (the cloud API has no server-time address,
+// so the local clock is not changed).
 using System;
 using System.IO;
 using WELVOLIN.Common.Loger;

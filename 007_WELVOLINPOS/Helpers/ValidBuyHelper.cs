@@ -1,3 +1,5 @@
+// The purchase check (ValidBuyHelper) stays in force: nothing proves a purchase here, so the program runs as
+// not bought and shows the watermark. MouseHook below is a stand-in for a Windows global mouse hook.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
