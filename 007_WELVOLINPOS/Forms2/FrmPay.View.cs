@@ -159,8 +159,10 @@ namespace WELVOLIN.POS.Forms
             this.panel1.BackColor = Color.White;
             this.panel1.Controls.AddRange(new Control[] { ucControlBase1, ucControlBase2, ucControlBase3, ucControlBase4, ucControlBase5, label9, ucPayTypes, label6, txtCode, dgvPayList, ucKeyBorderPay });
             this.Controls.Add(this.panel1);
-            this.ClientSize = new Size(1000, 560);
+            this.ClientSize = new Size(1000, 600);
             this.Title = "收款";
+            // the member tip (FrmPay.cs) is shown before this form is visible, so it has no owner to close with it
+            this.FormClosed += (s, e) => { if (this.frmTips != null && !this.frmTips.IsDisposed) this.frmTips.Close(); };
             this.StartPosition = FormStartPosition.CenterParent;
             this.Load += new EventHandler(this.FrmPay_Load);
             this.VisibleChanged += new EventHandler(this.FrmPay_VisibleChanged);

@@ -86,7 +86,7 @@ namespace WELVOLIN.POS.Forms.Settings
             txtDbIP = KLAAELHCKABDKBKJHAKBCOMMJEEEPIFOILKF = NewText();
             ucCheckBox2 = BFGOFGJOKODAIJAKMOHKAIAOPJBIFCGLIIND = new UCCheckBox { TextValue = "WAL 模式" };
             ucTextBoxEx2 = FNEPCEMFDJANBOHHKKAMKJHNNKLEPFNOMHMC = NewText();
-            ucComboBox1.Width = ucComboBox2.Width = 200;
+            ucComboBox1.Width = ucComboBox2.Width = 150;
             ucTextBoxEx3.Width = ucTextBoxEx2.Width = 420;
 
             pnlImportType1 = ADEFHGEIKAIJDNFFCDAKCHPKJAIFEJEEMIHF = NewSourcePanel("服务器", txtType1Desc, "验证方式", IHLJNAFOAIDOPILKDIHMEFPJFAEGLCHOGNHC, "用户名", ucTextBoxEx1, "密码", txtAppId, "数据库", ucComboBox1, null, ucBtnExt5);
@@ -132,7 +132,7 @@ namespace WELVOLIN.POS.Forms.Settings
             Controls.Add(panel3);
             Controls.Add(types);
             Padding = new Padding(10, 0, 10, 10);
-            ClientSize = new Size(1000, 640);
+            ClientSize = new Size(1100, 660);
             StartPosition = FormStartPosition.CenterScreen;
             FrmTitle = "导入商品";
             // The mapping row sits over the grid's columns: no scroll bar of its own, moved by dgvSources_Scroll.
@@ -150,7 +150,7 @@ namespace WELVOLIN.POS.Forms.Settings
 
         private static UCTextBoxEx NewText()
         {
-            return new UCTextBoxEx { Width = 160, Height = 32, IsShowKeyboard = false, InputType = TextInputType.NotControl };
+            return new UCTextBoxEx { Width = 120, Height = 32, IsShowKeyboard = false, InputType = TextInputType.NotControl };
         }
 
         private static UCBtnExt NewButton(string text, EventHandler click)

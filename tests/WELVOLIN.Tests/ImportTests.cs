@@ -91,10 +91,7 @@ namespace WELVOLIN.Tests
         public void MariaDbTableIsImportedToTheCloud()
         {
             string[] db = (Environment.GetEnvironmentVariable("IMPORT_MYSQL") ?? "").Split(':');
-            if (db.Length != 5)
-            {
-                return;
-            }
+            Assert.True(db.Length == 5, "IMPORT_MYSQL is not set: start MariaDB as .ci/run does");
             string code = "7" + DateTime.Now.Ticks % 100000000;
             var conn = new SqlSugar.SqlSugarClient(new SqlSugar.ConnectionConfig { DbType = SqlSugar.DbType.MySql, IsAutoCloseConnection = true,
                 ConnectionString = $"server={db[0]};port={db[1]};user={db[2]};password={db[3]};database={db[4]}" });

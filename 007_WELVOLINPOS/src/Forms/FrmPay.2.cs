@@ -101,7 +101,9 @@ namespace WELVOLIN.POS.Forms
         {
             // Backspace and OK send keystrokes that come back through ProcessCmdKey, so they share
             // the keyboard's Back and Return handling.
-            SendKeys.Send("{BACKSPACE}");
+            // SendKeys delivers nothing under Mono's X11 driver: the key goes to ProcessCmdKey directly.
+            var msg = new System.Windows.Forms.Message();
+            ProcessCmdKey(ref msg, System.Windows.Forms.Keys.Back);
         }
 
         private void ucKeyBorderPay1_CancelClick(object sender, EventArgs e)
@@ -183,7 +185,8 @@ namespace WELVOLIN.POS.Forms
 
         private void ucKeyBorderPay1_OKClick(object sender, EventArgs e)
         {
-            SendKeys.Send("{ENTER}");
+            var msg = new System.Windows.Forms.Message();
+            ProcessCmdKey(ref msg, System.Windows.Forms.Keys.Return);
         }
 
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
