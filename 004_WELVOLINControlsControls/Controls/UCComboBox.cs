@@ -27,6 +27,8 @@ namespace WELVOLIN.Controls.Controls
         public UCComboBox()
         {
             box = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList, FlatStyle = FlatStyle.Flat, Font = new Font("微软雅黑", 12F) };
+            // Mono sizes items by Latin text and draws no line taller than an item; Chinese falls back to a taller font.
+            box.ItemHeight = Math.Max(box.ItemHeight, TextRenderer.MeasureText("大华", box.Font).Height);
             box.SelectedIndexChanged += (s, e) => { if (SelectedChangedEvent != null) SelectedChangedEvent(this, e); };
             Controls.Add(box);
             Padding = new Padding(2);

@@ -35,7 +35,13 @@ namespace WELVOLIN.POS.Helpers
             foreach (Form form in Application.OpenForms)
             {
                 if (form.Controls.ContainsKey(WaterMarkText))
+                {
+                    // A watermark the pointer left shows again (see MouseEnter below).
+                    Control shown = form.Controls[WaterMarkText];
+                    if (!shown.Visible && !shown.Bounds.Contains(form.PointToClient(Cursor.Position)))
+                        shown.Visible = true;
                     continue;
+                }
                 Label label = new Label();
                 label.Name = WaterMarkText;
                 label.Text = WaterMarkText;
@@ -44,6 +50,8 @@ namespace WELVOLIN.POS.Helpers
                 label.BackColor = Color.Transparent;
                 label.Font = new Font("Microsoft YaHei", 14F, FontStyle.Bold);
                 label.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
+                // It steps aside while the pointer is over it, so the button under it can be clicked.
+                label.MouseEnter += (s, ev) => ((Control)s).Visible = false;
                 form.Controls.Add(label);
                 label.Location = new Point(form.ClientSize.Width - label.PreferredWidth - 10, form.ClientSize.Height - label.PreferredHeight - 10);
                 label.BringToFront();

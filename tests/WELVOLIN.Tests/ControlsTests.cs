@@ -79,5 +79,19 @@ namespace WELVOLIN.Tests
             Assert.Equal("Two", combo.SelectedText);
             Assert.Equal(1, combo.SelectedIndex);
         }
+
+        [Fact]
+        public void ComboBox_DropDownDrawsChineseItems()
+        {
+            // Mono's drop-down list draws each item through the box's HandleDrawItem, ItemHeight high.
+            ComboBox box = new UCComboBox { Source = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("DaHua_TM", "大华TM") } }.Controls.OfType<ComboBox>().Single();
+            using (Bitmap bmp = new Bitmap(200, box.ItemHeight))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                typeof(ComboBox).GetMethod("HandleDrawItem", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(box, new object[] { new DrawItemEventArgs(g, box.Font, new Rectangle(0, 0, 200, box.ItemHeight), 0, DrawItemState.None) });
+                Assert.Contains(Enumerable.Range(0, 200 * box.ItemHeight), i => bmp.GetPixel(i % 200, i / 200).GetBrightness() < 0.5f);
+            }
+        }
     }
 }
