@@ -52,6 +52,8 @@ namespace WELVOLIN.Tests
         [Fact]
         public void PasswordLoginReadsOwnerAndCashier()
         {
+            Assert.Equal("0", APIHelper.Login("13800000001", "wrong", false).code);
+
             API_LoginEntity ok = APIHelper.Login("13800000001", "123456", false);
             Assert.Equal("1", ok.code);
             Assert.Equal("10001", ok.owner);
