@@ -187,7 +187,8 @@ namespace WELVOLIN.POS.Forms
                 this.OMPOFBPJKMCMAGLGLPIABEGAAIJLBINJGCGI.Text = string.Empty; //应付金额  
                 this.AMIOFFIIHGMMHPEHKFMGOEFGIHMNJJJIDBDN.Text = string.Empty;  //合计金额   
             }
-
+            // The customer screen mirrors the order through this event.
+            WELVOLIN.POS.Helpers.Common.CallOrderChangedEvent(m_currentOrder);
         }
 
 
