@@ -6,6 +6,9 @@ CREATE TABLE WELVOLIN_Goods (
     Category_Id TEXT,
     Name TEXT,
     Code TEXT,
+    -- the names the main screen's given SQL uses for Category_Id and Code
+    categoryCode TEXT GENERATED ALWAYS AS (Category_Id) VIRTUAL,
+    goods_code TEXT GENERATED ALWAYS AS (Code) VIRTUAL,
     Measurement_unit TEXT,
     Price_unit DECIMAL,
     Measurement_unit_Old TEXT,

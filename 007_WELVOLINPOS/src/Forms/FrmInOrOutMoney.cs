@@ -147,7 +147,7 @@ namespace WELVOLIN.POS.Forms
         #region 加载数据列表
         private void LoadData()
         {
-            // The filter is built by joining strings with no separators between the clauses.
+            // All records are read; the grid keeps this user's records since the shift's login time.
             var list = bllInOrOutMoney.Search("", null, null);
             if (list.Code == ResultCode.Success)
             {

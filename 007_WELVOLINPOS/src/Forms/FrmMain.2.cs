@@ -140,7 +140,7 @@ namespace WELVOLIN.POS.Forms
             string categoryId = param.Key;
             // Single quotes are doubled so the id cannot end the SQL literal early; a null id
             // searches for an empty category code.
-            ExcuteResultMsg<List<WELVOLIN_Goods>> resultGoods = this.bllGoods.Search("Category_Id='" + (categoryId ?? string.Empty).Replace("'", "''") + "'", null, null);
+            ExcuteResultMsg<List<WELVOLIN_Goods>> resultGoods = this.bllGoods.Search("categoryCode='" + (categoryId ?? string.Empty).Replace("'", "''") + "'", null, null);
             // If the search fails, the grid keeps the previous category's goods.
             if (resultGoods.Code != WELVOLIN.Utils.ResultCode.Successful) return;
             if (listRightSource == null) listRightSource = new List<object>();

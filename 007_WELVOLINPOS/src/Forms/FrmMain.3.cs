@@ -38,7 +38,7 @@ namespace WELVOLIN.POS.Forms
                     var sg = msg.data;
                     // Single quotes in the code are doubled so the value stays inside the SQL
                     // string literal, and a null code is matched as an empty string.
-                    var goods = new GoodsBll().SelectEntityByWhere($"Code=\'{(sg.code ?? "").Replace("'", "''")}\'");
+                    var goods = new GoodsBll().SelectEntityByWhere($"goods_code=\'{(sg.code ?? "").Replace("'", "''")}\'");
                     var good=new WELVOLIN_Goods();
                     good.Code = sg.code;
                     good.Name = sg.name;

@@ -121,6 +121,12 @@ namespace WELVOLIN.POS.Forms
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(int a)
+		{
+			return GNLMOCJGBDCGBMDKABJLMLFNKDHCIPNFPHFN.KDCBGDCBCAPMLPPKAJEJHDAMKOBGHJMHFHOJ.KX0HrYNeb(a);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void bac(object a, object b)
 		{
 			((Control)a).Text = (string)b;
@@ -737,7 +743,7 @@ namespace WELVOLIN.POS.Forms
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool aze(object a)
 		{
-			// IsNum decides whether the entered text is treated as a quantity or as a code to look
+			// IsNumeric decides whether the entered text is treated as a quantity or as a code to look
 			// up.
 			return ((string)a).IsNumeric();
 		}
