@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 
+using static WELVOLIN.POS.Forms.Settings.SettingsView;
+
 namespace WELVOLIN.POS.Forms.Settings
 {
     // The view of UCLabelPrinter's kept parts (.4 settings, .5 test print), which no copy of the first
@@ -174,22 +176,7 @@ namespace WELVOLIN.POS.Forms.Settings
         {
         }
 
-        private static List<KeyValuePair<string, string>> Pairs(params string[] values)
-        {
-            var lst = new List<KeyValuePair<string, string>>();
-            foreach (var v in values) lst.Add(new KeyValuePair<string, string>(v, v));
-            return lst;
-        }
-
-        private static FlowLayoutPanel Group(Control parent, string title)
-        {
-            var flow = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimumSize = new Size(470, 0), MaximumSize = new Size(470, 0), BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(3, 3, 3, 8) };
-            var caption = new Label { Text = title, AutoSize = true, Font = new Font("微软雅黑", 10F, FontStyle.Bold) };
-            flow.Controls.Add(caption);
-            flow.SetFlowBreak(caption, true);
-            parent.Controls.Add(flow);
-            return flow;
-        }
+        private static FlowLayoutPanel Group(Control parent, string title) => SettingsView.Group(parent, title, 470);
 
         /// <summary>A caption and its box, kept on one line.</summary>
         private static T Field<T>(Control parent, string label, T box) where T : Control
@@ -211,18 +198,8 @@ namespace WELVOLIN.POS.Forms.Settings
             return Field(parent, label, new UCTextBoxEx { Width = width, Height = 32 });
         }
 
-        private static UCCheckBox Check(Control parent, string text, int width = 150)
-        {
-            var c = new UCCheckBox { TextValue = text, Width = width };
-            parent.Controls.Add(c);
-            return c;
-        }
+        private static UCCheckBox Check(Control parent, string text, int width = 150) => SettingsView.Add(parent, new UCCheckBox { TextValue = text, Width = width });
 
-        private static UCRadioButton Radio(Control parent, string text, string group, int width = 120)
-        {
-            var r = new UCRadioButton { TextValue = text, GroupName = group, Width = width };
-            parent.Controls.Add(r);
-            return r;
-        }
+        private static UCRadioButton Radio(Control parent, string text, string group, int width = 120) => SettingsView.Add(parent, new UCRadioButton { TextValue = text, GroupName = group, Width = width });
     }
 }

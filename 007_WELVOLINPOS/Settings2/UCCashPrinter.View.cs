@@ -10,6 +10,8 @@ using WELVOLIN.Controls;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
 
+using static WELVOLIN.POS.Forms.Settings.SettingsView;
+
 namespace WELVOLIN.POS.Forms.Settings
 {
     // The view of UCCashPrinter's kept parts (.cs .3 .5, the handlers of .Designer and .2), which no
@@ -205,64 +207,16 @@ namespace WELVOLIN.POS.Forms.Settings
             }
         }
 
-        private static List<KeyValuePair<string, string>> Pairs(params string[] values)
-        {
-            var lst = new List<KeyValuePair<string, string>>();
-            foreach (var v in values) lst.Add(new KeyValuePair<string, string>(v, v));
-            return lst;
-        }
+        private static FlowLayoutPanel Group(Control parent, string title) => SettingsView.Group(parent, title, 470);
 
-        private static List<KeyValuePair<string, string>> With(List<KeyValuePair<string, string>> lst, string saved)
-        {
-            if (!string.IsNullOrEmpty(saved) && !lst.Exists(p => p.Key == saved)) lst.Add(new KeyValuePair<string, string>(saved, saved));
-            return lst;
-        }
+        private static Panel Sub(Control parent) => SettingsView.Add(parent, new FlowLayoutPanel { AutoSize = true });
 
-        private static FlowLayoutPanel Group(Control parent, string title)
-        {
-            var flow = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimumSize = new Size(470, 0), MaximumSize = new Size(470, 0), BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(3, 3, 3, 8) };
-            var caption = new Label { Text = title, AutoSize = true, Font = new Font("微软雅黑", 10F, FontStyle.Bold) };
-            flow.Controls.Add(caption);
-            flow.SetFlowBreak(caption, true);
-            parent.Controls.Add(flow);
-            return flow;
-        }
+        private static UCComboBox Combo(Control parent, string label, List<KeyValuePair<string, string>> source) => SettingsView.Labelled(parent, label, new UCComboBox { Source = source, Width = 160 });
 
-        private static Panel Sub(Control parent)
-        {
-            var p = new FlowLayoutPanel { AutoSize = true };
-            parent.Controls.Add(p);
-            return p;
-        }
+        private static UCTextBoxEx Text(Control parent, string label) => SettingsView.Labelled(parent, label, new UCTextBoxEx { Width = 220, Height = 32 });
 
-        private static UCComboBox Combo(Control parent, string label, List<KeyValuePair<string, string>> source)
-        {
-            parent.Controls.Add(new Label { Text = label, AutoSize = true, Margin = new Padding(3, 10, 3, 3) });
-            var c = new UCComboBox { Source = source, Width = 160 };
-            parent.Controls.Add(c);
-            return c;
-        }
+        private static UCCheckBox Check(Control parent, string text) => SettingsView.Add(parent, new UCCheckBox { TextValue = text, Width = 150 });
 
-        private static UCTextBoxEx Text(Control parent, string label)
-        {
-            parent.Controls.Add(new Label { Text = label, AutoSize = true, Margin = new Padding(3, 10, 3, 3) });
-            var t = new UCTextBoxEx { Width = 220, Height = 32 };
-            parent.Controls.Add(t);
-            return t;
-        }
-
-        private static UCCheckBox Check(Control parent, string text)
-        {
-            var c = new UCCheckBox { TextValue = text, Width = 150 };
-            parent.Controls.Add(c);
-            return c;
-        }
-
-        private static UCRadioButton Radio(Control parent, string text, string group)
-        {
-            var r = new UCRadioButton { TextValue = text, GroupName = group, Width = 120 };
-            parent.Controls.Add(r);
-            return r;
-        }
+        private static UCRadioButton Radio(Control parent, string text, string group) => SettingsView.Add(parent, new UCRadioButton { TextValue = text, GroupName = group, Width = 120 });
     }
 }

@@ -10,6 +10,8 @@ using WELVOLIN.Controls.Controls;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
 
+using static WELVOLIN.POS.Forms.Settings.SettingsView;
+
 namespace WELVOLIN.POS.Forms.Settings
 {
     // The view and constructor of UCPeripheral (version A: .2 .3 .4 .5), which the first commit lacks
@@ -140,7 +142,7 @@ namespace WELVOLIN.POS.Forms.Settings
             var g = Group(main, "钱箱");
             chkPrint_AfterPrintOpenCashBox = MAIIJLJIEPBEAFHNMNPAEBJCFJHOMGELDCPO = new UCCheckBox { TextValue = "打印后开钱箱", Width = 200 };
             g.Controls.Add(chkPrint_AfterPrintOpenCashBox);
-            cboPrint_CashBoxPort = CBCNNJLFCLBBAOAJNLDMFMJJDLICCMLPLBNA = Combo(g, "端口", WithExtra(ports, PortsWith(SystemParas.Instance.Print_CashBoxPort, "USB")));
+            cboPrint_CashBoxPort = CBCNNJLFCLBBAOAJNLDMFMJJDLICCMLPLBNA = Combo(g, "端口", With(ports, SystemParas.Instance.Print_CashBoxPort, "USB"));
             cboPrint_CashBoxBaudRate = cboBoxBaud = Combo(g, "波特率", bauds);
             txtPrint_CashBoxCMD = LJDMOIAADEGKNMDCABFBHKLDLCEPPMAIDKEK = Text(g, "开钱箱指令");
             JKEFHHKNGNGOMKLMEHLMHOIBOOKPCOELEFJI = txtPrint_CashBoxCMD;
@@ -153,7 +155,7 @@ namespace WELVOLIN.POS.Forms.Settings
 
             // 客显
             g = Group(main, "客显");
-            cboFileDisplayComNumber = display_cboCom = Combo(g, "端口", WithExtra(ports, PortsWith(SystemParas.Instance.CustomerDisplayCom)));
+            cboFileDisplayComNumber = display_cboCom = Combo(g, "端口", With(ports, SystemParas.Instance.CustomerDisplayCom));
             cboFileDisplayBaudRate = display_cboRate = Combo(g, "波特率", bauds);
             FKPOFMOLMOINJPAGAPKGDAIIGNANAEPACHDM = cboFileDisplayComNumber;
             rdbFileDisplayType1 = display_chbType1 = Check(g, "单价");
@@ -185,7 +187,7 @@ namespace WELVOLIN.POS.Forms.Settings
             brands.AddRange(ClassHelper.GetDescription<ComWeightScaleBrand>());
             KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO = Combo(g, "称重器", brands);
             AGNKGEMCNFOBOIJCLBAEKPGDOAMMMOMHKAPF = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO;
-            CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ = cboHotKeyCom = Combo(g, "端口", WithExtra(ports, PortsWith(SystemParas.Instance.WeightScale_COM)));
+            CPGIDNFCIKCFMEELJLFODNACIAGKHGCBPNHJ = cboHotKeyCom = Combo(g, "端口", With(ports, SystemParas.Instance.WeightScale_COM));
             JPMPBOOAHJPBFJMIMELNGPHOGNMMCBDCAGBA = cboHotKeyBaudRate = Combo(g, "波特率", bauds);
             IMKNLHHAFGEOABNDOGOKIFEEOBDHGLFGBFLP = cboHotKeyBaudRate;
             LMDJIBPBOLFDPLGKCGHMGNPHHCPGLMELDBJN = txtHotKeySize = Combo(g, "数据位", Pairs("7", "8"));
@@ -221,74 +223,16 @@ namespace WELVOLIN.POS.Forms.Settings
             Size = new Size(960, 700);
         }
 
-        private static List<KeyValuePair<string, string>> Pairs(params string[] values)
-        {
-            var lst = new List<KeyValuePair<string, string>>();
-            foreach (var v in values) lst.Add(new KeyValuePair<string, string>(v, v));
-            return lst;
-        }
+        private static FlowLayoutPanel Group(Control parent, string title) => SettingsView.Group(parent, title, 480);
 
-        private static string[] PortsWith(params string[] values)
-        {
-            return values;
-        }
+        private static UCComboBox Combo(Control parent, string label, List<KeyValuePair<string, string>> source) => SettingsView.Labelled(parent, label, new UCComboBox { Source = source, Width = 150 });
 
-        /// <summary>The ports of this machine plus the saved ones (a saved port may be a device not listed).</summary>
-        private static List<KeyValuePair<string, string>> WithExtra(List<KeyValuePair<string, string>> ports, string[] extra)
-        {
-            var lst = new List<KeyValuePair<string, string>>(ports);
-            foreach (var v in extra)
-            {
-                if (!string.IsNullOrEmpty(v) && !lst.Exists(p => p.Key == v)) lst.Add(new KeyValuePair<string, string>(v, v));
-            }
-            return lst;
-        }
+        private static UCTextBoxEx Text(Control parent, string label) => SettingsView.Labelled(parent, label, new UCTextBoxEx { Width = 150, Height = 32 });
 
-        private static FlowLayoutPanel Group(Control parent, string title)
-        {
-            var flow = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimumSize = new Size(480, 0), MaximumSize = new Size(480, 0), BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(3, 3, 3, 8) };
-            var caption = new Label { Text = title, AutoSize = true, Font = new Font("微软雅黑", 10F, FontStyle.Bold) };
-            flow.Controls.Add(caption);
-            flow.SetFlowBreak(caption, true);
-            parent.Controls.Add(flow);
-            return flow;
-        }
+        private static UCCheckBox Check(Control parent, string text) => SettingsView.Add(parent, new UCCheckBox { TextValue = text, Width = 130 });
 
-        private static UCComboBox Combo(Control parent, string label, List<KeyValuePair<string, string>> source)
-        {
-            parent.Controls.Add(new Label { Text = label, AutoSize = true, Margin = new Padding(3, 10, 3, 3) });
-            var c = new UCComboBox { Source = source, Width = 150 };
-            parent.Controls.Add(c);
-            return c;
-        }
+        private static UCRadioButton Radio(Control parent, string text, string group, string tag) => SettingsView.Add(parent, new UCRadioButton { TextValue = text, GroupName = group, Tag = tag, Width = 110 });
 
-        private static UCTextBoxEx Text(Control parent, string label)
-        {
-            parent.Controls.Add(new Label { Text = label, AutoSize = true, Margin = new Padding(3, 10, 3, 3) });
-            var t = new UCTextBoxEx { Width = 150, Height = 32 };
-            parent.Controls.Add(t);
-            return t;
-        }
-
-        private static UCCheckBox Check(Control parent, string text)
-        {
-            var c = new UCCheckBox { TextValue = text, Width = 130 };
-            parent.Controls.Add(c);
-            return c;
-        }
-
-        private static UCRadioButton Radio(Control parent, string text, string group, string tag)
-        {
-            var r = new UCRadioButton { TextValue = text, GroupName = group, Tag = tag, Width = 110 };
-            parent.Controls.Add(r);
-            return r;
-        }
-
-        private static UCBtnExt Button(Control parent, string text)
-        {
-            var b = new UCBtnExt { BtnText = text, Width = 100, Height = 36 };
-            parent.Controls.Add(b);
-            return b;
-        }
+        private static UCBtnExt Button(Control parent, string text) => SettingsView.Add(parent, new UCBtnExt { BtnText = text, Width = 100, Height = 36 });
     }
 }
