@@ -50,4 +50,5 @@ cd "$POS_RUN"
 echo "POS in $POS_RUN on display $DISPLAY (cloud API :$API_PORT, update server :$UPD_PORT)"
 # The pty shim lets Mono's SerialPort open the device stand-ins' pseudo-terminals (stubs/Devices).
 [ -f libptyshim.so ] && export LD_PRELOAD="$POS_RUN/libptyshim.so"
-MONO_IOMAP=all mono WELVOLIN.POS.exe "$@"
+# The program is written for Chinese shops: it runs in that culture (prices in ¥).
+LANG=zh_CN.UTF-8 MONO_IOMAP=all mono WELVOLIN.POS.exe "$@"

@@ -35,7 +35,7 @@ namespace WELVOLIN.Tests
             Assert.Equal(0, printer.CheckPrinterStatus());
             Assert.True(printer.DoPrint(lines));
             FileInfo pdf = null;
-            WaitFor(() => dir.Exists && (pdf = Array.Find(dir.GetFiles("*.pdf"), f => f.LastWriteTime >= start)) != null);
+            WaitFor(() => { dir.Refresh(); return dir.Exists && (pdf = Array.Find(dir.GetFiles("*.pdf"), f => f.LastWriteTime >= start)) != null; });
             Assert.NotNull(pdf);
             Thread.Sleep(500);
             var text = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf.FullName}\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
