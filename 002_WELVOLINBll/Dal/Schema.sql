@@ -261,6 +261,9 @@ CREATE TABLE WELVOLIN_WeightScaleHotKey (
 -- The schema above is at the newest upgrade step (UpgradeHelper.HasUpgrade reads this row).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaName, ParaValue) VALUES ('Sql_Upgradesqlversion', 'Sql_Upgradesqlversion', '201908261');
 
+-- Scan pay checks an open payment this many times, a second apart (the smallest choice on 操作设置).
+INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES ('CheckPayTime', '10');
+
 -- The receipt layout a new database starts with (80 mm paper, changed on the printer settings page).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('Print_PaperSize', '80'),

@@ -27,6 +27,11 @@ namespace WELVOLIN.Models
         SELECT = 1 << 3,
         Insert = INSERT,
         Delete = DELETE,
-        Update = UPDATE
+        Update = UPDATE,
+        修改 = UPDATE,
+        /// <summary>
+        /// 无变化（OrderBll.SaveOrder 不写这一行）
+        /// </summary>
+        无变化 = 0
     }
 }

@@ -37,6 +37,12 @@ namespace WELVOLIN.POS.Helpers
         {
             return UpdateOrder(order);
         }
+
+        /// <summary>撤销扫码支付（= ClosePay，POST closeOrder）</summary>
+        public static API_PayEntity CancelPay(string order, string sn)
+        {
+            return ClosePay(order, sn);
+        }
     }
 
     /// <summary>

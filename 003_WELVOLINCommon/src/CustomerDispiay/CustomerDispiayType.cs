@@ -25,6 +25,8 @@ namespace WELVOLIN.Common.CustomerDispiay
         /// <summary>
         /// 找零
         /// </summary>
-        Change = 4
+        Change = 4,
+        收款 = Recive,
+        找零 = Change
     }
 }

@@ -394,6 +394,11 @@ namespace WELVOLIN.Common.Sys
         public string CheckPayTime { get; set; }
 
         /// <summary>
+        /// 只打印已完成的订单（扫码支付后的小票）
+        /// </summary>
+        public string OnlyPrintFinishedOrder { get; set; }
+
+        /// <summary>
         /// The scale serial settings are plain strings, so the caller converts the baud rate, data
         /// length, stop length and parity.
         /// </summary>

@@ -25,7 +25,7 @@ namespace WELVOLIN.POS.Forms
         /// <summary>
         /// 加载最近一笔订单
         /// </summary>
-        private void LoadLastOrder()
+        internal void LoadLastOrder()
         {
             ExcuteResultMsg<WELVOLIN_Order> order = new OrderBll().SearchLastOrder();
             if (order.ResultCode == ResultCode.Successful)

@@ -606,6 +606,12 @@ namespace WELVOLIN.POS.Forms
             this.tbbInput.Theme = null;
             this.tbbInput.SearchClick += new System.EventHandler(this.txtSearch_SearchClick);
             //
+            // timerPing
+            //
+            this.timerPing.Enabled = true;
+            this.timerPing.Interval = 5000;
+            this.timerPing.Tick += new System.EventHandler(this.timerPing_Tick);
+            //
             // FrmMain
             //
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -84,6 +84,11 @@ namespace WELVOLIN.POS.Forms
                 // The bill number is created on the background thread and padded with zeros to 18
                 // digits.
                 pay.OrderPayId = WELVOLIN.Utils.ID.IdWorker.Instance.nextId();    //根据单据类型创建单据编号
+                if (!string.IsNullOrEmpty(strJuHeCode))
+                {
+                    DoSaveOrder(order, pay, blnFinish, strJuHeCode);    //扫码支付：收款、查询、确认或撤销
+                    return;
+                }
                 order.IsFinish = blnFinish ? 1 : 0;
                 var exec3 = order_bll.SaveOrder(order);
                 if (exec3.Code == ResultCode.Success && blnFinish)
@@ -185,6 +190,12 @@ namespace WELVOLIN.POS.Forms
 
         private void ucKeyBorderPay1_OKClick(object sender, EventArgs e)
         {
+            // (with scan pay selected, Enter belongs to the code box, which holds the focus)
+            if (ucPayTypes.Tag == btnScanPay)
+            {
+                textBox1_KeyDown(txtCode, new KeyEventArgs(Keys.Return));
+                return;
+            }
             var msg = new System.Windows.Forms.Message();
             ProcessCmdKey(ref msg, System.Windows.Forms.Keys.Return);
         }

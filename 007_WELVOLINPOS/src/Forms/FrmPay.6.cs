@@ -1,24 +1,16 @@
 using WELVOLIN.Common;
 using WELVOLIN.Common.Loger;
-using WELVOLIN.Common.LoopsView;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls.Forms;
-using WELVOLIN.Controls.Ext;
 using WELVOLIN.Models;
 using WELVOLIN.Utils;
 using WELVOLIN.Bll;
-using WELVOLIN.Utils.Xml;
-using WELVOLIN.POS.Tools;
 using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using WELVOLIN.POS.Helpers;
-using WELVOLIN.Model;
-using WELVOLIN.POS.Helper;
-using WELVOLIN.Controls.Print;
 using WELVOLIN.Controls;
-using WELVOLIN.Utils.Tools;
 
 namespace WELVOLIN.POS.Forms
 {
@@ -40,11 +32,11 @@ namespace WELVOLIN.POS.Forms
             // amount received.
             if (blnFinish)
             {
-                Helpers.Common.ShowCustomerDisplay(CustomerDispiay.CustomerDispiayType.找零, _order.GiveChange, false);
+                Helpers.Common.ShowCustomerDisplay(WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.找零, _order.GiveChange, false);
             }
             else
             {
-                Helpers.Common.ShowCustomerDisplay(CustomerDispiay.CustomerDispiayType.收款, _order.ActualMoney, false);
+                Helpers.Common.ShowCustomerDisplay(WELVOLIN.Common.CustomerDispiay.CustomerDispiayType.收款, _order.ActualMoney, false);
             }
 
             // An order paid with an aggregated-payment code is not marked finished here. IsFinish
@@ -79,14 +71,14 @@ namespace WELVOLIN.POS.Forms
                     for (i = 0; i < checkCount; i++)
                     {
                         API_PayEntity result1 = APIHelper.CheckPay(currentOrder.OrderID, pay.OrderPayId.ToString());
-                        if (result1.code == ResponseCode.调用成功)
+                        if (result1.code == "SUCCESS")
                         {
                             result.Code = ResultCode.Successful;
                             result.ErrorMsg = "";
                             //支付成功后 处理单据上的支付子表
                             result.Result.BeginRecord();
                             result.Result.IsFinish = blnFinish ? 1 : 0;
-                            var juHePay = result.Result.LstPays.FirstOrDefault(c => c.ExternalAPIType == (int)ExternalAPIEnum.聚合支付);
+                            var juHePay = result.Result.LstPays.FirstOrDefault(c => c.IsVer == 0);
                             juHePay.Identify = DBOperationType.修改;
                             juHePay.BeginRecord();
                             //更新支付记录状态 为完成
@@ -101,10 +93,10 @@ namespace WELVOLIN.POS.Forms
                             // and every detail line as unchanged, so the detail lines are not
                             // written again.
                             result = OrderPOS.SaveOrder(result.Result);
-                            Helpers.Common.DeleteCacheOrder(currentOrder.OrderID);
+                            Helpers.Common.ClearCacheOrder(currentOrder.OrderID);
                             break;
                         }
-                        if (result1.code == ResponseCode.是否输入支付密码 || result1.code == ResponseCode.支付中)
+                        if (result1.code == "USERPAYING" || result1.code == "WAITING")
                         {
                             // Each poll waits one second, so with CheckPayTime = 30 the cashier
                             // waits about 30 seconds before being asked to confirm.
@@ -113,7 +105,7 @@ namespace WELVOLIN.POS.Forms
                         }
                         // Any status other than success, password entry or in-progress ends
                         // polling, and its message becomes the failure text shown to the cashier.
-                        result.ErrorMsg = result1.Message;
+                        result.ErrorMsg = result1.msg;
                         break;
                     }
 
@@ -144,7 +136,7 @@ namespace WELVOLIN.POS.Forms
                             //支付成功后 处理单据上的支付子表
                             result.Result.BeginRecord();
                             result.Result.IsFinish = blnFinish ? 1 : 0;
-                            var juHePay = result.Result.LstPays.FirstOrDefault(c => c.ExternalAPIType == (int)ExternalAPIEnum.聚合支付);
+                            var juHePay = result.Result.LstPays.FirstOrDefault(c => c.IsVer == 0);
                             juHePay.Identify = DBOperationType.修改;
                             juHePay.BeginRecord();
                             //更新支付记录状态 为完成
@@ -156,7 +148,7 @@ namespace WELVOLIN.POS.Forms
                             });
                             result.Result.EndRecord();
                             result = OrderPOS.SaveOrder(result.Result);
-                            Helpers.Common.DeleteCacheOrder(currentOrder.OrderID);
+                            Helpers.Common.ClearCacheOrder(currentOrder.OrderID);
                         }
                     }
 
@@ -165,51 +157,51 @@ namespace WELVOLIN.POS.Forms
                         // The charge is revoked before the order is restored. If revoking fails,
                         // the cashier sees the reason, but the order is still restored.
                         var cancelResult = APIHelper.CancelPay(currentOrder.OrderID, pay.OrderPayId.ToString());
-                        if (cancelResult.code != ResponseCode.调用成功)
+                        if (cancelResult.code != "SUCCESS")
                         {
                             this.Invoke(new Action(() =>
                             {
-                                ToolUse.FrmMessageBoxFirm(cancelResult.Message);
+                                FrmDialog.ShowDialog(this, cancelResult.msg);
                             }));
                         }
                         // The order is reloaded by its ID and saved again. If it cannot be found,
                         // currentOrder is left as it was.
-                        var y = GetOrder(currentOrder.OrderID);
+                        var y = Helpers.Common.GetCacheOrder(currentOrder.OrderID);
                         if (y != null)
                         {
                             OrderPOS.ResaveOrder(y);
                             currentOrder = y;
                         }
-                        Helpers.Common.DeleteCacheOrder(currentOrder.OrderID);
+                        Helpers.Common.ClearCacheOrder(currentOrder.OrderID);
                     }
                 }
                 catch (Exception)
                 {
                     // An exception anywhere in the charge flow restores the saved order and clears
                     // its cache. The result keeps the code it had at that moment.
-                    var order = GetOrder(currentOrder.OrderID);
+                    var order = Helpers.Common.GetCacheOrder(currentOrder.OrderID);
                     if (order != null)
                     {
                         OrderPOS.ResaveOrder(order);
                         currentOrder = order;
                     }
-                    Helpers.Common.DeleteCacheOrder(currentOrder.OrderID);
+                    Helpers.Common.ClearCacheOrder(currentOrder.OrderID);
                 }
             }
 
             if (result.Code == ResultCode.Successful)
             {
-                IDBLoger orderLog = new LogHelper();
-                orderLog.Write($"订单生成时发生错误：{fastJSON.JSON.ToJSON(pay)}", "系统提示", LogCaller.CurrentUser);
+                IDBLoger orderLog = LogFactory.DBLoger;
+                orderLog.Write($"订单生成时发生错误：{fastJSON.JSON.ToJSON(pay)}", "系统提示", Helpers.Common.LoginUser.UseName);
 
                 //小票打印
                 if (!Ext.ToBool(SystemParas.Instance.OnlyPrintFinishedOrder) || _order.IsFinish == 1)
                 {
                     Helpers.Common.PrintOrder(result.Result, "购物小票");
                 }
-                if (Ext.ToBool(SystemParas.Instance.OpenCashBoxAfterPay))
+                if (Ext.ToBool(SystemParas.Instance.Print_AfterPrintOpenCashBox))
                 {
-                    Helpers.Common.OpenCashBox();
+                    WELVOLIN.Common.Printer.CashBox.OpenCashBox();
                 }
                 if (_order.IsFinish == 1)
                 {
@@ -233,8 +225,8 @@ namespace WELVOLIN.POS.Forms
                 }
                 else
                 {
-                    ToolUse.FrmMessageBoxFirm("单据保存失败\n" + result.ErrorMsg);
-                    Program.log.WriteInfo("POS提交订单失败，错误信息：" + result.ErrorMsg);
+                    FrmDialog.ShowDialog(this, "单据保存失败\n" + result.ErrorMsg);
+                    LogFactory.FileLoger.WriteInfo("POS提交订单失败，错误信息：" + result.ErrorMsg);
                 }
             }));
         }

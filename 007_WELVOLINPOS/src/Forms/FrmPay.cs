@@ -161,7 +161,7 @@ namespace WELVOLIN.POS.Forms
 			string code = Convert.ToString(this.txtCode.Text);
 			this.txtCode.Focus();
 			// Enter pays the scanned code only while scan pay is the selected payment type.
-			if (this.ucPayTypes.ActiveControl != this.btnScanPay)
+			if (this.ucPayTypes.Tag != this.btnScanPay)
 			{
 				return;
 			}

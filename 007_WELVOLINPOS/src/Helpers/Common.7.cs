@@ -358,10 +358,9 @@ namespace WELVOLIN.POS.Helpers
         /// <param name="order"></param>
         public static void CacheOrder(WELVOLIN_Order order)
         {
-            // The key is AccountID followed by the creation time in yyyyMMddHHmmss, so two orders
-            // created in the same second for one account overwrite each other.
-            string key = GlobalConfiguration.Instance.AccountID.ToString()
-                + (order.CreateTime.ToDateOrNull() ?? DateTime.Now).ToString("yyyyMMddHHmmss");
+            // The key is AccountID followed by the order ID, as GetCacheOrder and ClearCacheOrder
+            // read it.
+            string key = GlobalConfiguration.Instance.AccountID.ToString() + order.OrderID;
             GlobalConfiguration.Instance.Storage.SetItem(key, order.ToJsonString());
         }
 
@@ -372,8 +371,7 @@ namespace WELVOLIN.POS.Helpers
         /// <returns></returns>
         public static WELVOLIN_Order GetCacheOrder(string strOrderID)
         {
-            // strOrderID must use the same timestamp form CacheOrder writes, or the lookup misses
-            // and null is returned.
+            // Null when no order with this ID is cached.
             var key = GlobalConfiguration.Instance.AccountID + strOrderID;
             var val = GlobalConfiguration.Instance.Storage.GetItem(key);
             if (!string.IsNullOrEmpty(val))
