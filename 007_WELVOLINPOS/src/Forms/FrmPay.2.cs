@@ -190,7 +190,7 @@ namespace WELVOLIN.POS.Forms
 
         private void ucKeyBorderPay1_OKClick(object sender, EventArgs e)
         {
-            // (with scan pay selected, Enter belongs to the code box, which holds the focus)
+            // With scan pay selected, Enter belongs to the code box, which holds the focus.
             if (ucPayTypes.Tag == btnScanPay)
             {
                 textBox1_KeyDown(txtCode, new KeyEventArgs(Keys.Return));
