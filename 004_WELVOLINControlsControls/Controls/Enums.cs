@@ -44,14 +44,15 @@ namespace WELVOLIN.Controls.Controls
         UniversalChars
     }
 
-    /// <summary>Layout of UCShopingCart's rows: Line gives one-line rows, every other type tiled rows.</summary>
+    /// <summary>Layout of UCShopingCart's rows: Line gives one-line rows, every other type tiled rows.
+    /// Sale (FrmWOrderCar's cart, whose code reads its rows as UCShopingCartItemLine) is Line.</summary>
     public enum ShopingCartType
     {
         Line,
         Tiling,
         OrdinaryCart,
         SmallCart,
-        Sale,
-        Type3
+        Type3,
+        Sale = Line
     }
 }

@@ -41,13 +41,13 @@ namespace WELVOLIN.Controls.Controls
         public string Code { get { return GoodsCode; } set { GoodsCode = value; } }
         public string goodsCode { get { return GoodsCode; } set { GoodsCode = value; } }
         public string txtGoodsNo { get { return GoodsCode; } set { GoodsCode = value; } }
+        public string barcode { get { return GoodsCode; } set { GoodsCode = value; } }
 
         public string GoodsName { get { return Name; } set { Name = value; } }
         public string goodsName { get { return Name; } set { Name = value; } }
         public string txtGoodsName { get { return Name; } set { Name = value; } }
 
         public string GoodBarcode { get { return BarCode; } set { BarCode = value; } }
-        public string barcode { get { return BarCode; } set { BarCode = value; } }
 
         public string txtSpec { get { return Spec; } set { Spec = value; } }
 

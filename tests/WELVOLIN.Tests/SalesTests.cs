@@ -242,5 +242,31 @@ namespace WELVOLIN.Tests
             Assert.Contains(APIHelper.GetWOrder(APIWOrderStatusRequest.confirmed).orders, o => o.orderNo == "W202405010001");
             Assert.DoesNotContain(APIHelper.GetWOrder(APIWOrderStatusRequest.confirm).orders, o => o.orderNo == "W202405010001");
         }
+
+        [Fact]
+        public void StockOutSavesTheScannedGoodsDeliversTheOrderAndPrintsIt()
+        {
+            SignInToCloud();
+            Assert.True(B_Order.ConfirmUserOrder("W202405010001").IsSuccess);
+            new GoodsBll().SaveGoods(new List<WELVOLIN_Goods> {
+                new WELVOLIN_Goods { ID = "g011", Code = "6900000000011", Name = "Orange juice 1L", Price_unit = 8.5m },
+                new WELVOLIN_Goods { ID = "g019", Code = "6900000000019", Name = "Chocolate bar", Price_unit = 4.5m } });
+            var frm = new FrmWOrderCar(new WOrderEntity { OrderNO = "W202405010001", Money = 21.5m });
+            frm.Show();
+            var box = Field<UCTextBoxEx>(frm, "txtInput");
+            foreach (string code in new[] { "6900000000011", "6900000000011", "6900000000019" })
+            {
+                box.InputText = code;
+                Call(frm, "txtSearch_SearchClick", null, EventArgs.Empty);
+                Assert.Equal("", box.InputText);
+            }
+            Call(frm, "btnPay_BtnClick", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            var lines = new OrderBll().SearchOrder("OrderID='W202405010001'").Result.Single().LstDetails;
+            Assert.Equal(new[] { "6900000000011", "6900000000011", "6900000000019" }, lines.OrderBy(d => d.ItemSort).Select(d => d.GoodsCode));
+            Assert.All(lines, d => Assert.Equal(1m, d.SaleNum));
+            Assert.Contains(APIHelper.GetWOrder(APIWOrderStatusRequest.delivering).orders, o => o.orderNo == "W202405010001");
+            Assert.Contains(m_printed, l => l.Contains("Chocolate bar"));
+        }
     }
 }
