@@ -261,9 +261,11 @@ CREATE TABLE WELVOLIN_WeightScaleHotKey (
 -- The schema above is at the newest upgrade step (UpgradeHelper.HasUpgrade reads this row).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaName, ParaValue) VALUES ('Sql_Upgradesqlversion', 'Sql_Upgradesqlversion', '201908261');
 
--- The receipt layout a new database starts with (80 mm paper, changed on the printer settings page).
+-- The receipt layout a new database starts with (80 mm paper, one copy, changed on the printer settings page).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('Print_PaperSize', '80'),
+('Print_PrintCount_58', '1'),
+('Print_PrintCount_80', '1'),
 ('Print_Columon_Width_80', '48'),
 ('Print_Columon_GoodsNameWidth_80', '16'),
 ('Print_Columon_PriceWidth_80', '10'),
@@ -290,7 +292,8 @@ INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('Print_Item_PayMoney_58', '1');
 
 -- The label layout a new database starts with: 203 dpi, 50 x 30 mm labels with a 2 mm gap, and the default field
--- positions (x,y in mm) that the label printer page stores for each ticked field.
+-- positions (x,y in mm) that the label printer page stores for each ticked field; name, price and barcode are ticked
+-- on the 条码 layout (the *_2 keys that Common.GetLabelPrintItem reads).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('LabelPrint_DPI', '203'),
 ('LabelPrint_Size_1', '1'),
@@ -312,7 +315,10 @@ INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('LabelPrint_Location_Level_2_Initial', '30,17'),
 ('LabelPrint_Location_Address_2_Initial', '2,22'),
 ('LabelPrint_Location_People_2_Initial', '30,22'),
-('LabelPrint_Location_Barcode_2_Initial', '2,27');
+('LabelPrint_Location_Barcode_2_Initial', '2,27'),
+('LabelPrint_Location_Name_2', '2,7'),
+('LabelPrint_Location_Price_2', '2,12'),
+('LabelPrint_Location_Barcode_2', '2,27');
 
 -- The hot-key table's rows (WELVOLIN_HotKey): FrmName = the form that asks (Common.GetHotKeyAction(FrmName, key)),
 -- ActionKey = the action the form acts on, KeyValue = the key as FrmBase reports it (Common.HotKeys: the character of

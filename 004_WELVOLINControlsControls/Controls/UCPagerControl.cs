@@ -75,8 +75,13 @@ namespace WELVOLIN.Controls.Controls
             set { StartIndex = (value - 1) * pageSize; }
         }
 
-        [Category("自定义"), Description("显示的页码个数")]
-        public int ShowCount { get; set; }
+        /// <summary>Rows of a page (as PageSize): FrmReturnGoods pages its list by it.</summary>
+        [Category("自定义"), Description("每页显示的行数")]
+        public int ShowCount
+        {
+            get { return PageSize; }
+            set { PageSize = value; }
+        }
 
         /// <summary>The items of the current page.</summary>
         public List<object> GetCurrentSource()

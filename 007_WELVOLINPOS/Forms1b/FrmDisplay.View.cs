@@ -112,6 +112,8 @@ namespace WELVOLIN.POS.Forms
 
             this.uc_order_goods.Dock = DockStyle.Fill;
             this.uc_order_goods.IsShowHead = false;
+            // The 商品 column shows the name; the code column stays hidden (as the other version's layout has it).
+            this.uc_order_goods.IsShowCode = false;
             this.ucSplitLine_H1.Dock = DockStyle.Bottom;
             this.ucPagerControl1.Dock = DockStyle.Fill;
             this.panel3.Dock = DockStyle.Bottom;

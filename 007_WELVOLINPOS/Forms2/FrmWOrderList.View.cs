@@ -216,7 +216,8 @@ namespace WELVOLIN.POS.Forms
                             Name = g.goodsName,
                             GoodsBarcode = g.goodsBarcode,
                             GoodsCode = g.goodsCode,
-                            Count = g.goodsNum
+                            Count = g.goodsNum,
+                            Money = g.totalPrice
                         }).ToArray(),
                         Count = (item.goods ?? new List<API_WOrderGoods>()).Sum(g => g.goodsNum)
                     });

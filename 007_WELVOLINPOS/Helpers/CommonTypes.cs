@@ -52,5 +52,7 @@ namespace WELVOLIN.POS.Helpers
         public string goodsBarcode { get; set; }
         public decimal goodsNum { get; set; }
         public string goodsCode { get; set; }
+        /// <summary>The line's amount (price × quantity) as the order holds it.</summary>
+        public decimal totalPrice { get; set; }
     }
 }

@@ -1,27 +1,41 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using WELVOLIN.Models;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
     /// <summary>
-    /// The "快捷键" page of FrmSystemSetting (no copy in the first commit): the key table that
-    /// Common.HotKeys holds, shown read-only.
+    /// The "快捷键" page of FrmSystemSetting (no copy in the first commit): the program's hot keys
+    /// (WELVOLIN_HotKey, as Common.HotKeySetting holds them), each form's action and its key, read-only.
     /// </summary>
     public class UCHotKey : UserControl
     {
         public UCHotKey()
         {
             var grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
-            grid.Columns.Add("Code", "键值");
-            grid.Columns.Add("Text", "按键");
-            if (Helpers.Common.HotKeys != null)
+            grid.Columns.Add("Form", "窗体");
+            grid.Columns.Add("Action", "操作");
+            grid.Columns.Add("Key", "按键");
+            if (Helpers.Common.HotKeySetting == null)
             {
-                foreach (var kv in Helpers.Common.HotKeys.OrderBy(k => k.Key))
-                {
-                    grid.Rows.Add(kv.Key, kv.Value);
-                }
+                Helpers.Common.InitHotKey();
+            }
+            foreach (var hk in (Helpers.Common.HotKeySetting ?? new List<WELVOLIN_HotKey>()).OrderBy(h => h.FrmName).ThenBy(h => h.Sort))
+            {
+                grid.Rows.Add(hk.FrmName, hk.ActionName, KeyName(hk.KeyValue));
             }
             Controls.Add(grid);
+        }
+
+        /// <summary>
+        /// The key's name (F1, PageUp …) for the text FrmBase reports it as (Common.HotKeys); a text
+        /// that several keys give ("-", ".") or a punctuation key's ("=") is shown as it is.
+        /// </summary>
+        private static string KeyName(string keyValue)
+        {
+            var codes = (Helpers.Common.HotKeys ?? new Dictionary<int, string>()).Where(k => k.Value == keyValue).Select(k => k.Key).ToList();
+            return codes.Count == 1 && codes[0] < 186 ? new KeysConverter().ConvertToString((Keys)codes[0]) : keyValue;
         }
     }
 

@@ -150,14 +150,15 @@ namespace WELVOLIN.POS.Forms
                 var result = Common.GetWightResult(false);
                 if (result != null && result.IsStable && result.Weight > 0)
                 {
-                    decimal price = goods.Price_unit ?? 0;
+                    // As the weigh dialog's path (FrmMain.2): the promotion price while it runs.
+                    decimal price = (goods.Is_promotion == 1 && goods.Promotion_endtime.ToDateOrNull() > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0);
                     ShopingCartItemEntity item = new ShopingCartItemEntity();
                     item.GoodsId = goods.ID;
                     item.GoodsName = goods.Name;
                     item.BarCode = goods.Code;
                     item.TypeOfUsing = goods.TypeOfUsing();
                     item.Weight = result.Weight;
-                    item.CurUnitPrice = price.ToString("f3");
+                    item.CurUnitPrice = (goods.Price_unit ?? 0).ToString("f3");
                     item.UnitPrice = price.ToString("f3");
                     item.TotalPrice = (price * result.Weight).ToString("f3");
                     item.Index = listLeftSource.Count + 1;

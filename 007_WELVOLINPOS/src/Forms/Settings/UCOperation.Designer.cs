@@ -636,6 +636,7 @@ namespace WELVOLIN.POS.Forms.Settings
             // UCOperation
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.AutoScroll = true;
             this.AutoSize = true;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.panelContent);
