@@ -99,8 +99,6 @@ namespace WELVOLIN.POS.Forms {
             this.ucPagerControl1.ShowChanged += ucPagerControl1_ShowChanged;
             // The pager keeps this list instance, so later changes clear and refill it in place.
             this.ucPagerControl1.Source = this.lstShopingcartItem;
-            // One pager page holds exactly as many rows as the cart control can display.
-            this.ucPagerControl1.PageSize = this.uc_order_goods.ShowCount;
             this.ucPagerControl1.StartIndex = 0;
             RestartAdv();
         }
@@ -140,6 +138,9 @@ namespace WELVOLIN.POS.Forms {
                     i++;
                     this.lstShopingcartItem.Add(entity);
                 }
+                // One pager page holds exactly as many rows as the cart control can display (known
+                // once the maximized form has laid it out, not yet at Load).
+                this.ucPagerControl1.PageSize = this.uc_order_goods.ShowCount;
                 // When the list outgrows one page, show the last page so the newest item stays
                 // visible; e.g. 12 items with ShowCount 5 gives StartIndex 7, showing items 8 to
                 // 12.
