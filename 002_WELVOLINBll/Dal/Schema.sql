@@ -292,7 +292,7 @@ INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('Print_Item_PayMoney_58', '1');
 
 -- The label layout a new database starts with: 203 dpi, 50 x 30 mm labels with a 2 mm gap, and the default field
--- positions (x,y in mm) that the label printer page stores for each ticked field; name, price and barcode are ticked
+-- positions (x,y in mm) that the label printer page stores for each ticked field. Name, price and barcode are ticked
 -- on the 条码 layout (the *_2 keys that Common.GetLabelPrintItem reads).
 INSERT INTO WELVOLIN_Sys_Parameter (ParaCode, ParaValue) VALUES
 ('LabelPrint_DPI', '203'),

@@ -20,7 +20,7 @@ namespace WELVOLIN.Tests
 
     /// <summary>
     /// The selling screen's own jobs (FrmMain.3–.7/.14) on a new database each: goods by tap and by
-    /// code, a quantity step, hang-up, the hot-key map, the empty-cart refusal.
+    /// code, weighed goods from the scale, a quantity step, hang-up, the hot-key map, the empty-cart refusal.
     /// </summary>
     public class MainScreenTests : IDisposable
     {
@@ -86,6 +86,23 @@ namespace WELVOLIN.Tests
             Get<UCShopingCart>("ucShopingCart").ItemControls.First().NumAddClick();
             Assert.Equal(2m, Order.LstDetails.Single().SaleNum);
             Assert.Equal(19.8m, Order.OrderMoney);
+        }
+
+        [Fact]
+        public void WeighedGoodsFromTheScaleTakeThePromotionPrice()
+        {
+            string weight = Path.Combine(m_dir, "weight");
+            File.WriteAllText(weight, "1.234");
+            Environment.SetEnvironmentVariable("SCALE_WEIGHT", weight);
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "WeightScale_Name", "Aclas_PS1" }, { "WeightScale_COM", "COM3" }, { "WeightScale_Type", "" } });
+            Common.InitWeightScale();
+            var banana = new WELVOLIN_Goods { ID = "g003", Code = "10003", Name = "Banana", Price_unit = 3.8m, Measurement_unit_Old = "kg", Is_promotion = 1, Promotion_price = 3m, Promotion_endtime = "2030-12-31 23:59:59" };
+            m_frm.CreateControl();
+            Call("ucGoods_SelectedItemEvent", new UCTouchGoodsItem { DataSource = new GoodsListItemEntity { CurGoods = banana } }, EventArgs.Empty);
+            Wait(() => Order != null);
+            Common.CurrentWeightScale = null;
+            Assert.Equal(3m, Order.LstDetails.Single().GoodsPrice);
+            Assert.Equal(3.702m, Order.LstDetails.Single().GoodsMoney);
         }
 
         [Fact]
