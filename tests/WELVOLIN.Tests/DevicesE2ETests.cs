@@ -45,13 +45,26 @@ namespace WELVOLIN.Tests
 
         static void Wait(Func<bool> done) { for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(25); } }
 
+        /// <summary>devices.py's network printer on a free port; what it receives lands in the file.</summary>
+        int StartPrinter(string received)
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0); l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            m_devices.Add(Process.Start(new ProcessStartInfo("python3", $"\"{Root()}/stubs/Devices/devices.py\" tcp --port {port} --out {received}") { UseShellExecute = false }));
+            Thread.Sleep(500);
+            return port;
+        }
+
+        static string Received(string file)
+        {
+            Wait(() => File.Exists(file) && File.ReadAllBytes(file).Length > 0);
+            return File.Exists(file) ? System.Text.Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(file)) : "";
+        }
+
         [Fact]
         public void PaidOrdersTicketGoesToTheNetworkPrinterTheSettingsName()
         {
-            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0); l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
             string received = Path.Combine(m_dir, "receipt.bin");
-            m_devices.Add(Process.Start(new ProcessStartInfo("python3", $"\"{Root()}/stubs/Devices/devices.py\" tcp --port {port} --out {received}") { UseShellExecute = false }));
-            Thread.Sleep(500);
+            int port = StartPrinter(received);
             SystemParas.Instance.SetPara(new Dictionary<string, string> { { "Print_PrintType", "NetPrint" }, { "Print_NetIP", "127.0.0.1" }, { "Print_NetPort", port.ToString() } });
             Common.InitPrinter();
             var order = new WELVOLIN_Order { OrderID = "639328537072376890", OrderMoney = 9.9m, ReceivableMoney = 9.9m, ActualMoney = 10m, GiveChange = 0.1m, IsFinish = 1 };
@@ -63,6 +76,32 @@ namespace WELVOLIN.Tests
             var bytes = File.ReadAllBytes(received);
             Assert.Equal(new byte[] { 0x1B, 0x40 }, bytes.Take(2));
             Assert.Contains("订单号:639328537072376890", System.Text.Encoding.GetEncoding("GB2312").GetString(bytes));
+        }
+
+        [Fact]
+        public void GoodsLabelOnANewDatabaseCarriesNamePriceAndBarcode()
+        {
+            string received = Path.Combine(m_dir, "label.bin");
+            int port = StartPrinter(received);
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "LabelPrint_PrintType", "NetPrint" }, { "LabelPrint_NetIP", "127.0.0.1" }, { "LabelPrint_NetPort", port.ToString() } });
+            Common.InitLabelPrinter();
+            var frm = new FrmPrintLabel(new List<WELVOLIN_Order_Detail> { new WELVOLIN_Order_Detail { GoodsCode = "6900000000008", GoodsName = "Mango", GoodsPrice = 9.9m } });
+            typeof(FrmPrintLabel).GetMethod("DoEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
+            string label = Received(received);
+            Assert.Contains("\"Mango\"", label);
+            Assert.Contains("价格:9.90", label);
+            Assert.Contains("6900000000008", label);
+        }
+
+        [Fact]
+        public void PickUpSlipPrintsOnANewDatabase()
+        {
+            string received = Path.Combine(m_dir, "receipt.bin");
+            int port = StartPrinter(received);
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "Print_PrintType", "NetPrint" }, { "Print_NetIP", "127.0.0.1" }, { "Print_NetPort", port.ToString() }, { "Operation_UsePrinter", "1" } });
+            Common.InitPrinter();
+            Common.PrintPickUpGoodsOrder(new List<WELVOLIN.Controls.Controls.WOrderGoodsEntity> { new WELVOLIN.Controls.Controls.WOrderGoodsEntity { Name = "Chocolate bar", Count = 1, Money = 4.5m } }, "A01", "2024-05-01 10:00");
+            Assert.Contains("Chocolate bar", Received(received));
         }
 
         [Fact]
