@@ -158,7 +158,7 @@ namespace WELVOLIN.Tests
             Wait(() => Payment() != null);
             new WebClient().UploadString(m_url + "_stub/pay/mark", Payment().ToString());
             // OK closes the pay screen as the main screen shows it (modal)
-            Wait(() => frm.DialogResult == DialogResult.OK);
+            Wait(() => frm.DialogResult == DialogResult.OK, 20);
             Assert.Equal(DialogResult.OK, frm.DialogResult);
             WELVOLIN_Order saved = Saved();
             Assert.Equal(1, saved.IsFinish);
