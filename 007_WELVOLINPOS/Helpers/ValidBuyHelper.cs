@@ -2,6 +2,7 @@
 // not bought and shows the watermark. MouseHook below is a stand-in for a Windows global mouse hook.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace WELVOLIN.POS.Helpers
@@ -32,7 +33,8 @@ namespace WELVOLIN.POS.Helpers
         {
             if (IsBuy)
                 return;
-            foreach (Form form in Application.OpenForms)
+            // A copy: a form may open while the watermark is added (Mono runs Idle inside ShowDialog).
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (form.Controls.ContainsKey(WaterMarkText))
                 {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using WELVOLIN.Bll;
+using WELVOLIN.Common.Printer;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Controls.Goods;
@@ -107,6 +108,46 @@ namespace WELVOLIN.Tests
             Call("ExecuteHotAction", "HotAction11");
             Assert.Null(Order);
             Assert.Empty(Get<List<object>>("listLeftSource"));
+        }
+
+        class Printer : IPrinter
+        {
+            public PrinterEntity CurrentPrinter { get; set; }
+            public bool DoPrint(List<KeyValuePair<string, PrintItem>> l, int n = 1) => true;
+            public int CheckPrinterStatus() => 0;
+        }
+
+        [Fact]
+        public void FastPayPaysTheCartInThePayScreenAndEmptiesTheCart()
+        {
+            Common.CurrentPrinter = new Printer();
+            Scan("6900000000014");
+            string id = Order.OrderID;
+            // the cashier confirms the amount due on the pay screen that 快速结算 opens
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) => Application.OpenForms.OfType<FrmPay>().Where(f => f.Visible).ToList().ForEach(f => { t.Stop(); f.GetType().GetMethod("Pay", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null }); });
+            t.Start();
+            Call("btnFastPay_BtnClick", null, EventArgs.Empty);
+            t.Dispose();
+            Assert.Equal(1, new OrderBll().SelectEntity(id).IsFinish);
+            Assert.Null(Order);
+            Assert.Empty(Get<List<object>>("listLeftSource"));
+        }
+
+        [Fact]
+        public void LockOpensOnlyForTheCashiersPassword()
+        {
+            // the login reply gives the password as an MD5 hex
+            Common.LoginUser.UsePassword = "E10ADC3949BA59ABBE56E057F20F883E";
+            var frm = new FrmLock();
+            var box = (TextBox)typeof(FrmLock).GetField("txtPassword", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+            MethodInfo enter = typeof(FrmLock).GetMethod("DoEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+            box.Text = "654321";
+            enter.Invoke(frm, null);
+            Assert.Equal(DialogResult.None, frm.DialogResult);
+            box.Text = "123456";
+            enter.Invoke(frm, null);
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
         }
 
         [Fact]

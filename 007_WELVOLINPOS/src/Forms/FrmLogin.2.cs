@@ -105,6 +105,8 @@ namespace WELVOLIN.POS.Forms
                             PosHelpers.FrmMain.ShowDialog();
                         });
                         PosHelpers.CurrentLog.Write("客户端已退出", "client");
+                        // The program ends with its main screen unless the login form came back (shift to login).
+                        this.InvokeUI(() => { if (!Visible) Application.Exit(); });
                     }
                     catch (Exception ex)
                     {

@@ -106,12 +106,10 @@ namespace WELVOLIN.POS.Forms
                 return;
             }
 
-            ControlHelper.ThreadRunExt(this, () =>
-            {
-                FrmPrintLabel form = new FrmPrintLabel(m_currentOrder.LstDetails);
-                form.Owner = this;
-                form.ShowDialog(this);
-            }, null, this, true, null, 200);
+            // On the UI thread: Mono gives a dialog shown from ThreadRunExt's worker no input.
+            FrmPrintLabel form = new FrmPrintLabel(m_currentOrder.LstDetails);
+            form.Owner = this;
+            form.ShowDialog(this);
         }
         
         /// <summary>
@@ -191,10 +189,21 @@ namespace WELVOLIN.POS.Forms
             m_currentOrder.LastOptionDate = DateTime.Now.ToString("HH:mm:ss");
 
             FrmPay frm = new FrmPay(m_currentOrder);
-            ControlHelper.ThreadRunExt(this, () =>
+            // On the UI thread, as btnPrintLabel's dialog.
+            frm.ShowDialog(this);
+            // FrmPay pays a copy of the order: once the saved one is finished the cart empties, as after 结算.
+            WELVOLIN_Order saved = FBAFKBMFJCHMALOGHLBBOLEHOFPJIONBAMIN.SelectEntity(m_currentOrder.OrderID);
+            if (saved != null && saved.IsFinish == 1)
             {
-                frm.ShowDialog(this);
-            }, null, this, true, null, 200);
+                m_lstGoods.Clear();
+                m_currentOrder = null;
+                SetCurrentMember(null);
+                ucPager.StartIndex = 0;
+                ucShopingCart.ClearItems();
+                ucPager.Reload();
+                Calculation();
+                LoadLastOrder();
+            }
         }
 
         /// <summary>

@@ -194,6 +194,8 @@ namespace WELVOLIN.POS.Forms
             this.ucGoods.SelectedItemEvent += new EventHandler(ucGoods_SelectedItemEvent);
             this.ucGoods.ReloadGridStyleEvent += new Controls.Controls.Goods.UCTouchGoodsList.ReloadGridStyleEventHandle(ucGoods_ReloadGridStyleEvent);
             WightResultEvent += new EventHandler(Common_WightResultEvent);
+            // A closed main screen takes no more readings (Mono's exit stops the scale loop through its error path).
+            FormClosed += (s, ev) => WightResultEvent -= Common_WightResultEvent;
         }
 
         private void Common_WightResultEvent(object sender, EventArgs e)
