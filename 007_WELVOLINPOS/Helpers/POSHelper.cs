@@ -80,8 +80,11 @@ namespace WELVOLIN.POS.Helpers
             Common.PWD = null;
         }
 
+        /// <summary>登出时停止订单、日志上传线程（登录后 LoginSuccessTask 再启动）</summary>
         public static void StopServices()
         {
+            Common.StopUploadOrder();
+            Common.StopUpdateLog();
         }
 
         public static void ClearCache()

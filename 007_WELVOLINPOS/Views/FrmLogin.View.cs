@@ -287,7 +287,8 @@ namespace WELVOLIN.POS.Forms
         }
 
         /// <summary>
-        /// Background work after a login: fetch the goods and categories of the signed-in shop into
+        /// Background work after a login: keep the reply that signed the cashier in, start the upload
+        /// threads (orders, logs, shifts), fetch the goods and categories of the signed-in shop into
         /// the local database, then reload the main screen's categories.
         /// </summary>
         private sealed class LoginSuccessTask
@@ -297,6 +298,10 @@ namespace WELVOLIN.POS.Forms
 
             public void Run()
             {
+                APIHelper.apiLoginEntity = entity;
+                Common.UploadOrder();
+                Common.UpdateLog();
+                Common.UpdateShifts();
                 Common.DownGoods();
                 FrmMain main = Common.FrmMain;
                 if (main != null && !main.IsDisposed && main.IsHandleCreated)

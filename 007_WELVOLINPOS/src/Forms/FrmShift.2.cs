@@ -31,6 +31,7 @@ namespace WELVOLIN.POS.Forms {
             ECLNNJKAKIOAPNIBPNBFLCLJLDHIGCPHDGNH.ShiftsTime = DateTime.Now.ToString();
             ECLNNJKAKIOAPNIBPNBFLCLJLDHIGCPHDGNH.IsShifts = 1;
             EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.Update(ECLNNJKAKIOAPNIBPNBFLCLJLDHIGCPHDGNH);
+            Helpers.Common.UpdateShifts();
             Print();
             if (SystemParas.Instance.Operation_ShiftClearHang.ToBool()) {
                 new Order2Bll().DeleteHangUP(null);
