@@ -15,13 +15,13 @@ namespace WELVOLIN.Tests
     public sealed class CloudApiServer : IDisposable
     {
         readonly Process server;
-        readonly string dataCopy = Path.Combine(Path.GetTempPath(), "cloudapi-" + Guid.NewGuid().ToString("N") + ".json");
+        public readonly string DataFile = Path.Combine(Path.GetTempPath(), "cloudapi-" + Guid.NewGuid().ToString("N") + ".json");
         public readonly string Url;
 
         public CloudApiServer()
         {
             string script = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "stubs", "CloudApi", "server.py"));
-            server = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" --port 0 --copy-to \"" + dataCopy + "\"")
+            server = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" --port 0 --copy-to \"" + DataFile + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -35,7 +35,7 @@ namespace WELVOLIN.Tests
         public void Dispose()
         {
             try { server.Kill(); server.WaitForExit(5000); } catch (InvalidOperationException) { }
-            File.Delete(dataCopy);
+            File.Delete(DataFile);
         }
     }
 
