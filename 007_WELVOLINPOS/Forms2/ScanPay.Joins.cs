@@ -65,7 +65,7 @@ namespace WELVOLIN.POS.Helpers
         public static void RefreshOrderList()
         {
             Forms.FrmMain main = FrmMain;
-            if (main != null && !main.IsDisposed)
+            if (main != null && !main.IsDisposed && main.IsHandleCreated)
                 main.BeginInvoke(new Action(main.LoadLastOrder));
         }
     }
