@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using WELVOLIN.Bll;
-using WELVOLIN.Common.Printer;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Controls.Goods;
@@ -127,17 +126,10 @@ namespace WELVOLIN.Tests
             Assert.Empty(Get<List<object>>("listLeftSource"));
         }
 
-        class Printer : IPrinter
-        {
-            public PrinterEntity CurrentPrinter { get; set; }
-            public bool DoPrint(List<KeyValuePair<string, PrintItem>> l, int n = 1) => true;
-            public int CheckPrinterStatus() => 0;
-        }
-
         [Fact]
         public void FastPayPaysTheCartInThePayScreenAndEmptiesTheCart()
         {
-            Common.CurrentPrinter = new Printer();
+            Common.CurrentPrinter = new SalesTests.Printer();
             Scan("6900000000014");
             string id = Order.OrderID;
             // the cashier confirms the amount due on the pay screen that 快速结算 opens

@@ -33,9 +33,10 @@ namespace WELVOLIN.Tests
         readonly List<Process> m_procs = new List<Process>();
         readonly List<string> m_printed = new List<string>();
 
-        class Printer : IPrinter
+        /// <summary>A receipt printer that keeps the printed lines (the pay-screen tests share it).</summary>
+        internal class Printer : IPrinter
         {
-            public List<string> Lines;
+            public List<string> Lines = new List<string>();
             public PrinterEntity CurrentPrinter { get; set; }
             public bool DoPrint(List<KeyValuePair<string, PrintItem>> l, int n = 1) { Lines.AddRange(l.Select(x => x.Key)); return true; }
             public int CheckPrinterStatus() => 0;

@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using WELVOLIN.Bll;
-using WELVOLIN.Common.Printer;
 using WELVOLIN.Common.Sys;
 using WELVOLIN.Controls.Controls;
 using WELVOLIN.Controls.Forms;
@@ -30,20 +27,9 @@ namespace WELVOLIN.Tests
     /// </summary>
     public class ScanPayTests : IDisposable
     {
-        static string Root([CallerFilePath] string f = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(f), "..", ".."));
-
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "welvolin-scanpay-" + Guid.NewGuid().ToString("N"));
         readonly List<string> m_printed = new List<string>();
-        readonly Process m_server;
-        readonly string m_url;
-
-        class Printer : IPrinter
-        {
-            public List<string> Lines;
-            public PrinterEntity CurrentPrinter { get; set; }
-            public bool DoPrint(List<KeyValuePair<string, PrintItem>> l, int n = 1) { Lines.AddRange(l.Select(x => x.Key)); return true; }
-            public int CheckPrinterStatus() => 0;
-        }
+        readonly CloudApiServer m_api = new CloudApiServer();
 
         public ScanPayTests()
         {
@@ -52,17 +38,15 @@ namespace WELVOLIN.Tests
             Assert.True(Common.LoadParameters());
             new UserInfoBll().SaveUser(new List<WELVOLIN_UserInfo> { new WELVOLIN_UserInfo { UseID = "u1", UseName = "Cashier", UserPhone = "13800000001", UsePassword = "123456" } });
             Common.LoginUser = new UserInfoBll().Login("13800000001").Result;
-            Common.CurrentPrinter = new Printer { Lines = m_printed };
-            m_server = Process.Start(new ProcessStartInfo("python3", $"\"{Root()}/stubs/CloudApi/server.py\" --port 0 --copy-to \"{m_dir}/cloud.json\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            m_url = m_server.StandardOutput.ReadLine().Split(' ')[2];
-            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "APIUrl", m_url }, { "CustomerDisplayCom", "" }, { "CheckPayTime", "3" } });
+            Common.CurrentPrinter = new SalesTests.Printer { Lines = m_printed };
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "APIUrl", m_api.Url }, { "CustomerDisplayCom", "" }, { "CheckPayTime", "3" } });
             Assert.Equal("1", APIHelper.Login("13800000001", "123456", false).code);
         }
 
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
-            if (!m_server.HasExited) m_server.Kill();
+            m_api.Dispose();
             try { Directory.Delete(m_dir, true); } catch (IOException) { }
         }
 
@@ -88,7 +72,7 @@ namespace WELVOLIN.Tests
             return Common.NetLevel;
         }
 
-        JToken Payment() => ((JArray)JObject.Parse(File.ReadAllText(m_dir + "/cloud.json"))["payments"] ?? new JArray()).LastOrDefault();
+        JToken Payment() => ((JArray)JObject.Parse(File.ReadAllText(m_api.DataFile))["payments"] ?? new JArray()).LastOrDefault();
 
         static WELVOLIN_Order Cart()
         {
@@ -117,8 +101,7 @@ namespace WELVOLIN.Tests
         public void ScanPayIsRefusedOnceTheCloudIsUnreachable()
         {
             Assert.True(Ping(0) > 1);
-            m_server.Kill();
-            m_server.WaitForExit();
+            m_api.Dispose();
             Assert.Equal(0, Ping(3));
             Scan(Cart());
             Assert.Contains(Application.OpenForms.OfType<FrmTips>(), f => f.Text == "当前网络不可用，无法使用聚合支付");
@@ -156,7 +139,7 @@ namespace WELVOLIN.Tests
             SystemParas.Instance.SetPara(new Dictionary<string, string> { { "CheckPayTime", "10" } });
             var frm = Scan(Cart());
             Wait(() => Payment() != null);
-            new WebClient().UploadString(m_url + "_stub/pay/mark", Payment().ToString());
+            new WebClient().UploadString(m_api.Url + "_stub/pay/mark", Payment().ToString());
             // OK closes the pay screen as the main screen shows it (modal)
             Wait(() => frm.DialogResult == DialogResult.OK, 20);
             Assert.Equal(DialogResult.OK, frm.DialogResult);
