@@ -195,13 +195,7 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN_Order saved = FBAFKBMFJCHMALOGHLBBOLEHOFPJIONBAMIN.SelectEntity(m_currentOrder.OrderID);
             if (saved != null && saved.IsFinish == 1)
             {
-                m_lstGoods.Clear();
-                m_currentOrder = null;
-                SetCurrentMember(null);
-                ucPager.StartIndex = 0;
-                ucShopingCart.ClearItems();
-                ucPager.Reload();
-                Calculation();
+                ClearCart();
                 LoadLastOrder();
             }
         }
