@@ -108,21 +108,6 @@ namespace WELVOLIN.POS.Forms
 
 
         /// <summary>
-        /// Empties the cart: items, order, member and paging are cleared before Calculation so the
-        /// screen is redrawn from the emptied state (清空, and after a paid or on-account order).
-        /// </summary>
-        private void ClearCart()
-        {
-            NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
-            this.m_currentOrder = null;
-            SetCurrentMember(null);
-            this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
-            this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
-            this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
-            Calculation();
-        }
-
-        /// <summary>
         /// 清空购物车
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,7 +120,15 @@ namespace WELVOLIN.POS.Forms
                 FrmTips.ShowTipsError(this, "请忽现金操作，清空购物车！");
                 return;
             }
-            ClearCart();
+            // Reset order: items, order, member and paging are cleared before Calculation so the
+            // screen is redrawn from the emptied state.
+            NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
+            this.m_currentOrder = null;
+            SetCurrentMember(null);
+            this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
+            this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
+            this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
+            Calculation();
             // A logging failure is swallowed so the cart stays cleared even if the log write
             // throws.
             try
@@ -238,13 +231,25 @@ namespace WELVOLIN.POS.Forms
                     // any other stored status leaves the reloaded order on screen.
                     if (m_currentOrder.IsFinish == 1)
                     {
-                        ClearCart();
+                        this.NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
+                        this.m_currentOrder = null;
+                        SetCurrentMember(null);
+                        this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
+                        this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
+                        this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
+                        this.Calculation();
                         LoadLastOrder();
                     }
                 }
                 else if (dia == DialogResult.Ignore)
                 {
-                    ClearCart();
+                    this.NHHCJOENPJICNNJGNKJAGMBNNLIKDCPGMINK.Clear();
+                    this.m_currentOrder = null;
+                    SetCurrentMember(null);
+                    this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.StartIndex = 0;
+                    this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.ClearItems();
+                    this.NEIJFCMKDNFOJJGOOCGDNHJGHJLMHFHOAGLC.Reload();
+                    Calculation();
                 }
             }
 

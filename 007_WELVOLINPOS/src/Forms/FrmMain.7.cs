@@ -195,7 +195,13 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN_Order saved = FBAFKBMFJCHMALOGHLBBOLEHOFPJIONBAMIN.SelectEntity(m_currentOrder.OrderID);
             if (saved != null && saved.IsFinish == 1)
             {
-                ClearCart();
+                m_lstGoods.Clear();
+                m_currentOrder = null;
+                SetCurrentMember(null);
+                ucPager.StartIndex = 0;
+                ucShopingCart.ClearItems();
+                ucPager.Reload();
+                Calculation();
                 LoadLastOrder();
             }
         }
