@@ -245,7 +245,7 @@ namespace WELVOLIN.Tests
         }
 
         [Fact]
-        public void StockOutSavesTheScannedGoodsDeliversTheOrderAndPrintsIt()
+        public void StockOutSavesTheScannedGoodsAsPlusAndMinusLeaveThemDeliversTheOrderAndPrintsIt()
         {
             SignInToCloud();
             Assert.True(B_Order.ConfirmUserOrder("W202405010001").IsSuccess);
@@ -261,13 +261,20 @@ namespace WELVOLIN.Tests
                 Call(frm, "txtSearch_SearchClick", null, EventArgs.Empty);
                 Assert.Equal("", box.InputText);
             }
+            // + on the first line makes it 2, − on the last takes it out
+            var cart = Field<UCShopingCart>(frm, "shoppingCart");
+            UCShopingCartItemLine Line(int i) => cart.Controls.OfType<UCShopingCartItemLine>().First(l => l.DataSource == cart.Source[i]);
+            Line(0).NumAddClick();
+            Line(2).NumMinusClick();
             Call(frm, "btnPay_BtnClick", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, frm.DialogResult);
-            var lines = new OrderBll().SearchOrder("OrderID='W202405010001'").Result.Single().LstDetails;
-            Assert.Equal(new[] { "6900000000011", "6900000000011", "6900000000019" }, lines.OrderBy(d => d.ItemSort).Select(d => d.GoodsCode));
-            Assert.All(lines, d => Assert.Equal(1m, d.SaleNum));
+            var lines = new OrderBll().SearchOrder("OrderID='W202405010001'").Result.Single().LstDetails.OrderBy(d => d.ItemSort);
+            Assert.Equal(new[] { "6900000000011", "6900000000011" }, lines.Select(d => d.GoodsCode));
+            Assert.Equal(new[] { 2m, 1m }, lines.Select(d => d.SaleNum));
             Assert.Contains(APIHelper.GetWOrder(APIWOrderStatusRequest.delivering).orders, o => o.orderNo == "W202405010001");
-            Assert.Contains(m_printed, l => l.Contains("Chocolate bar"));
+            // the ticket: name, price, quantity, discount per line
+            Assert.Equal("2.00", m_printed[m_printed.FindIndex(l => l.Contains("Orange juice 1L")) + 2].Trim());
+            Assert.DoesNotContain(m_printed, l => l.Contains("Chocolate bar"));
         }
     }
 }

@@ -71,9 +71,10 @@ namespace WELVOLIN.POS.Forms
             {
                 orderDetail.Goods = FCLGKJDBFHAPHFPPLNKIHIGDENLAKLLNLACK.SelectEntity(goods.goodsCode.ToString());
             }
-            // From here on the cart item points to its order detail instead of the product, so the
-            // line and the detail stay linked.
+            // From here on the cart item points to its order detail instead of the product and
+            // carries the detail's ID, by which a quantity change finds the detail.
             goods.Goods = orderDetail;
+            goods.SourceData = orderDetail.DetailID;
             if (isAddOrder)
             {
                 m_currentOrder.LstDetails.Add(orderDetail);

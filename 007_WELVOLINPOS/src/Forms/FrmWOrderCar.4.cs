@@ -32,12 +32,6 @@ namespace WELVOLIN.POS.Forms
 			// The cart line's DataSource must hold an order-detail record; any other object makes
 			// this cast throw InvalidCastException.
 			WELVOLIN_Order_Detail welvolin_Order_Detail = (WELVOLIN_Order_Detail)p.DataSource;
-			// Lines with the Add marker are left alone here, so only details that already existed
-			// get their SaleNum refreshed from the cart quantity.
-			if (welvolin_Order_Detail.Identify == DBOperationType.Insert)
-			{
-				return;
-			}
 			// Copies the cart quantity onto the detail so the saved sale count follows edits made
 			// in the cart.
 			welvolin_Order_Detail.SaleNum = p.Num;
