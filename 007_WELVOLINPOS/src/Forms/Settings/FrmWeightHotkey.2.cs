@@ -20,6 +20,19 @@ namespace WELVOLIN.POS.Forms.Settings
     {
         private void treeViewEx1_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            string[] strs = null;
+            string str = null;
+            if (e.Node != null)
+            {
+                strs = e.Node.FullPath.ToString().Split('/');
+            }
+
+            if (strs != null)
+            {
+                // The last path segment of the selected node is taken as a category id, and the
+                // hierarchical query pulls in that category and all its descendants.
+                str = string.Format(" and (li.ligtyid in(select t.ligtyid from welvolin_class t start with t.ligtyid={0} connect by prior t.ligtyid=t.ligtyparid) )", strs[strs.Length - 1]);
+            }
             if (e.Node == null || e.Node.Tag == null)
             {
                 return;

@@ -299,6 +299,21 @@ namespace WELVOLIN.POS.Forms.Settings
                     labelPrinter.GAP = numLabelGAP_1.Num.ToInt();
             }
 
+            // This is a bit mask: 1 for chkGAP_1_1 and 2 for chkGAP_1_2. For example, both checked
+            // gives 3, and neither gives 0.
+            int ivalue = 0;
+            if (chkGAP_1_1.Checked == true)
+            {
+                ivalue += 1;
+            }
+            if (chkGAP_1_2.Checked == true)
+            {
+                ivalue += 2;
+            }
+
+            // The printer client is created and configured before any parameters are saved. An
+            // exception here leaves the stored settings untouched.
+            var printerClient = LabelPrinterFactory.CreatePrinter(labelPrinter, printer.PrinterComType);
 
             // This is a fresh object holding every label setting. SysParaOp.SaveParas persists all
             // of it, including the fields not copied into SystemParas.Instance below.

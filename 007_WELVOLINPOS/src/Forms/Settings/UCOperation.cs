@@ -86,6 +86,31 @@ namespace WELVOLIN.POS.Forms.Settings
                 lstClearTime.Add(new KeyValuePair<string, string>(i.ToString(), i + "个月"));
             }
             cboAutoClearDataTime.Source = lstClearTime;
+            //自动处理数据
+            List<KeyValuePair<string, string>> lstDay = new List<KeyValuePair<string, string>>();
+            for (int i = 0; i <= 9; i++)
+            {
+                lstDay.Add(new KeyValuePair<string, string>(i.ToString(), i + "天"));
+            }
+            //分钟字典
+            List<KeyValuePair<string, string>> lstPeriodOptions = new List<KeyValuePair<string, string>>();
+            lstPeriodOptions.Add(new KeyValuePair<string, string>("5", "5分钟"));
+            lstPeriodOptions.Add(new KeyValuePair<string, string>("10", "10分钟"));
+            lstPeriodOptions.Add(new KeyValuePair<string, string>("15", "15分钟"));
+            lstPeriodOptions.Add(new KeyValuePair<string, string>("20", "20分钟"));
+            lstPeriodOptions.Add(new KeyValuePair<string, string>("30", "30分钟"));
+            lstPeriodOptions.Add(new KeyValuePair<string, string>("60", "60分钟"));
+            //整点操作
+            List<KeyValuePair<string, string>> lstIntetvalTime = new List<KeyValuePair<string, string>>();
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("1", "1小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("2", "2小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("3", "3小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("4", "4小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("5", "5小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("6", "6小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("7", "7小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("8", "8小时"));
+            lstIntetvalTime.Add(new KeyValuePair<string, string>("9", "9小时"));
             InitSources();
         }
         #endregion

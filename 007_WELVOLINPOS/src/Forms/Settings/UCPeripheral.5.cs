@@ -31,6 +31,7 @@ namespace WELVOLIN.POS.Forms.Settings
             this.cboHotKeyCom.TextValue = SystemParas.Instance.WeightScale_COM +"";
             this.cboHotKeyBaudRate.SelectedValue = SystemParas.Instance.WeightScale_BaudRate+"";
             this.cboHotKeyStopBit.SelectedValue = SystemParas.Instance.WeightScale_StopLength.ToString();
+            this.txtHotKeyParity.Text = SystemParas.Instance.WeightScale_Parity.ToString();
             this.txtHotKeyParity.SelectedValue = SystemParas.Instance.WeightScale_Parity;
 
             // An empty BalanceCodeType means no custom prefix is stored, so the fixed radio option
