@@ -1,4 +1,4 @@
-// Aside, out of the build: first-commit lines 21-156 of Common.2.cs (InitLabelPrinter's big-left and small-right printer sections). POSContext, the BigLeft*/SmallRight* settings, ConvPictureSize2TscSize, ConvPixel2TscSize, DPLLabelPrinter, DPLGprinterLabelPrinter, TcpPrinter, USBTSCLabelPrinter, TlsLabelPrinter, PrinterComType.DPL/TCP/USB, PrinterCuttingType.Cutting/NoCutting and LabelPrinterEntity's TscSize, Cutting, ScalePrintFilePath, PrinterCount, PictureSize, PictureDpi exist nowhere.
+// Aside, out of the build: first-commit lines 21-155 of Common.2.cs (InitLabelPrinter's big-left and small-right printer sections). POSContext, the BigLeft*/SmallRight* settings, ConvPictureSize2TscSize, ConvPixel2TscSize, DPLLabelPrinter, DPLGprinterLabelPrinter, TcpPrinter, USBTSCLabelPrinter, TlsLabelPrinter, PrinterComType.DPL/TCP/USB, PrinterCuttingType.Cutting/NoCutting and LabelPrinterEntity's TscSize, Cutting, ScalePrintFilePath, PrinterCount, PictureSize, PictureDpi exist nowhere.
             // Both sections assign the same local, and the created printers are not stored
             // anywhere else in this method.
             ILabelPrinter labelPrinter = null;
@@ -134,4 +134,3 @@
                 smallRightPrinter.PictureDpi = POSContext.Instance().Setting.SmallRightPictureDpi;
             }
             #endregion
-        }
