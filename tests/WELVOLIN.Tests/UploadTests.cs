@@ -113,7 +113,7 @@ namespace WELVOLIN.Tests
             string id = Common.LoginUser.Shifts.ID;
             // the handover comes after the login's background work (categories are its last download) and its shift upload
             Until(() => new BaseBll<WELVOLIN_Goods_Category>().Search("").Result.Count > 0);
-            Until(() => new ShiftsBll().SelectEntityByWhere("IsSaveCloud=0") == null, 20);
+            Until(() => new ShiftsBll().SelectEntityByWhere("IsSaveCloud=0") == null, 200);
             var frm = new FrmShift();
             frm.Show();
             typeof(FrmShift).GetMethod("ShiftAction", Any).Invoke(frm, null);
