@@ -66,8 +66,11 @@ namespace SqlSugar
         public void RollbackTran()
         {
             if (Transaction == null) return;
-            try { Transaction.Rollback(); }
-            finally { Transaction.Dispose(); Transaction = null; AutoClose(); }
+            // cleared first: after a failed statement SQLite may have rolled back already, and then Rollback and Dispose throw
+            var transaction = Transaction;
+            Transaction = null;
+            try { transaction.Rollback(); }
+            finally { AutoClose(); transaction.Dispose(); }
         }
 
         private void AutoClose()

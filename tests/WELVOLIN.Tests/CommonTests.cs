@@ -138,14 +138,13 @@ namespace WELVOLIN.Tests
                     try
                     {
                         File.WriteAllText(weight, "1.234");
-                        Thread.Sleep(400);
                         var r = scale.GetResult();
+                        WaitFor(() => (r = scale.GetResult()).Weight == 1.234m);
                         Assert.Equal(1.234m, r.Weight);
                         if (brand != ComWeightScaleBrand.Toledo_VIVA) continue;
                         Assert.True(r.IsStable);
                         File.WriteAllText(weight, "2.5 U");
-                        Thread.Sleep(400);
-                        r = scale.GetResult();
+                        WaitFor(() => (r = scale.GetResult()).Weight == 2.5m);
                         Assert.Equal(2.5m, r.Weight);
                         Assert.False(r.IsStable);
                     }

@@ -77,6 +77,20 @@ namespace WELVOLIN.Tests
         }
 
         [Fact]
+        public void ThreadsConnectionRecoversFromATransactionThatSqliteEndedItself()
+        {
+            // as after a failed write on a full disk or a deleted file: SQLite has rolled back, so the rollback throws
+            var logs = new BaseBll<WELVOLIN_Log>();
+            logs.m_dalBase.BeginTran();
+            logs.m_dalBase.ExecuteBySql("ROLLBACK");
+            Assert.ThrowsAny<Exception>(() => logs.m_dalBase.RollbackTran());
+
+            // the upload threads' next reads on this thread: a failing one is caught, a good one answers
+            Assert.Null(new ShiftsBll().SelectEntityByWhere("NoSuchColumn=0"));
+            Assert.Empty(logs.Search("").Result);
+        }
+
+        [Fact]
         public void OrderHungUpAndTakenBack()
         {
             var order = new WELVOLIN_Order2 { OrderID = "h1", OrderMoney = 5m };

@@ -50,7 +50,7 @@ namespace WELVOLIN.Tests
         {
             var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0); l.Start(); int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port; l.Stop();
             m_devices.Add(Process.Start(new ProcessStartInfo("python3", $"\"{Root()}/stubs/Devices/devices.py\" tcp --port {port} --out {received}") { UseShellExecute = false }));
-            Thread.Sleep(500);
+            Wait(() => { try { using (new System.Net.Sockets.TcpClient("127.0.0.1", port)) return true; } catch (System.Net.Sockets.SocketException) { return false; } });
             return port;
         }
 

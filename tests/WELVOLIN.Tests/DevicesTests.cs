@@ -37,8 +37,8 @@ namespace WELVOLIN.Tests
             FileInfo pdf = null;
             WaitFor(() => { dir.Refresh(); return dir.Exists && (pdf = Array.Find(dir.GetFiles("*.pdf"), f => f.LastWriteTime >= start)) != null; });
             Assert.NotNull(pdf);
-            Thread.Sleep(500);
-            var text = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf.FullName}\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            string text = "";
+            WaitFor(() => (text = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf.FullName}\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }).StandardOutput.ReadToEnd()).Contains("总计:25.00"));
             Assert.Contains("订单号:20240101001", text);
             Assert.Contains("总计:25.00", text);
         }
@@ -88,7 +88,7 @@ namespace WELVOLIN.Tests
                 scale.Setting.Com = dev;
                 scale.InitMyScale();
                 scale.OpenMyScale();
-                Thread.Sleep(500);
+                WaitFor(() => scale.GetResult().Weight == 1.234m);
                 Assert.Equal(1.234m, scale.GetResult().Weight);
                 scale.CloseMyScale();
             }

@@ -99,7 +99,7 @@ namespace WELVOLIN.Tests
             var banana = new WELVOLIN_Goods { ID = "g003", Code = "10003", Name = "Banana", Price_unit = 3.8m, Measurement_unit_Old = "kg", Is_promotion = 1, Promotion_price = 3m, Promotion_endtime = "2030-12-31 23:59:59" };
             m_frm.CreateControl();
             Call("ucGoods_SelectedItemEvent", new UCTouchGoodsItem { DataSource = new GoodsListItemEntity { CurGoods = banana } }, EventArgs.Empty);
-            Wait(() => Order != null);
+            Wait(() => Order != null && Order.LstDetails.Count > 0);
             Common.CurrentWeightScale = null;
             Assert.Equal(3m, Order.LstDetails.Single().GoodsPrice);
             Assert.Equal(3.702m, Order.LstDetails.Single().GoodsMoney);
