@@ -11,7 +11,7 @@
 #   settings --db F KEY=VALUE ...        points the program's settings (WELVOLIN_Sys_Parameter
 #          rows, ParaCode = SystemParas property name) at the stand-ins.
 # Mono's SerialPort needs libptyshim.so (stubs/Devices/ptyshim.c) in LD_PRELOAD to open a pty.
-import argparse, ctypes, os, signal, socket, subprocess, sys, threading, time
+import argparse, ctypes, os, signal, socket, subprocess, sys, time
 
 
 def answer(data):
@@ -47,7 +47,7 @@ def tcp(a):
                     c.sendall(reply)
     while True:
         c, _ = srv.accept()
-        threading.Thread(target=conn, args=(c,), daemon=True).start()
+        conn(c)  # one connection at a time, as a printer takes its jobs: what arrives stays in order
 
 
 def pty_pair(dev):
