@@ -57,19 +57,22 @@ namespace SqlSugar
         /// <summary>Commits the open transaction; does nothing when none is open.</summary>
         public void CommitTran()
         {
-            if (Transaction == null) return;
-            try { Transaction.Commit(); }
-            finally { Transaction.Dispose(); Transaction = null; AutoClose(); }
+            EndTran(t => t.Commit());
         }
 
         /// <summary>Rolls back the open transaction; does nothing when none is open.</summary>
         public void RollbackTran()
         {
+            EndTran(t => t.Rollback());
+        }
+
+        private void EndTran(Action<IDbTransaction> end)
+        {
             if (Transaction == null) return;
             // cleared first: after a failed statement SQLite may have rolled back already, and then Rollback and Dispose throw
             var transaction = Transaction;
             Transaction = null;
-            try { transaction.Rollback(); }
+            try { end(transaction); }
             finally { AutoClose(); transaction.Dispose(); }
         }
 

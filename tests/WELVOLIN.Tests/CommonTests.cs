@@ -138,7 +138,7 @@ namespace WELVOLIN.Tests
                     try
                     {
                         File.WriteAllText(weight, "1.234");
-                        var r = scale.GetResult();
+                        WeightResult r = null;
                         WaitFor(() => (r = scale.GetResult()).Weight == 1.234m);
                         Assert.Equal(1.234m, r.Weight);
                         if (brand != ComWeightScaleBrand.Toledo_VIVA) continue;
