@@ -66,7 +66,7 @@ namespace WELVOLIN.POS.Forms
             foreach (var d in details.GroupBy(p => p.GoodsCode))
             {
                 var first = d.First();
-                m_lines.Add(new LabelLine { Code = first.GoodsCode, Name = first.GoodsName, Unit = first.GoodsUnit, Price = first.GoodsPrice.ToString("0.00"), Count = 1 });
+                m_lines.Add(new LabelLine { Code = first.GoodsCode, Name = first.GoodsName, Unit = string.IsNullOrEmpty(first.Goods.Measurement_unit) ? first.GoodsUnit : first.Goods.Measurement_unit, Price = first.GoodsPrice.ToString("0.00"), Count = 1 });
             }
             Rebind();
         }

@@ -70,6 +70,7 @@ namespace WELVOLIN.POS.Forms.Settings
             radioPortrait = Check(pnlLeft, "竖印", 100);
             size.SetFlowBreak(radioPortrait, true);
             radioLabelSize_1 = Radio(pnlLeft, "规格一", "group");
+            radioLabelSize_1.Checked = true; // the size the program starts with (Common.InitLabelPrinter)
             rdoLabelSize_1_1 = Radio(pnlLeft, "50*30", "size1", 90);
             rdoLabelSize_1_2 = Radio(pnlLeft, "20*30", "size1", 90);
             numLabelGAP_1 = new UCNumTextBox { MinValue = 0, MaxValue = 20 };

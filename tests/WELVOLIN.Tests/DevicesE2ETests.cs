@@ -79,16 +79,23 @@ namespace WELVOLIN.Tests
         }
 
         [Fact]
-        public void GoodsLabelOnANewDatabaseCarriesNamePriceAndBarcode()
+        public void CartsGoodsLabelCarriesNameUnitPriceAndBarcode()
         {
             string received = Path.Combine(m_dir, "label.bin");
             int port = StartPrinter(received);
-            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "LabelPrint_PrintType", "NetPrint" }, { "LabelPrint_NetIP", "127.0.0.1" }, { "LabelPrint_NetPort", port.ToString() } });
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "CustomerDisplayCom", "" }, { "LabelPrint_PrintType", "NetPrint" }, { "LabelPrint_NetIP", "127.0.0.1" }, { "LabelPrint_NetPort", port.ToString() }, { "LabelPrint_Location_Unit_2", "30,12" } });
             Common.InitLabelPrinter();
-            var frm = new FrmPrintLabel(new List<WELVOLIN_Order_Detail> { new WELVOLIN_Order_Detail { GoodsCode = "6900000000008", GoodsName = "Mango", GoodsPrice = 9.9m } });
-            typeof(FrmPrintLabel).GetMethod("DoEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
+            new GoodsBll().SaveGoods(new List<WELVOLIN_Goods> { new WELVOLIN_Goods { ID = "g1", Code = "6900000000008", Name = "Mango", Price_unit = 9.9m, Measurement_unit = "斤" } });
+            using (var main = new FrmMain())
+            {
+                ((TextBox)typeof(FrmMain).GetProperty("txtSearch", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).Text = "6900000000008";
+                typeof(FrmMain).GetMethod("txtSearch_SearchClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
+                var frm = new FrmPrintLabel(main.m_currentOrder.LstDetails);
+                typeof(FrmPrintLabel).GetMethod("DoEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, null);
+            }
             string label = Received(received);
             Assert.Contains("\"Mango\"", label);
+            Assert.Contains("\"斤\"", label);
             Assert.Contains("价格:9.90", label);
             Assert.Contains("6900000000008", label);
         }

@@ -56,7 +56,6 @@ namespace WELVOLIN.Tests
                 ((UCTextBoxEx)Get(page, "txtIp")).InputText = "127.0.0.1";
                 ((UCTextBoxEx)Get(page, "txtPort")).InputText = port.ToString();
                 ((UCCheckBox)Get(page, "chkName_1_2")).Checked = true;
-                ((UCRadioButton)Get(page, "radioLabelSize_1")).Checked = true;
                 Call(page, "btnSave_BtnClick");
                 Call(page, "btnPrint_Click");
                 for (int i = 0; i < 100 && !received.IsCompleted; i++) { Application.DoEvents(); Thread.Sleep(50); }
@@ -70,7 +69,8 @@ namespace WELVOLIN.Tests
             Assert.Equal("2,8", SystemParas.Instance.LabelPrint_Location_Name_2);
             Assert.True(received.IsCompleted);
             Assert.Contains("\"测试打印\"", received.Result);
-            Assert.Contains("SIZE 20 mm,30 mm", received.Result);
+            Assert.Contains("SIZE 20 mm,30 mm", received.Result); // the size the page shows, saved as it was
+            Assert.Contains("GAP 2 mm", received.Result);
             Assert.Contains("PRINT 1", received.Result);
         }
     }
