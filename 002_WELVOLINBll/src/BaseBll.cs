@@ -339,19 +339,30 @@ namespace WELVOLIN.Bll
         /// </returns>
         public int InsertReturnIdentity(TEntity entity)
         {
-            if (this.m_blnUseTran)
+            try
             {
-                m_dalBase.BeginTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.BeginTran();
+                }
+
+                int iSuccess = m_dalBase.InsertReturnIdentity(entity);
+
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.CommitTran();
+                }
+
+                return iSuccess;
             }
-
-            int iSuccess = m_dalBase.InsertReturnIdentity(entity);
-
-            if (this.m_blnUseTran)
+            catch
             {
-                m_dalBase.CommitTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.RollbackTran();
+                }
+                throw;
             }
-
-            return iSuccess;
         }
 
         /// <summary>
@@ -415,7 +426,7 @@ namespace WELVOLIN.Bll
                     // written. A null list leaves the choice of columns to the DAL.
                     getStatus = m_dalBase.Update(entity, valueChange == null ? null : valueChange.Keys.ToList(), null);
                 }
-                if (this.m_blnUseTran)
+                if (this.m_blnUseTran && getStatus)
                 {
                     m_dalBase.CommitTran();
                 }
@@ -430,8 +441,8 @@ namespace WELVOLIN.Bll
                     }
                 }
 
-                // A false result comes after CommitTran has already run, so the rollback below
-                // follows a commit.
+                // A false result skips CommitTran, so the rollback below undoes the open
+                // transaction.
                 if (getStatus)
                 {
                     return ExcuteMessage.Sucess<bool>(true, "");
@@ -575,17 +586,28 @@ namespace WELVOLIN.Bll
         //取得当前服务器时间
         public ExcuteResultMsg<DateTime> GetDBTime()
         {
-            if (this.m_blnUseTran)
+            try
             {
-                m_dalBase.BeginTran();
-            }
-            DateTime DBDate = m_dalBase.GetDBTime();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.BeginTran();
+                }
+                DateTime DBDate = m_dalBase.GetDBTime();
 
-            if (this.m_blnUseTran)
-            {
-                m_dalBase.CommitTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.CommitTran();
+                }
+                return ExcuteMessage.Sucess<DateTime>(DBDate, "");
             }
-            return ExcuteMessage.Sucess<DateTime>(DBDate, "");
+            catch
+            {
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.RollbackTran();
+                }
+                throw;
+            }
         }
 
         #region SqlSugar
@@ -614,16 +636,27 @@ namespace WELVOLIN.Bll
         public bool ExecuteBySql(string strSql, SugarParameter[] lstParameters = null)
         {
             bool Result = false;
-            if (this.m_blnUseTran)
+            try
             {
-                m_dalBase.BeginTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.BeginTran();
+                }
+                // Any non-negative result counts as success, so a statement that touches no rows
+                // returns true.
+                Result = m_dalBase.ExecuteBySql(strSql, lstParameters) >= 0;
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.CommitTran();
+                }
             }
-            // Any non-negative result counts as success, so a statement that touches no rows
-            // returns true.
-            Result = m_dalBase.ExecuteBySql(strSql, lstParameters) >= 0;
-            if (this.m_blnUseTran)
+            catch
             {
-                m_dalBase.CommitTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.RollbackTran();
+                }
+                throw;
             }
             return Result;
         }
@@ -635,31 +668,53 @@ namespace WELVOLIN.Bll
         public bool ExecuteBySql(string[] lstSql, SugarParameter[] lstParameters = null)
         {
             bool Result = false;
-            if (this.m_blnUseTran)
+            try
             {
-                m_dalBase.BeginTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.BeginTran();
+                }
+                Result = m_dalBase.ExecuteBySql(lstSql, lstParameters) >= 0;
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.CommitTran();
+                }
             }
-            Result = m_dalBase.ExecuteBySql(lstSql, lstParameters) >= 0;
-            if (this.m_blnUseTran)
+            catch
             {
-                m_dalBase.CommitTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.RollbackTran();
+                }
+                throw;
             }
             return Result;
         }
         /// <summary>
-        /// Like the other raw-SQL helpers here, this has no catch; exceptions reach the caller.
+        /// This has no catch; exceptions reach the caller.
         /// </summary>
         public bool CheckeExists(string strSql, SugarParameter[] lstParameters = null)
         {
             bool Result = false;
-            if (this.m_blnUseTran)
+            try
             {
-                m_dalBase.BeginTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.BeginTran();
+                }
+                Result = m_dalBase.CheckeExists(strSql, lstParameters);
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.CommitTran();
+                }
             }
-            Result = m_dalBase.CheckeExists(strSql, lstParameters);
-            if (this.m_blnUseTran)
+            catch
             {
-                m_dalBase.CommitTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.RollbackTran();
+                }
+                throw;
             }
             return Result;
         }
@@ -669,14 +724,25 @@ namespace WELVOLIN.Bll
         public object SelectScalar(string strSql, SugarParameter[] lstParameters = null)
         {
             object Obj = null;
-            if (this.m_blnUseTran)
+            try
             {
-                m_dalBase.BeginTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.BeginTran();
+                }
+                Obj = m_dalBase.QueryScalar(strSql, lstParameters);
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.CommitTran();
+                }
             }
-            Obj = m_dalBase.QueryScalar(strSql, lstParameters);
-            if (this.m_blnUseTran)
+            catch
             {
-                m_dalBase.CommitTran();
+                if (this.m_blnUseTran)
+                {
+                    m_dalBase.RollbackTran();
+                }
+                throw;
             }
             return Obj;
         }
