@@ -59,13 +59,13 @@ namespace WELVOLIN.Bll
             retIsLockDB.DiscountCount = dtResult.Rows[0][6].ToInt();
             retIsLockDB.VipCount = dtResult.Rows[0][7].ToInt();
             retIsLockDB.VipMoney = dtResult.Rows[0][8].ToDecimal();
-            retIsLockDB.ReturnMoney = dtResult.Rows[0][9].ToDecimal();
-            retIsLockDB.ActualMoney = dtResult.Rows[0][10].ToDecimal();
+            retIsLockDB.ReturnMoney = dtResult.Rows[0]["ReturnMoney"].ToDecimal();
+            retIsLockDB.ActualMoney = dtResult.Rows[0]["ActualMoney"].ToDecimal();
 
             //各种支付方式
-            var dtPayType = new StringBuilder($" select WELVOLIN_Pay.PayType,COUNT(1) as Num,sum(PayMoney) as PayMoney,");
-            dtPayType.AppendLine($"(select COUNT(1) from WELVOLIN_Order o where o.ID=WELVOLIN_Pay.OrderID and   o.AmountMoney >=300  and o.IsVoid=0 ) as MianZhaoCount,");
-            dtPayType.AppendLine($"(select sum(PayMoney ) from WELVOLIN_Order o where o.ID=WELVOLIN_Pay.OrderID and o.AmountMoney >=300  and o.IsVoid=0 ) as Mianzhaoling from WELVOLIN_Pay");
+            var dtPayType = new StringBuilder($" select WELVOLIN_Pay.PayType,COUNT(1) as Num,sum(WELVOLIN_Pay.PayMoney) as PayMoney,");
+            dtPayType.AppendLine($" sum(case when o.AmountMoney >=300 then 1 else 0 end) as MianZhaoCount,");
+            dtPayType.AppendLine($" sum(case when o.AmountMoney >=300 then WELVOLIN_Pay.PayMoney else 0 end) as Mianzhaoling from WELVOLIN_Pay inner join WELVOLIN_Order o on o.ID=WELVOLIN_Pay.OrderID");
             dtPayType.AppendLine($" where WELVOLIN_Pay.OrderID in (select ID from WELVOLIN_Order where IsVoid=0 and CashierID='{strSafeUserId}' and CreateDate>'{strSafeLoginTime}')");
             dtPayType.AppendLine($" group by WELVOLIN_Pay.PayType");
             var dt = m_bllOrder.m_dalBase.QueryTable(dtPayType.ToString());
