@@ -137,11 +137,18 @@ namespace WELVOLIN.Common.Printer
             if (string.IsNullOrEmpty(SystemParas.Instance.Print_DriveName))
                 LogFactory.FileLoger.WriteWarning("未设置打印机驱动名称。");
 
+            byte[] cmd = cashBoxOpenCmd;
+            if (cmd == null)
+            {
+                LogFactory.FileLoger.WriteWarning("未设置钱箱指令。");
+                return Result;
+            }
+
             // Only the first five values reach the driver. A shorter command leaves the remaining
             // arguments as 0.
-            for (int i = 0; i <= cashBoxOpenCmd.Length - 1; i++)
+            for (int i = 0; i <= cmd.Length - 1; i++)
             {
-                IntArr[i] = Convert.ToInt32(cashBoxOpenCmd[i]);
+                IntArr[i] = Convert.ToInt32(cmd[i]);
                 if (i == IntArr.Length - 1)
                     break;
             }
