@@ -53,12 +53,12 @@ namespace WELVOLIN.Common.Printer
                 // realIndex adds up the GB2312 bytes, and so the columns, since the current line
                 // started.
                 realIndex += Encoding.GetEncoding("GB2312").GetByteCount(str[i].ToString()); //取每个字符的字节数
-                if (realIndex > splitByteLen)
+                if (realIndex > splitByteLen && i > index)
                 {
-                    strArr.Add(str.Substring(index, i - index - 1)); //从开始截取位置处截取长度为 当前位置-开始位置-1 的字符
-                    index = i > 0 ? i - 1 : 0;
-                    i = index;
-                    if (i == 0) break;
+                    strArr.Add(str.Substring(index, i - index)); //从开始截取位置处截取长度为 当前位置-开始位置 的字符
+                    index = i;
+                    i = index - 1;
+                    if (i < 0) break;
                     realIndex = 0;
                 }
             }
@@ -141,11 +141,11 @@ namespace WELVOLIN.Common.Printer
             // as CutSubstring. The returned text is the bytes from cutLength to the end.
             for (; cutLength > 0 && index < length; cutLength--)
             {
-                if (cutLength % 2 == 0)
+                if ((cutLength - 1) % 2 == 0)
                 {
                     index++;
                 }
-                else if (bos[cutLength] > 0)
+                else if (bos[cutLength - 1] > 0)
                 {
                     index++;
                 }
@@ -154,11 +154,11 @@ namespace WELVOLIN.Common.Printer
             {
                 if (bos[cutLength] > 0)
                 {
-                    cutLength--;
+                    cutLength++;
                 }
                 else
                 {
-                    cutLength++;
+                    cutLength--;
                 }
             }
             // Bytes from cutLength to the end are decoded, so the result is the tail of the
