@@ -14,6 +14,7 @@ namespace WELVOLIN.Common.Printer
     {
         private static SerialPrinterHelper comm;
         private static byte[] readBuffer;
+        private static readonly object commLock = new object();
         /// <summary>
         /// 当前打印机
         /// </summary>
@@ -37,6 +38,7 @@ namespace WELVOLIN.Common.Printer
         public bool DoPrint(List<KeyValuePair<string, LabelPrintItem>> lstPrintData, int intPrintCount = 1)
         {
             bool bln = false;
+            lock (commLock)
             try
             {
                 //初始化打印类
