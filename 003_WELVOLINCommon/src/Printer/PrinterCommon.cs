@@ -661,7 +661,7 @@ namespace WELVOLIN.Common.Printer
             // by the target font's glyph width then gives how many of those glyphs fit on a line.
             Graphics original = Graphics.FromHwnd(IntPtr.Zero);
             SizeF sizef = original.MeasureString("宋", new Font("宋体", 10f, FontStyle.Regular), 100, StringFormat.GenericTypographic);
-            itemValue = Convert.ToInt32(sizef.Width) * itemValue;
+            itemValue = sizef.Width * itemValue;
 
             SizeF size;
             if (type == PrinterType.Instruct)
