@@ -145,9 +145,9 @@ namespace WELVOLIN.Common.Printer
             CmdInitPrinter_1 = GetArray(10, 0x1B, 0x40, 0x1B, 0x21, 0x01, 0x1C, 0x26, 0x1C, 0x21, 0x01);
 
             // 对齐方式
-            CmdAlignLeft = GetArray(3, 0x17, 0x61, 0x00);
-            CmdAlignMiddle = GetArray(3, 0x17, 0x61, 0x01);
-            CmdAlignRight = GetArray(3, 0x17, 0x61, 0x02);
+            CmdAlignLeft = GetArray(3, 0x1B, 0x61, 0x00);
+            CmdAlignMiddle = GetArray(3, 0x1B, 0x61, 0x01);
+            CmdAlignRight = GetArray(3, 0x1B, 0x61, 0x02);
             // 打印文本类型
             CmdFontSizeNormal = GetArray(6, 0x1B, 0x21, 0x00, 0x1C, 0x21, 0x00);
             // Each font-size command sets two modes in one write, first the 0x1B 0x21 mode and
