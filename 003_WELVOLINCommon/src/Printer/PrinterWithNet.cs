@@ -113,6 +113,7 @@ namespace WELVOLIN.Common.Printer
                         // and is recorded as the printer's error code.
                         if (result < 0)
                         {
+                            socket.Close();
                             printer.PrinterState.ErrorCode = result;
                             return result;
                         }
@@ -128,6 +129,7 @@ namespace WELVOLIN.Common.Printer
 
                         if (result < 0)
                         {
+                            socket.Close();
                             printer.PrinterState.ErrorCode = result;
                             return result;
                         }
@@ -143,6 +145,7 @@ namespace WELVOLIN.Common.Printer
 
                         if (result < 0)
                         {
+                            socket.Close();
                             printer.PrinterState.ErrorCode = result;
                             return result;
                         }
