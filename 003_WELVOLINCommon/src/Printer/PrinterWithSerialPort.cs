@@ -11,6 +11,7 @@ namespace WELVOLIN.Common.Printer
     {
         static SerialPrinterHelper serialHelper;
         static byte[] realStatus;
+        static readonly object serialLock = new object();
         public PrinterEntity CurrentPrinter { get; set; }
 
         public PrinterWithSerialPort()
@@ -28,9 +29,9 @@ namespace WELVOLIN.Common.Printer
             if (!PrinterConfig.Instance.Printer_IsCheckState)
                 return result;
 
-            // The lock is on this instance, but serialHelper and realStatus are static. Two
-            // printer objects can therefore still run queries on the shared port at the same time.
-            lock (this)
+            // The lock is static, like serialHelper and realStatus, so only one query or print
+            // job uses the shared port at a time.
+            lock (serialLock)
             {
                 int printState, checkMaxTimes = PrinterConfig.Instance.Printer_CMDTimeout;
                 // Gprinter gets a fixed 5000 ms wait per query instead of the configured
@@ -237,6 +238,7 @@ namespace WELVOLIN.Common.Printer
         {
             bool result = false;
 
+            lock (serialLock)
             try
             {
                 if (serialHelper == null)
