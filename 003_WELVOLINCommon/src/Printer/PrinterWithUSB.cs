@@ -15,10 +15,10 @@ namespace WELVOLIN.Common.Printer
     public class PrinterWithUSB : IPrinter
     {
         /// <summary>
-        /// Static, so every instance shares one reply buffer; each status query sets it to null
+        /// Each instance has its own reply buffer; each status query sets it to null
         /// before sending, and a non-null value is what ends that query's wait loop.
         /// </summary>
-        static byte[] intData;
+        byte[] intData;
 
         private PrinterEntity mCurrentPrinter;
         /// <summary>
@@ -54,7 +54,7 @@ namespace WELVOLIN.Common.Printer
                 return 0;
             }
             // Locking on the instance serializes status checks and prints for this object only;
-            // the reply buffer is static and is shared with every other instance.
+            // the reply buffer belongs to this instance.
             lock (this)
             {
                 UsbOperation usb = new UsbOperation();
@@ -129,10 +129,14 @@ namespace WELVOLIN.Common.Printer
                                                 mCurrentPrinter.PrinterState.ErrorCode = result2;
                                                 return result2;
                                             }
-                                            // Unlike the later queries, a negative code here does
-                                            // not return; the offline, error and paper queries
-                                            // that follow can overwrite it.
+                                            // Like the later queries, a negative code here is
+                                            // stored and returned right away.
                                             result2 = PrinterCommon.GetPrintStateCode(mCurrentPrinter.PrinterBrand, intData, 1, false);
+                                            if (result2 < 0)
+                                            {
+                                                mCurrentPrinter.PrinterState.ErrorCode = result2;
+                                                return result2;
+                                            }
                                         }
                                         // These queries are skipped for Zonerich printers, so for
                                         // that brand only the run-state and paper queries can set
