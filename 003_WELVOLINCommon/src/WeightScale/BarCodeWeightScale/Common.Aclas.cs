@@ -70,6 +70,7 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
 
                     //等待执行完成
                     AclasSDK_WaitForTask(hTask);
+                    GC.KeepAlive(onProgress);
 
                     // The temporary file is only needed until WaitForTask returns, because the SDK
                     // reads it during the task.
@@ -132,6 +133,7 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
 
                     //等待执行完成
                     AclasSDK_WaitForTask(hTask);
+                    GC.KeepAlive(onProgress);
 
                     File.Delete(fileName);
 
@@ -278,6 +280,7 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
 
                     //等待执行完成
                     AclasSDK_WaitForTask(hTask);
+                    GC.KeepAlive(onProgress);
 
                     File.Delete(fileName);
 
@@ -368,6 +371,7 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
 
                     //等待执行完成
                     AclasSDK_WaitForTask(hTask);
+                    GC.KeepAlive(onProgress);
 
                     File.Delete(fileName);
 
