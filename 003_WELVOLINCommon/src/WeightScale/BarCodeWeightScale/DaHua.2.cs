@@ -460,7 +460,7 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
         /// 清除全部
         /// </summary>
         /// <returns></returns>
-        public bool ClearSource(string strIP, int intPort = 0)
+        public bool ClearSource(string strIP, int intPort = 4001)
         {
             if (!Ping(strIP)) return false;
             List<string> lstCom = new List<string>();
