@@ -288,12 +288,15 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
                         }
                     }
                 }
+                if ((i < (lstSource.Count - 1)))
+                {
+                    strb.AppendLine();
+                }
                 i = (i + 1);
             }
             string filePath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "welvolin.dds");
             // The file is written in GB2312 so that Chinese product names reach the scale in that
-            // encoding. Every record except the last ends with a field and no separator, so the
-            // next record's item code follows it directly.
+            // encoding. Records are separated from each other by a line break.
             File.WriteAllText(filePath, strb.ToString(), Encoding.GetEncoding("Gb2312"));
         }
         
