@@ -43,6 +43,10 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         [DllImport("SensorDll.dll")]
         public static extern string __GetWeight();
 
+        //获取重量（返回原生指针，内存由DLL管理）
+        [DllImport("SensorDll.dll", EntryPoint = "__GetWeight")]
+        private static extern IntPtr __GetWeightPtr();
+
         //获取重量
         [DllImport("SensorDll.dll")]
         public static extern bool __GetWeightEx(ref StringBuilder ret);
@@ -141,12 +145,12 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
 
         public override void Tare()
         {
-            __udeTare();
+            __Tare(string.Empty);
         }
 
         public override void Zero()
         {
-            __uCleart();
+            __Zero(string.Empty);
 
         }
 
@@ -160,7 +164,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
 
             // An empty or null reply skips parsing, so the result has Weight 0 with IsStable,
             // IsZero and IsSuttle all left at their defaults.
-            Buffer = __GetWeight();
+            Buffer = Marshal.PtrToStringAnsi(__GetWeightPtr());
             if (!string.IsNullOrEmpty(Buffer))
             {
                 // A non-empty reply must have at least five comma-separated fields, or the index
