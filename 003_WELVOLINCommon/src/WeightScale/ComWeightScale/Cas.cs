@@ -78,7 +78,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             }
 
             //异常值
-            if (data == "[cas,4]" || data == "[cas,5]" || string.IsNullOrEmpty(data))
+            if (data == "[cas,4]" || data == "[cas,5]" || string.IsNullOrEmpty(data) || data.Length < 15)
             {
                 m_result.Weight = -1;
                 m_result.IsZero = true;
@@ -87,7 +87,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             }
 
             // This assumes the converted reply is at least 15 characters long. A shorter one
-            // throws here and is not caught.
+            // is treated as an abnormal value above.
             string weight = data.Substring(5, 10);
 
             string status = weight.Substring(0, 2);
