@@ -74,8 +74,8 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 return;
             }
 
-            match = Regex.Match(text, @"((?<=N).*?)\d+(\.\d+)?");
-            if (match == null)
+            match = Regex.Match(text, @"\d+(\.\d+)?");
+            if (!match.Success)
             {
                 return;
             }
