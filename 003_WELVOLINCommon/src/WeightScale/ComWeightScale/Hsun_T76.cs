@@ -50,10 +50,11 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             // Each event replaces the stored result, so GetResult returns the last frame read.
             m_result = new WeightResult();
             string readData = m_serialPort.ReadExisting();
-            if (readData.Trim() != "")
+            decimal weight;
+            if (readData.Trim() != "" && readData.Length >= 8 && decimal.TryParse(readData.Substring(2, 6), out weight))
             {
                 //雄菱海尚T76称重显示仪表
-                m_result.Weight = System.Convert.ToDecimal(readData.Substring(2, 6));
+                m_result.Weight = weight;
                 // Any non-blank frame is marked stable; no stability flag is read from the data.
                 m_result.IsStable = true;
                 // The indicator reports the reading divided by 1000 to get tonnes, so a field of
@@ -62,7 +63,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             }
             else
             {
-                // A blank read is reported as zero weight and not stable.
+                // A blank or unreadable read is reported as zero weight and not stable.
                 m_result.Weight = 0;
                 m_result.IsStable = false;
             }
