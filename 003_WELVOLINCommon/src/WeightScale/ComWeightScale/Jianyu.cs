@@ -52,8 +52,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 return;
 
             //过载
-            m_result.IsOverLoad = buffer.Contains("O.L");
-            m_result.IsOverLoad = buffer.Contains("ST,OL,");
+            m_result.IsOverLoad = buffer.Contains("O.L") || buffer.Contains("ST,OL,");
 
             if (buffer.Contains("="))//等号
             {
