@@ -75,14 +75,16 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                     {
                         var result = arrayStr[i].ToString();
                         var arrayValue = result.Split(',');
+                        if (arrayValue.Length < 3 || arrayValue[2].Length < 8)
+                        {
+                            continue;
+                        }
                         var weightString = arrayValue[0].Trim();
                         var grossString = arrayValue[1].Trim();
                         var valueString = arrayValue[2].Substring(0, 8).Trim();
 
                         m_result.IsStable = weightString == "STABLE";
-                        // Zero is decided before the sign handling below runs, so this conversion
-                        // sees the raw text and throws if it is not numeric.
-                        m_result.IsZero = Convert.ToDecimal(valueString) == 0;
+                        // Zero is decided from the parsed weight after the sign handling below runs.
                         m_result.IsSuttle = grossString == "<net>";
 
                         if (!string.IsNullOrEmpty(valueString))
@@ -93,6 +95,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                             }
                             weight = Convert.ToDecimal(valueString);
                         }
+                        m_result.IsZero = weight == 0;
                         // Only the last matching line is parsed; if none matches, the weight stays
                         // 0 and every flag stays false.
                         break;
