@@ -58,7 +58,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             if (str1.Length <= 1 && str1[0].Length < 44)
             {
                 weight_1 = str1[0];
-                m_result.IsStable = true;
+                m_result.IsStable = false;
                 return;
             }
             int j = str1.Length - 1;
@@ -74,7 +74,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 return;
             }
             // Skip the first character and take 42 hex characters, which is 21 bytes of ASCII.
-            resultByte = resultByte.Substring(1, 42);
+            resultByte = str1[j].Substring(1, 42);
 
             byte[] tempByte = new byte[resultByte.Length / 2];
             for (int i = 0; i < resultByte.Length / 2; i++)
