@@ -87,9 +87,9 @@ try
                 
 if (!string.IsNullOrWhiteSpace(strData))
                 {
-                    if (string.Equals(strData.Substring(0, 1), "7E") && string.Equals(strData.Substring(strData.Length - 1), "0A"))
+                    if (strData.Length >= 2 && string.Equals(strData.Substring(0, 2), "7E") && string.Equals(strData.Substring(strData.Length - 1), "A"))
                     {
-                        string dataStr = strData.Substring(1, 12);
+                        string dataStr = strData.Substring(2, 12);
                         byte[] data = new byte[dataStr.Length / 2];
                         for (int i = 0; i < dataStr.Length / 2; i++)
                         {
