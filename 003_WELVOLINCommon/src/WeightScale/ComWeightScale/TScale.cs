@@ -39,10 +39,26 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             m_result = new WeightResult();
             string strHex = m_serialPort.ReadExisting();
 
-            // All of the buffered text is converted as one number; only Weight is set, and the
-            // other flags keep their defaults.
-            m_result.Weight = Ext.ToDecimal(strHex);
+            // The last complete frame in the buffered text is converted as one number; only Weight
+            // is set, and the other flags keep their defaults.
+            m_result.Weight = Ext.ToDecimal(LastFrame(strHex));
             return m_result;
+        }
+
+        private static string LastFrame(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+            int end = text.Length;
+            if (!char.IsControl(text[end - 1]))
+            {
+                int i = end - 1;
+                while (i >= 0 && !char.IsControl(text[i])) i--;
+                if (i >= 0) end = i;
+            }
+            while (end > 0 && char.IsControl(text[end - 1])) end--;
+            int start = end;
+            while (start > 0 && !char.IsControl(text[start - 1])) start--;
+            return text.Substring(start, end - start).Trim();
         }
 
         public TScale()
