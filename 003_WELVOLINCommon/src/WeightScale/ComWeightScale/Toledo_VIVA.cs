@@ -121,9 +121,9 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 string weightB = weightS.Substring(2, 3);
                 weightS = tempWeight + "." + weightB;
 
-                // The overload and underload checks compare against text that holds a point, so
-                // they only match if the five digits are read as they stand.
-                if (weightS.Trim() == "64070")
+                // The overload and underload checks compare against the five digits as they
+                // stand, without the point.
+                if ((tempWeight + weightB).Trim() == "64070")
                 {
                     m_result.IsOverLoad = true;
                     m_result.IsStable = false;
@@ -132,7 +132,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 {
                     m_result.IsOverLoad = false;
                 }
-                if (weightS.Trim() == 48070.ToString())
+                if ((tempWeight + weightB).Trim() == 48070.ToString())
                 {
                     m_result.IsBelowLoad = true;
                     m_result.IsStable = false;
