@@ -45,7 +45,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         {
             // The result is replaced on every event, so a rejected or failed frame leaves
             // GetResult returning a fresh default result rather than the previous reading.
-            m_result = new WeightResult();
+            WeightResult result = new WeightResult();
             string strHex = m_serialPort.ReadExisting();
             try
             {
@@ -84,38 +84,38 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
 
                     if (strResult.Trim() == J("264337"))
                     {
-                        m_result.IsOverLoad = true;
-                        m_result.IsStable = false;
+                        result.IsOverLoad = true;
+                        result.IsStable = false;
                     }
                     else
                     {
-                        m_result.IsOverLoad = false;
+                        result.IsOverLoad = false;
                     }
 
                     if (strResult.Trim() == J("37231337"))
                     {
-                        m_result.IsBelowLoad = true;
-                        m_result.IsStable = false;
+                        result.IsBelowLoad = true;
+                        result.IsStable = false;
                     }
                     else
                     {
-                        m_result.IsBelowLoad = false;
+                        result.IsBelowLoad = false;
                     }
 
                     // Weight is parsed only when neither over nor under load is flagged; otherwise
                     // it stays at its default, which also marks the reading as zero below.
-                    if (!string.IsNullOrEmpty(strResult) && !m_result.IsOverLoad && !m_result.IsBelowLoad)
+                    if (!string.IsNullOrEmpty(strResult) && !result.IsOverLoad && !result.IsBelowLoad)
                     {
-                        m_result.Weight = Convert.ToDecimal(strResult);
+                        result.Weight = Convert.ToDecimal(strResult);
                     }
 
-                    if (m_result.Weight == decimal.Zero)
+                    if (result.Weight == decimal.Zero)
                     {
-                        m_result.IsZero = true;
+                        result.IsZero = true;
                     }
                     else
                     {
-                        m_result.IsZero = false;
+                        result.IsZero = false;
                     }
                     // The loop body runs only once because of this break.
                     break;
@@ -125,15 +125,19 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 // value, IsStable keeps whatever was set above.
                 if (strHex.Substring(4, 1) == J("64794837"))
                 {
-                    m_result.IsStable = true;
+                    result.IsStable = true;
                 }
                 else if (strHex.Substring(4, 1) == J("43215714"))
                 {
-                    m_result.IsStable = false;
+                    result.IsStable = false;
                 }
             }
             catch
             {
+            }
+            finally
+            {
+                m_result = result;
             }
         }
 
