@@ -91,6 +91,7 @@ namespace WELVOLIN.Controls.Controls.Goods
                 {
                     flpTouch.Controls[i].Visible = false;
                 }
+                ControlHelper.FreezeControl(this, false);
                 return;
             }
 
