@@ -87,6 +87,11 @@ namespace WELVOLIN.Controls.Controls
                 // Paired with the finally block, so the freeze is always released even if building
                 // a row throws.
                 this.FreezeControl(true);
+                this.SelectItem = null;
+                for (int j = this.panMain.Controls.Count - 1; j >= 0; j--)
+                {
+                    this.panMain.Controls[j].Dispose();
+                }
                 this.panMain.Controls.Clear();
                 UCOrderListItem frmLastItem = null;
                 // Rows are added in reverse so that lst[0] is added last; with Dock Top the last
