@@ -204,7 +204,15 @@ namespace WELVOLIN.Controls.Controls
         {
             if (Visible == false)
             {
-                pictureBox2.Image.Dispose();
+                if (pictureBox2.Image != null)
+                {
+                    pictureBox2.Image.Dispose();
+                    pictureBox2.Image = null;
+                }
+            }
+            else if (pictureBox2.Image == null && !pictureBox2.IsDisposed)
+            {
+                pictureBox2.Image = Properties.Resources.Image;
             }
         }
 
