@@ -231,18 +231,17 @@ namespace WELVOLIN.DBUpdater
                 case DBObjType.VIEW:
                     // Views, procedures, triggers and functions are dropped and then recreated
                     // from the full script. The drop must come first because the script is a plain
-                    // CREATE. The drop has no existence check, so it is included even when the
-                    // object is absent.
-                    arrAllSql.Add("DROP VIEW " + strObjName);
+                    // CREATE. The drop only runs when the object already exists.
+                    arrAllSql.Add("DROP VIEW IF EXISTS " + strObjName);
                     break;
                 case DBObjType.PROCEDURE:
-                    arrAllSql.Add("DROP PROCEDURE " + strObjName);
+                    arrAllSql.Add("DROP PROCEDURE IF EXISTS " + strObjName);
                     break;
                 case DBObjType.TRIGGER:
-                    arrAllSql.Add("DROP TRIGGER " + strObjName);
+                    arrAllSql.Add("DROP TRIGGER IF EXISTS " + strObjName);
                     break;
                 case DBObjType.FUNCTION:
-                    arrAllSql.Add("DROP FUNCTION " + strObjName);
+                    arrAllSql.Add("DROP FUNCTION IF EXISTS " + strObjName);
                     break;
                 default:
                     // An unrecognised object type produces no SQL at all.
