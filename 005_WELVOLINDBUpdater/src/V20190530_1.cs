@@ -15,15 +15,15 @@ namespace WELVOLIN.DBUpdater
                 // already have an owner keep it.
                 l.Add("update E_Product_H set F_Owner=F_Consignee where F_Owner = '' OR F_Owner IS NULL");
             }
-            if (!CheckeExists("E_Growing_Line"))
+            if (CheckeExists("E_Growing_Line"))
             {
                 l.Add("ALTER TABLE E_Growing_Line add F_Breeding_H_Code  VARCHAR(50) NULL COMMENT '栋舍编号' ");
             }
-            if (!CheckeExists("E_Fatten_Record"))
+            if (CheckeExists("E_Fatten_Record"))
             {
                 l.Add("ALTER TABLE E_Fatten_Record add F_MacKegNum int(10) NULL DEFAULT 0 COMMENT '机械架数' ");
             }
-            if (!CheckeExists("E_Breeding_History"))
+            if (CheckeExists("E_Breeding_History"))
             {
                 // Copies the house code from history onto each line whose code matches. It is
                 // queued after the ALTER that adds that column, and lines with no matching history
