@@ -29,11 +29,9 @@ namespace WELVOLIN.DBUpdater
                 sqlList.Add("ALTER TABLE biz_rcy_sf_register_service CHANGE fwfw_where fwfw_where INT NOT NULL COMMENT '费用结算 1 回公司 2 堆场';");
 
 
-            // These three updates run in this order, and each one acts on the values the one
-            // before it left behind.
-            sqlList.Add("UPDATE biz_rcy_sf_register_service SET fwfw_where = 1 WHERE fwfw_where = 0");
-            sqlList.Add("UPDATE biz_rcy_sf_register_service SET fwfw_where = 2 WHERE fwfw_where = 1");
-            sqlList.Add("UPDATE biz_rcy_sf_register_service SET fwfw_where = 1 WHERE fwfw_where > 1");
+            // This single update remaps every row from its original value, so no mapping
+            // acts on the result of another.
+            sqlList.Add("UPDATE biz_rcy_sf_register_service SET fwfw_where = CASE WHEN fwfw_where = 0 THEN 1 WHEN fwfw_where = 1 THEN 2 WHEN fwfw_where > 1 THEN 1 ELSE fwfw_where END");
         }
             // These ADD statements run whether or not fwfw_where existed, so the service table
             // gains these columns either way.
