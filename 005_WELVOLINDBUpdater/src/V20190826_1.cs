@@ -18,10 +18,8 @@ namespace WELVOLIN.DBUpdater
             if (CheckeExists("biz_rcy_freight_rcy_scope_cz_bj"))
                 return sqlList;
 
-            // Dropping and re-adding changes the column type but discards every stored value.
-            // Existing rows get the implicit empty text.
-            sqlList.Add("ALTER TABLE biz_rcy_freight_rcy_scope DROP scope_container_type;");
-            sqlList.Add("ALTER TABLE biz_rcy_freight_rcy_scope ADD scope_container_type TEXT NOT NULL COMMENT '箱型类型';");
+            // Modifying the column changes its type in place and keeps every stored value.
+            sqlList.Add("ALTER TABLE biz_rcy_freight_rcy_scope MODIFY scope_container_type TEXT NOT NULL COMMENT '箱型类型';");
 
 
             // The drop means any stale copy is replaced by exactly this definition, so the IF NOT
