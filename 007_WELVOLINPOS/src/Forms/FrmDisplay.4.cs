@@ -151,15 +151,18 @@ namespace WELVOLIN.POS.Forms
 
         /// <summary>
         /// Takes ownership of img as the current background. A null image leaves the current
-        /// background as it is. A later path-based set, or RemoveBackGround, disposes it.
+        /// background as it is. A later set of either kind, or RemoveBackGround, disposes it.
         /// </summary>
         public void SetBackGround(Image img)
         {
             if (img == null)
                 return;
+            Image previous = currentBackground;
             currentBackground = img;
             this.BackgroundImage = img;
             this.BackgroundImageLayout = ImageLayout.Stretch;
+            if (previous != null && previous != img)
+                previous.Dispose();
         }
         /// <summary>
         /// A missing file leaves the current background unchanged. The old image is disposed only
@@ -286,8 +289,8 @@ namespace WELVOLIN.POS.Forms
                         if (File.Exists(text2))
                         {
                             // Image.FromFile keeps the file open until the image is disposed. This
-                            // overload stores the image as the current background without
-                            // disposing the previous one.
+                            // overload stores the image as the current background and
+                            // disposes the previous one.
                             SetBackGround(Image.FromFile(text2));
                             for (int j = 0; j < num; j++)
                             {
