@@ -146,7 +146,7 @@ namespace WELVOLIN.POS.Forms {
                 // 12.
                 if (this.lstShopingcartItem.Count > this.uc_order_goods.ShowCount) {
                     this.ucPagerControl1.StartIndex = this.lstShopingcartItem.Count - this.uc_order_goods.ShowCount;
-                } else if (this.ucPagerControl1.StartIndex > this.lstShopingcartItem.Count) {
+                } else if (this.ucPagerControl1.StartIndex > 0) {
                     this.ucPagerControl1.StartIndex = 0;
                 }
                 ResetSort();
