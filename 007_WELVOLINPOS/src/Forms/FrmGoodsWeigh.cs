@@ -142,8 +142,13 @@ namespace WELVOLIN.POS.Forms
         #region 页面加载关闭相关
         private void FrmGoodsWeigh_VisibleChanged(object sender, EventArgs e)
         {
-            // The timer runs only while the dialog is visible.
+            // The timer and the scale subscription run only while the dialog is visible.
             this.timer1.Enabled = this.Visible;
+            WELVOLIN.POS.Helpers.Common.WightResultEvent -= new EventHandler(Common_WightResultEvent);
+            if (this.Visible)
+            {
+                WELVOLIN.POS.Helpers.Common.WightResultEvent += new EventHandler(Common_WightResultEvent);
+            }
         }
         private void timer1_Tick(object sender, EventArgs e)
         {
