@@ -173,9 +173,9 @@ namespace WELVOLIN.POS.Forms
         {
             if (this.dgvList.CurrentRow != null)
             {
-                // The current row's bound item is cast to the entity type, so the grid must be
-                // bound to entity objects for this cast to succeed.
-                int inOrMoneyId = ((WELVOLIN_InOrOutMoney) this.dgvList.CurrentRow.DataBoundItem).id;
+                // The current row's bound item is a DataRowView, because the grid is bound to the
+                // DataTable returned by Query().
+                int inOrMoneyId = Convert.ToInt32(((DataRowView) this.dgvList.CurrentRow.DataBoundItem).Row["id"]);
                 this.InvokePrint(inOrMoneyId);
             }
         }
@@ -263,7 +263,7 @@ namespace WELVOLIN.POS.Forms
                 this.dgvList.CurrentCell = null;
                 // The totals use the same half-open time window as the list. COUNT and SUM return
                 // one row even when no rows match, and SUM gives NULL when nothing matches.
-                string str2 = @"select COUNT(id) as cnt, SUM(CASE WHEN InOrOutMoney > 0 THEN InOrOutMoney ELSE 0 END) AS YS_IN, SUM(CASE WHEN InOrOutMoney > 0 THEN InOrOutMoney ELSE 0 END) AS YS_OUT,
+                string str2 = @"select COUNT(id) as cnt, SUM(CASE WHEN InOrOutMoney > 0 THEN InOrOutMoney ELSE 0 END) AS YS_IN, SUM(CASE WHEN InOrOutMoney < 0 THEN InOrOutMoney ELSE 0 END) AS YS_OUT,
                             SUM(CASE WHEN InOrOutMoney > 0 THEN 0 ELSE InOrOutMoney END) AS XS_IN ,Sum(CASE WHEN InOrOutMoney < 0 THEN 0 ELSE InOrOutMoney END) AS xs_out, SUM(null) as ScanMoney, SUM([CashOriginVoucherMoney]) from WELVOLIN_InOrOutMoney where InOrOutTime >= @startTime and InOrOutTime < @endTime";
                 SqlParameter[] parameters = new SqlParameter[]
                 {
