@@ -193,7 +193,7 @@ namespace WELVOLIN.POS.Forms
             WELVOLIN_SignInOutInfo signInOutInfo = UtilDbQuery.GetOneEntity<WELVOLIN.Models.WELVOLIN_SignInOutInfo>(s => s.FirstUserId == App.User.PKID && s.ExitDate == null);
             if (signInOutInfo != null) return money;
             //交班后，一个收银员2次交一次班，取最低一次的余额
-            WELVOLIN.Models.WELVOLIN_SignInOutInfo signInOutInfonew = UtilDbQuery.GetTopEntity<WELVOLIN_SignInOutInfo>(s => s.FirstUserId == App.User.PKID && s.ExitDate != null, "StardardMoney desc", 1, 1);
+            WELVOLIN.Models.WELVOLIN_SignInOutInfo signInOutInfonew = UtilDbQuery.GetTopEntity<WELVOLIN_SignInOutInfo>(s => s.FirstUserId == App.User.PKID && s.ExitDate != null, "StardardMoney asc", 1, 1);
 
             if (signInOutInfonew != null)
             {
