@@ -158,7 +158,7 @@ namespace WELVOLIN.POS.Forms
                     // The loop runs while a stable reading is still wanted or while
                     // IsignoreIsStable is set; with that setting on, flag no longer ends it and
                     // only a null reading from the scale breaks out.
-                    while (flag||IsignoreIsStable)
+                    while ((flag||IsignoreIsStable) && !_cancelWeight)
                     {
                         if (result.IsStable)
                         {
@@ -167,13 +167,13 @@ namespace WELVOLIN.POS.Forms
                             {
                                 var m_serialPort = Common.SerialPortMaterialShelf;
                                 var flag_ = m_serialPort.GetWeightValue();
-                                if (flag_ != null)
+                                int cellNo;
+                                if (flag_ != null && int.TryParse(Common.ConfigForm.txt_SpecifyCells.Text, out cellNo))
                                 {
                                     // The cell number typed in the config form is 1-based while
                                     // shelf data uses 0-based Num, hence the minus one; a
-                                    // non-numeric entry makes int.Parse throw on this worker
-                                    // thread.
-                                    var i_ = int.Parse(Common.ConfigForm.txt_SpecifyCells.Text.ToString()) - 1;
+                                    // non-numeric entry skips this reading.
+                                    var i_ = cellNo - 1;
                                     flag_.Data = flag_.Data.Where(o => o.Num == i_).ToList();
                                     MaterialShelfResult result_ = flag_;
                                     if (result_.Result == 1)
