@@ -174,7 +174,7 @@ namespace WELVOLIN.POS.Forms
 
         private void btnReturnGoods_BtnClick(object sender, EventArgs e)
         {
-            if (!btnReturnGoods.BtnEnabled && _currModel != null) return;
+            if (!btnReturnGoods.BtnEnabled || _currModel == null) return;
 
             FrmReturnGoods frm =null;
             frm = new FrmReturnGoods(_currModel);
@@ -183,7 +183,7 @@ namespace WELVOLIN.POS.Forms
             {
                 // Selecting the same item again reloads the order so the item list, payments and
                 // return button reflect the return just made.
-                ucOrderList1_ItemClick(pgrList.SelectedItem, null);
+                if (pgrList.SelectedItem != null) ucOrderList1_ItemClick(pgrList.SelectedItem, null);
             }
         }
 
