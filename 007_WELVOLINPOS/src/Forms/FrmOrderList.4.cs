@@ -64,7 +64,7 @@ namespace WELVOLIN.POS.Forms
             // the handler is attached.
             FrmDeskOrderList_VisibleChanged(null, null);
             this.VisibleChanged += FrmDeskOrderList_VisibleChanged;
-            this.Shown += FrmOrderList_Shown;
+            this.VisibleChanged += (s, e) => { if (this.Visible) FrmOrderList_Shown(s, e); };
 
             ucShowConverage.Visible = false;
         }
