@@ -124,7 +124,7 @@ namespace WELVOLIN.POS.Forms
                                         orders.Add(GetOrderWithApi(order.Current));
                                     }
                                 }
-                                if (order.Current.refundOrder != null)
+                                if (order.Current != null && order.Current.refundOrder != null)
                                 {
                                     foreach (var p1 in order.Current.refundOrder)
                                     {
