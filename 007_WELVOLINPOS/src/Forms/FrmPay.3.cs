@@ -17,13 +17,19 @@ namespace WELVOLIN.POS.Forms
     public partial class FrmPay : FrmWithTitle
     {
         /// <summary>
-        /// Recomputes the change shown on screen from the received and due amounts. Both label
-        /// texts must parse as decimals, or Convert.ToDecimal throws inside the event.
+        /// Recomputes the change shown on screen from the received and due amounts. If either
+        /// label text does not parse as a decimal, the change shows 0.00.
         /// </summary>
         private void lblPayMoney_TextChanged(object sender, EventArgs e)
         {
-            decimal numReceiveMoney = Convert.ToDecimal(this.BGOLMBCIGNADEIHIOKILIPAELJEKFCKOGMAO.Text);
-            decimal numPayMoney = Convert.ToDecimal(this.JJCLJEHMENHGEJNAOMHAJGLOMCHGHFBECDHA.Text);
+            decimal numReceiveMoney;
+            decimal numPayMoney;
+            if (!decimal.TryParse(this.BGOLMBCIGNADEIHIOKILIPAELJEKFCKOGMAO.Text, out numReceiveMoney)
+                || !decimal.TryParse(this.JJCLJEHMENHGEJNAOMHAJGLOMCHGHFBECDHA.Text, out numPayMoney))
+            {
+                this.CCOAKEPAKNGAGEEINDCOJIIFBPKAEAPEMKEB.Text = "0.00";
+                return;
+            }
             // Example: received 100.00, due 86.50, change 13.50. Underpayment or an exact amount
             // shows 0.00, never a negative change.
             decimal ZLMoney = numReceiveMoney - numPayMoney;
@@ -97,7 +103,8 @@ namespace WELVOLIN.POS.Forms
                 }
                 // A member payment can never take more than the amount due, so a received amount
                 // above it is cut down to it.
-                if (Convert.ToDecimal(this.BGOLMBCIGNADEIHIOKILIPAELJEKFCKOGMAO.Text) > Convert.ToDecimal(this.JJCLJEHMENHGEJNAOMHAJGLOMCHGHFBECDHA.Text))
+                decimal recv, due;
+                if (decimal.TryParse(this.BGOLMBCIGNADEIHIOKILIPAELJEKFCKOGMAO.Text, out recv) && decimal.TryParse(this.JJCLJEHMENHGEJNAOMHAJGLOMCHGHFBECDHA.Text, out due) && recv > due)
                 {
                     this.BGOLMBCIGNADEIHIOKILIPAELJEKFCKOGMAO.Text = this.JJCLJEHMENHGEJNAOMHAJGLOMCHGHFBECDHA.Text;
                 }
