@@ -158,6 +158,7 @@ namespace WELVOLIN.POS.Forms
             // If that fails, no payment row is written.
             if (!GradeLogic.ChangeGradeByMOdifyOrderPayMoney(orderNO, decAmount - lastNotReceiveMoney))
             {
+                FrmMain.order.GiveChange = Ext.ToDecimal(FrmMain.order.GiveChange) - (decAmount - lastNotReceiveMoney);
                 FrmTips.ShowTipsInfo(this, "等级刷新失败");
                 return;
 
@@ -198,6 +199,9 @@ namespace WELVOLIN.POS.Forms
             int result = posOrderLogic.ModifyOrderPayMoney(FrmMain.order, paylist);
             if (result == 1)
             {
+                FrmMain.order.ActualMoney -= decAmount;
+                FrmMain.order.GiveChange = Ext.ToDecimal(FrmMain.order.GiveChange) - (decAmount - lastNotReceiveMoney);
+                paylist.Remove(m);
                 FrmTips.ShowTipsInfo(this, "支付失败");
                 return;
             }
@@ -295,6 +299,9 @@ namespace WELVOLIN.POS.Forms
             if (result == 1)
             {
                 safeCash += decAmount;
+                FrmMain.order.ActualMoney -= decAmount;
+                FrmMain.order.GiveChange = Ext.ToDecimal(FrmMain.order.GiveChange) - (decAmount - lastNotReceiveMoney);
+                paylist.Remove(m);
                 FrmTips.ShowTipsInfo(this, "支付失败");
                 return;
             }
@@ -365,6 +372,9 @@ namespace WELVOLIN.POS.Forms
             if (result == 1)
             {
                 safeCash += decAmount;
+                FrmMain.order.ActualMoney -= decAmount;
+                FrmMain.order.GiveChange = Ext.ToDecimal(FrmMain.order.GiveChange) - (decAmount - lastNotReceiveMoney);
+                paylist.Remove(m);
                 FrmTips.ShowTipsInfo(this, "支付失败");
                 return;
             }
@@ -430,6 +440,9 @@ namespace WELVOLIN.POS.Forms
             if (result == 1)
             {
                 safeCash += decAmount;
+                FrmMain.order.ActualMoney -= decAmount;
+                FrmMain.order.GiveChange = Ext.ToDecimal(FrmMain.order.GiveChange) - (decAmount - lastNotReceiveMoney);
+                paylist.Remove(m);
                 FrmTips.ShowTipsInfo(this, "支付失败");
                 return;
             }
@@ -591,6 +604,9 @@ namespace WELVOLIN.POS.Forms
             if (result == 1)
             {
                 safeCash += decAmount;
+                FrmMain.order.ActualMoney -= decAmount;
+                FrmMain.order.GiveChange = Ext.ToDecimal(FrmMain.order.GiveChange) - (decAmount - lastNotReceiveMoney);
+                paylist.Remove(m);
                 FrmTips.ShowTipsInfo(this, "支付失败");
                 return;
             }
