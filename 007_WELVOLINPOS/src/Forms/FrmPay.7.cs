@@ -95,9 +95,9 @@ namespace WELVOLIN.POS.Forms
                             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
                             t.Interval = second * 1000;
                             t.Enabled = true;
-                            // The timer is never stopped, so Close may be called again on each
-                            // tick until the form is gone.
-                            t.Tick += (a, b) => { DialogResult = DialogResult.OK; this.Close(); };
+                            // The timer is stopped and disposed on its first tick, before the
+                            // form closes.
+                            t.Tick += (a, b) => { t.Stop(); t.Dispose(); DialogResult = DialogResult.OK; this.Close(); };
                         }
                     }
 
@@ -211,6 +211,11 @@ namespace WELVOLIN.POS.Forms
 
                     this.order.LstDetails.ForEach(p => { p.Identify = DBOperationType.Delete; });
                     this.order.LstDetails.Clear();
+                }
+                else
+                {
+                    FrmTips.ShowWarning(this, EbinApplication.Instance.TipsWindow.OrderRecalledFailed);
+                    return;
                 }
 
 
