@@ -89,7 +89,10 @@ namespace WELVOLIN.POS.Forms
                 CustomerId = res.Result == null ? 0 : res.Result.CustomerId;
                 CustomerName = res.Result == null ? "" : res.Result.CustomerName;
                 //计算找零额返回到收银窗口
-                Common.CallOrderPayChangedEvent(res.Result.ReceivableMoney - res.Result.ActualMoney >= 0 ? res.Result.ReceivableMoney - res.Result.ActualMoney : 0, res.Result.ActualMoney, res.Result.GiveChange);
+                if (res.Result != null)
+                    Common.CallOrderPayChangedEvent(res.Result.ReceivableMoney - res.Result.ActualMoney >= 0 ? res.Result.ReceivableMoney - res.Result.ActualMoney : 0, res.Result.ActualMoney, res.Result.GiveChange);
+                else
+                    Common.CallOrderPayChangedEvent(decDaiShou - decPay >= 0 ? decDaiShou - decPay : 0, decPay, decZhaoLing);
             }
         }
     }
