@@ -117,7 +117,10 @@ namespace WELVOLIN.POS.Forms
 				}
 				if (this.MemberUser == null)
 				{
-					this.frmTips.Close();
+					if (this.frmTips != null)
+					{
+						this.frmTips.Close();
+					}
 					return;
 				}
 				// Names longer than 9 characters are cut to 8 plus "...", so a 12-character name
