@@ -170,7 +170,7 @@ namespace WELVOLIN.POS.Forms
             this.btnReturn.BtnBackColor = System.Drawing.Color.Transparent;
             this.btnReturn.BtnFont = new System.Drawing.Font("微软雅黑", 13F);
             this.btnReturn.BtnForeColor = System.Drawing.Color.White;
-            this.btnReturn.BtnText = "退货日志";
+            this.btnReturn.BtnText = "退货";
             this.btnReturn.ConerRadius = 5;
             this.btnReturn.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnReturn.FillColor = System.Drawing.Color.FromArgb(73, 119, 232);
@@ -196,7 +196,7 @@ namespace WELVOLIN.POS.Forms
             this.btnReturnAll.BtnBackColor = System.Drawing.Color.Transparent;
             this.btnReturnAll.BtnFont = new System.Drawing.Font("微软雅黑", 13F);
             this.btnReturnAll.BtnForeColor = System.Drawing.Color.White;
-            this.btnReturnAll.BtnText = "退货日志";
+            this.btnReturnAll.BtnText = "整单退货";
             this.btnReturnAll.ConerRadius = 5;
             this.btnReturnAll.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnReturnAll.FillColor = System.Drawing.Color.FromArgb(255, 77, 59);
