@@ -178,7 +178,7 @@ namespace WELVOLIN.POS.Forms
             labPhone.Text = "手机号码：" + vip.phone.Replace(vip.phone.Substring(PrivacyBit_Phone, vip.phone.Length - PrivacyBit_Phone), "".PadLeft(vip.phone.Length - PrivacyBit_Phone, '*'));
 
             labintergal.Text = "积分数  ：" + vip.integral + " 分";
-            labTypeName.Text = vip.levelName.Replace("金卡", "黄金会员").Replace("铂金卡", "铂金会员").Replace("钻石卡", "钻石会员");
+            labTypeName.Text = vip.levelName.Replace("铂金卡", "铂金会员").Replace("钻石卡", "钻石会员").Replace("金卡", "黄金会员");
             labName.Tag = vip.id;
             customerGrade = vip.level;
             pbGrade.Visible = true;
