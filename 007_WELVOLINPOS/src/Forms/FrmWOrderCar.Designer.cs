@@ -489,7 +489,7 @@ namespace WELVOLIN.POS.Forms
             this.tlpWOrderCar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             this.tlpWOrderCar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             this.tlpWOrderCar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 200F));
-            this.tlpWOrderCar.Controls.Add(this.lblHeader1, 0, 0);
+            this.tlpWOrderCar.Controls.Add(this.lblHeader1, 1, 0);
             this.tlpWOrderCar.Controls.Add(this.lblHeader6, 6, 0);
             this.tlpWOrderCar.Controls.Add(this.lblHeader5, 5, 0);
             this.tlpWOrderCar.Controls.Add(this.lblHeader4, 4, 0);
