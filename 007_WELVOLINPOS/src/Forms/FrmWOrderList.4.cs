@@ -201,6 +201,8 @@ namespace WELVOLIN.POS.Forms
         {
             // Old goods rows are removed first so rows from the previous order do not stay on
             // screen.
+            for (int j = flpGoods.Controls.Count - 1; j >= 0; j--)
+                flpGoods.Controls[j].Dispose();
             flpGoods.Controls.Clear();
             //柜台显示订单明细
             for (int i = 0; i < goods.Count; i++)
