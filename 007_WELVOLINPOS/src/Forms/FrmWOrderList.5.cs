@@ -274,9 +274,12 @@ namespace WELVOLIN.POS.Forms
                 catch (Exception ex)
                 {
                     // This catch covers the fetch and the log write on the worker thread. The tip
-                    // is shown directly from the worker thread, without an invoke.
+                    // is shown on the UI thread through an invoke.
                     WELVOLIN.Common.Loger.LogFactory.FileLoger.WriteError("同步数据出错", ex);
-                    FrmTips.ShowTipsError(this, "同步数据出错：" + ex.Message);
+                    ControlHelper.ThreadInvokerControl(this, () =>
+                    {
+                        FrmTips.ShowTipsError(this, "同步数据出错：" + ex.Message);
+                    });
                 }
             })
             { IsBackground = true }.Start();
