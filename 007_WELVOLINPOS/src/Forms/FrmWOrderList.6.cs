@@ -86,12 +86,13 @@ namespace WELVOLIN.POS.Forms
                     {
                         this.uMessage1.Show("新订单", "语音提醒");
                     }                   
+                    var rememberedNo = selectWOrderNo;
                     selectWOrderNo = "";
                     UIOrderList.List = new List<WOrderEntity>();
                     API_WOrderData detail = null;
                     foreach (var item in data.list)
                     {
-                        if (selectWOrderNo == item.orderNo)
+                        if (rememberedNo == item.orderNo)
                         {
                             detail = item;
                         }
