@@ -50,7 +50,10 @@ namespace WELVOLIN.POS.Forms
                     catch (Exception ex)
                     {
                         LogFactory.FileLoger.WriteError("单据完成", ex);
-                        FrmTips.ShowTipsError(this, "异常：" + ex.Message);
+                        ControlHelper.ThreadInvokerControl(this, () =>
+                        {
+                            FrmTips.ShowTipsError(this, "异常：" + ex.Message);
+                        });
                     }
                 }).Start();
             }
@@ -89,7 +92,10 @@ namespace WELVOLIN.POS.Forms
                     catch (Exception ex)
                     {
                         LogFactory.FileLoger.WriteError("单据取消失败", ex);
-                        FrmTips.ShowTipsError(this, "异常：" + ex.Message);
+                        ControlHelper.ThreadInvokerControl(this, () =>
+                        {
+                            FrmTips.ShowTipsError(this, "异常：" + ex.Message);
+                        });
                     }
                 }).Start();
             }
