@@ -152,9 +152,8 @@ namespace WELVOLIN.POS.Forms.Settings
                                     model.ItemCode = goodsItem.Item_code;
                                     model.Department = weightScale.Department;
                                     model.ArticleNumber = goodsItem.Guide_code;
-                                    // Price_unit.Value throws on a null price, and the catch below
-                                    // then skips the rest of this scale's batch.
-                                    model.ArticleUnitPrice = (float)goodsItem.Price_unit.Value;
+                                    // A null price is sent to the scale as 0.
+                                    model.ArticleUnitPrice = (float)goodsItem.Price_unit.GetValueOrDefault();
                                     model.Flag = 4;
                                     model.Ottf = ottf;
                                     // Goods with no flow row fall back to record number 1.
