@@ -48,7 +48,7 @@ namespace WELVOLIN.POS.Forms.Settings
                                         preCategoryName = r.Category_Id;
                                     }
                                 }
-                                dt.Rows.Add(r.Name, r.Code);
+                                dt.Rows.Add(r.Code, r.Name);
                             }
                             if (this.file.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                             {
