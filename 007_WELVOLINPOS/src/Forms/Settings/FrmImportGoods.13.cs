@@ -28,7 +28,7 @@ namespace WELVOLIN.POS.Forms.Settings
                     strSql += "; Initial Catalog=" + strDB;
                     strSql += ";User ID=" + strUserName;
                     strSql += ";Password=" + strPassword;
-                    strSql += "," + intPort;
+                    strSql += ";Port=" + intPort;
 
                     ConnectionConfig config = new ConnectionConfig()
                     {
