@@ -133,9 +133,9 @@ namespace WELVOLIN.POS.Forms.Settings
                 base.Message("请先打开原始数据文件");
                 return;
             }
-            // Account and password are required only when the type is "MSSQL", even though those
-            // boxes are disabled for that type; other types may leave them empty.
-            if (click.strCheckType.Equals("MSSQL"))
+            // Account and password are required only when the type is not "MSSQL", because those
+            // boxes are disabled for that type.
+            if (!click.strCheckType.Equals("MSSQL"))
             {
                 if (string.IsNullOrEmpty(click.strUserName))
                 {
