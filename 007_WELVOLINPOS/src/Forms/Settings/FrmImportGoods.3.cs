@@ -68,10 +68,15 @@ namespace WELVOLIN.POS.Forms.Settings
                 bq portServer = new bq();
                 portServer.na = this;
                 portServer.strIP = HOKMLIHFJJCEKMKGLFBCFOONCAOGBGNGJGPJ.Text.Trim();
-                // The port is converted before any field is checked. Empty or non-numeric text
-                // throws a FormatException here, and a value above int range throws an
-                // OverflowException, before any message box can appear.
-                portServer.intPort = Convert.ToInt32(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text.Trim());
+                // The port is converted before any other field is checked. Empty, non-numeric or
+                // out-of-range text shows a message here and stops the click.
+                int port;
+                if (!int.TryParse(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text.Trim(), out port))
+                {
+                    feg(this, "输入的端口不正确!");
+                    return;
+                }
+                portServer.intPort = port;
                 portServer.strUserName = JDAPNDEKAIMFLECMIFFHBJCJINIFLBGCCGOD.Text.Trim();
                 portServer.strPassword = PJFNHPOPOGMKNKEMFOIDEOGLOJBGIKLEMAML.Text.Trim();
                 if (portServer.strIP == "")
@@ -199,9 +204,15 @@ namespace WELVOLIN.POS.Forms.Settings
                 bu portServer = new bu();
                 portServer.nq = this;
                 portServer.strIP = HOKMLIHFJJCEKMKGLFBCFOONCAOGBGNGJGPJ.Text.Trim();
-                // The same conversion as in the test path applies here, so a bad port throws
-                // before validation runs.
-                portServer.intPort = Convert.ToInt32(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text.Trim());
+                // The same conversion as in the test path applies here, so a bad port is reported
+                // before the other fields are checked.
+                int port;
+                if (!int.TryParse(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text.Trim(), out port))
+                {
+                    feg(this, "输入的端口不正确!");
+                    return;
+                }
+                portServer.intPort = port;
                 portServer.strUserName = JDAPNDEKAIMFLECMIFFHBJCJINIFLBGCCGOD.Text.Trim();
                 portServer.strPassword = PJFNHPOPOGMKNKEMFOIDEOGLOJBGIKLEMAML.Text.Trim();
                 if (portServer.strIP == "")
