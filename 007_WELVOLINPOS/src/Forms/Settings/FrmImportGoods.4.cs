@@ -22,6 +22,8 @@ namespace WELVOLIN.POS.Forms.Settings
             schema.form = this;
             // The table name comes from the parent of the clicked node, so only nodes that have a
             // parent are expected here.
+            if (e.Node.Parent == null)
+                return;
             schema.strTableName = e.Node.Parent.Text;
 
             if (ACADDNHLDJGGHNFHGFLCKNJFCAKCPFHDJABM.Checked)
