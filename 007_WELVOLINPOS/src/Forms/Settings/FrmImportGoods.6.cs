@@ -60,9 +60,11 @@ namespace WELVOLIN.POS.Forms.Settings
                     FrmTips.ShowTipsWarning(this, "Please enter the barcode column.");
                     return;
                 }
-                // Convert.ToInt32 throws on empty or non-numeric text rather than reaching the <=
-                // 0 check, so only numeric input gets the warning.
-                config.catalog = Convert.ToInt32(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text);
+                // Empty or non-numeric text parses as 0, so it reaches the <= 0 check and gets the
+                // warning.
+                int catalog;
+                int.TryParse(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED.Text, out catalog);
+                config.catalog = catalog;
                 if (config.catalog <= 0)
                 {
                     FrmTips.ShowTipsWarning(this, "Please enter a valid catalog.");
@@ -102,7 +104,12 @@ namespace WELVOLIN.POS.Forms.Settings
                 config.cprice = BFGOFGJOKODAIJAKMOHKAIAOPJBIFCGLIIND.Checked;
             }
 
-            // Throws if no tree node is selected or the selected node has no Tag.
+            if (NJGHIHGPKNIPDMAEEEMELHBNDHFKPHFEHDBM.SelectedNode == null)
+            {
+                FrmTips.ShowTipsWarning(this, "Please select a category.");
+                return;
+            }
+            // Throws if the selected node has no Tag.
             config.catalog_b = NJGHIHGPKNIPDMAEEEMELHBNDHFKPHFEHDBM.SelectedNode.Tag.ToString();
 
             UCComboBox box;
