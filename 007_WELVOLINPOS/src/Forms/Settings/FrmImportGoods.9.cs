@@ -134,9 +134,12 @@ namespace WELVOLIN.POS.Forms.Settings
                             }
                         }
 
-                        // This line runs on the worker thread outside the Invoke block, after the
-                        // list of databases has been filled.
-                        this.cbo营运商.SelectedValue = importJson.SourceType;
+                        // This selection is marshalled to the UI thread, after the list of
+                        // databases has been filled.
+                        ControlHelper.ThreadInvokerControl(this, () =>
+                        {
+                            this.cbo营运商.SelectedValue = importJson.SourceType;
+                        });
                     }
                 }
                 catch (Exception ex)
@@ -187,7 +190,7 @@ namespace WELVOLIN.POS.Forms.Settings
 
                         // Every row's name column becomes both key and text, so the selection
                         // value is the database name itself.
-                        DataTable dt = SqlDb.Ado.GetDataTable("SELECT name, dbid FROM master.dbo.sysdatabases;");
+                        DataTable dt = SqlDb.Ado.GetDataTable("SHOW DATABASES;");
 
                         List<KeyValuePair<string, string>> Source = new List<KeyValuePair<string, string>>();
 
@@ -403,7 +406,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // 查询
                 AppMemory.OnMessageToast(this, $"数据初始化...");
 
-                new Task(() =>
+                Task.Run(() =>
                 {
                     // The pause only delays the continuation by 1000 to 1900 ms: Next(10, 20)
                     // yields 10 through 19, times 100. No query runs on this task, so the toast
