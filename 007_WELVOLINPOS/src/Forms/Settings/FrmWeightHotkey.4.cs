@@ -68,10 +68,10 @@ namespace WELVOLIN.POS.Forms.Settings
 
 		private void grdHotkey_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			if (e.ColumnIndex == 2)
+			if (e.ColumnIndex == 2 && e.Value != null)
 			{
-				// The grid Tag is expected to be an AttributeHelper. e.Value.ToString() throws
-				// when a formatted cell in column 2 is empty.
+				// The grid Tag is expected to be an AttributeHelper. An empty cell in column 2
+				// is not compared.
 				var m = grdHotkey.Tag as AttributeHelper;
 				m.ExcuteObjectAttr(p =>
 				{
