@@ -31,10 +31,14 @@ namespace WELVOLIN.POS.Forms.Settings
 					// never holds keys the scale rejected.
 					if (WeightScale.SetHotkey(_lstC, model.WeightScaleIP, model.WeightScalePort))
 					{
-						var x = grdHotkey.DataSource;
+						object x = null;
 						// The grid is unbound while storage and the reload run, then bound again
 						// to the earlier source whether or not the save succeeded.
-						grdHotkey.DataSource = null;
+						ControlHelper.ThreadInvokerControl(this, () =>
+						{
+							x = grdHotkey.DataSource;
+							grdHotkey.DataSource = null;
+						});
 						var v = weightScaleBll.SaveHotKey(model.ID, _lstC2);
 						if (v.Code == WELVOLIN.Utils.ResultCode.Success)
 						{
@@ -51,7 +55,10 @@ namespace WELVOLIN.POS.Forms.Settings
 								FrmTips.ShowTipsError(this, "保存失败(" + v.ErrorMsg + ")");
 							});
 						}
-						grdHotkey.DataSource = x;
+						ControlHelper.ThreadInvokerControl(this, () =>
+						{
+							grdHotkey.DataSource = x;
+						});
 					}
 					else
 					{
@@ -60,12 +67,20 @@ namespace WELVOLIN.POS.Forms.Settings
 							FrmTips.ShowTipsError(this, "保存失败");
 						});
 					}
-					this.Close();
+					ControlHelper.ThreadInvokerControl(this, () =>
+					{
+						this.Close();
+					});
 				}
 				catch (Exception ex)
 				{
-					// Errors are only logged. The button stays disabled and the form stays open.
+					// Errors are logged and shown, and the button is enabled again so the user can retry.
 					LogFactory.DBLoger.Write("保存称重码热键出错", ex.ToString(), Helpers.Common.LoginUser.UseName);
+					ControlHelper.ThreadInvokerControl(this, () =>
+					{
+						FrmTips.ShowTipsError(this, "保存失败");
+						btnSave_Btn.Enabled = true;
+					});
 				}
 			}); 
 		}
