@@ -30,8 +30,12 @@ namespace WELVOLIN.POS.Forms.Settings
 				{
 					if (WeightScale.ClearHotkey(model.WeightScaleIP, model.WeightScalePort))
 					{
-						var x = grdHotkey.DataSource;
-						grdHotkey.DataSource = null;
+						object x = null;
+						this.Invoke(new Action(() =>
+						{
+							x = grdHotkey.DataSource;
+							grdHotkey.DataSource = null;
+						}));
 						// Passing null to SaveHotKey is how storage is told to drop all hotkeys
 						// for this scale.
 						var v = weightScaleBll.SaveHotKey(model.ID, null);
@@ -50,7 +54,7 @@ namespace WELVOLIN.POS.Forms.Settings
 								FrmTips.ShowTipsError(this, "清除失败(" + v.ErrorMsg + ")");
 							});
 						}
-						grdHotkey.DataSource = x;
+						this.Invoke(new Action(() => grdHotkey.DataSource = x));
 					}
 					else
 					{
@@ -59,7 +63,10 @@ namespace WELVOLIN.POS.Forms.Settings
 							FrmTips.ShowTipsError(this, "清除失败");
 						});
 					}
-					this.Close();
+					ControlHelper.ThreadInvokerControl(this, () =>
+					{
+						this.Close();
+					});
 				}
 				catch (Exception ex)
 				{
@@ -72,8 +79,8 @@ namespace WELVOLIN.POS.Forms.Settings
 
 		/// <summary>
 		/// When an editor opens on column 2 (product code) or column 3 (hotkey index), the
-		/// highlight on the matching cells is reset to the grid's default back colour. cell.Value
-		/// must not be null here, because ToString is called on it.
+		/// highlight on the matching cells is reset to the grid's default back colour. When
+		/// cell.Value is null, no cells are matched.
 		/// </summary>
 		void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 		{
@@ -84,7 +91,7 @@ namespace WELVOLIN.POS.Forms.Settings
 				var m = grdHotkey.Tag as AttributeHelper;
 				m.ExcuteObjectAttr(p =>
 				{
-					return p.GoodsCode == cell.Value.ToString();
+					return cell.Value != null && p.GoodsCode == cell.Value.ToString();
 				}, (p, v) =>
 				{
 					v.Style.BackColor = view.DefaultCellStyle.BackColor;
@@ -95,7 +102,7 @@ namespace WELVOLIN.POS.Forms.Settings
 				var m = grdHotkey.Tag as AttributeHelper;
 				m.ExcuteObjectAttr(p =>
 				{
-					return p.HotKeyIndex.ToString() == cell.Value.ToString();
+					return cell.Value != null && p.HotKeyIndex.ToString() == cell.Value.ToString();
 				}, (p, v) =>
 				{
 					v.Style.BackColor = view.DefaultCellStyle.BackColor;
