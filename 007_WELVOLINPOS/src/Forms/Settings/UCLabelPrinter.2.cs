@@ -170,11 +170,14 @@ namespace WELVOLIN.POS.Forms.Settings
 
             // The options are tested in this fixed order, and the first checked one wins. If none
             // is checked, portSetting.printer stays null.
+            try
+            {
             if (optLevel1.Checked)
             {
                 // Width and height both take the same field, so a value of 40 gives a 40 x 40
                 // size. Empty or non-numeric text makes Convert.ToInt32 throw FormatException, and
-                // out-of-range text throws OverflowException. Nothing here catches either.
+                // out-of-range text throws OverflowException. FormatException is caught below and
+                // ends the test with a message.
                 lbParam.size = new Size(Convert.ToInt32(txtLevel1.Text), Convert.ToInt32(txtLevel1.Text));
                 lbParam.cutting = PrinterCuttingType.Full;
                 // top is read from the px box and left from the py box, and the other layouts do
@@ -232,6 +235,12 @@ namespace WELVOLIN.POS.Forms.Settings
                 lbBar2.top = Convert.ToInt32(txtpx6.Text);
                 lbBar2.left = Convert.ToInt32(txtpy6.Text);
                 portSetting.printer = lbBar2;
+            }
+            }
+            catch (FormatException)
+            {
+                MsgHelper.ShowInformation("请输入有效的数字。");
+                return;
             }
 
             // Only one connection is used. It is chosen by the first checked option in this order.
