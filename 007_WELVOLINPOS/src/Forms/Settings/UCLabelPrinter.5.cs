@@ -101,8 +101,11 @@ namespace WELVOLIN.POS.Forms.Settings
                 }
                 catch (Exception ex)
                 {
-                    // This catch runs on the background thread, not through ThreadInvokerControl.
-                    FrmTips.ShowTipsError(this.FindForm(), ex.Message);
+                    // This catch runs on the background thread, so the error is shown through ThreadInvokerControl.
+                    ControlHelper.ThreadInvokerControl(this, () =>
+                    {
+                        FrmTips.ShowTipsError(this.FindForm(), ex.Message);
+                    });
                 }
             });
         }
