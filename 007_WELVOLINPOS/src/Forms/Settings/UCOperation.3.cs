@@ -41,7 +41,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // The tip is shown through the control's thread invoker.
                 ControlHelper.ThreadInvokerControl(this, () =>
                 {
-                    if (flag == false)
+                    if (flag == true)
                     {
                         FrmTips.ShowTipsSuccess(this.FindForm(), "修改成功！");
                     }
