@@ -79,9 +79,9 @@ namespace WELVOLIN.POS.Forms.Settings
         private void ucBtnExt1_BtnClick(object sender, EventArgs e)
         {
             string power_column = KEPDFMOOPIJMPJMPOMCBDHOBFLHHNIOKGLKO.SelectedValue;
-            // Unlike the name handler this does not check for null or empty, so an empty value
-            // reaches Enum.Parse, which throws outside the try block.
-            if (power_column == "-1") return;
+            // Like the name handler this checks for null or empty, so no empty value
+            // reaches Enum.Parse, which would throw outside the try block.
+            if (string.IsNullOrEmpty(power_column) || power_column == "-1") return;
 
             IComWeightScale weightScale = ComWeightScaleFactory.CreateWeightScale((ComWeightScaleBrand)Enum.Parse(typeof(ComWeightScaleBrand), power_column));
             if (weightScale == null) return;
