@@ -100,9 +100,9 @@ namespace WELVOLIN.POS.Forms.Settings
             {
                 foreach (WELVOLIN_WeightScale g in list.Result)
                 {
-                    // Dictionary.Add throws on a duplicate key, so two goods sharing one scale
-                    // name stop the load. A null name also throws.
-                    dtWeightScaleName.Add(g.WeightScaleName, g.WeightScaleName);
+                    // Each scale name is added once; goods without a scale name are skipped.
+                    if (g.WeightScaleName != null && !dtWeightScaleName.ContainsKey(g.WeightScaleName))
+                        dtWeightScaleName.Add(g.WeightScaleName, g.WeightScaleName);
                 }
             }
 
