@@ -259,7 +259,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 // Builds the reading from the last three bytes of the packet: only the low hex
                 // digit of c, then b and a padded to two digits each. For example, c=0x12, b=0x34
                 // and a=0x05 give "2" + "34" + "05" = "23405", which is 144389 in decimal.
-                string num = Convert.ToString(c, 16).Substring(1, 1) + Convert.ToString(b, 16).PadLeft(2, '0') + Convert.ToString(a, 16).PadLeft(2, '0');
+                string num = Convert.ToString(c & 0x0F, 16) + Convert.ToString((byte)b, 16).PadLeft(2, '0') + Convert.ToString((byte)a, 16).PadLeft(2, '0');
 
                 this.txtLogScales.Text = Convert.ToInt32(num, 16).ToString();
                 UsbScaleBLL.read();
@@ -289,7 +289,7 @@ namespace WELVOLIN.POS.Forms.Settings
             }
             // Same three-byte decoding as the timer path. For example, c=0x12, b=0x34 and a=0x05
             // give "23405", which is 144389.
-            string num = Convert.ToString(c, 16).Substring(1, 1) + Convert.ToString(b, 16).PadLeft(2, '0') + Convert.ToString(a, 16).PadLeft(2, '0');
+            string num = Convert.ToString(c & 0x0F, 16) + Convert.ToString((byte)b, 16).PadLeft(2, '0') + Convert.ToString((byte)a, 16).PadLeft(2, '0');
 
             this.txtLogScales.Text = Convert.ToInt32(num, 16).ToString();
 
