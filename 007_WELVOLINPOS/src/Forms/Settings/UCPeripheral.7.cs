@@ -26,7 +26,7 @@ namespace WELVOLIN.POS.Forms.Settings
                     // Runs the notice through owner so it is shown on the control's UI thread.
                     WELVOLIN.Controls.ControlHelper.ThreadInvokerControl(owner, () =>
                     {
-                        if (!success)
+                        if (success)
                         {
                             WELVOLIN.Controls.Forms.FrmTips.ShowTipsSuccess(owner.FindForm(), GetText(51462));
                         }
@@ -41,7 +41,10 @@ namespace WELVOLIN.POS.Forms.Settings
                 }
                 catch (System.Exception ex)
                 {
-                    WELVOLIN.Controls.Forms.FrmTips.ShowTipsError(owner.FindForm(), ex.Message);
+                    WELVOLIN.Controls.ControlHelper.ThreadInvokerControl(owner, () =>
+                    {
+                        WELVOLIN.Controls.Forms.FrmTips.ShowTipsError(owner.FindForm(), ex.Message);
+                    });
                 }
             }
 
