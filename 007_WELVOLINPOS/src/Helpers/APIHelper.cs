@@ -40,9 +40,9 @@ namespace WELVOLIN.POS.Helpers
             apiLoginEntity = null;
             string strUrl = SystemParas.Instance.APIUrl + "login";
             strUrl = CheckIsXP(strUrl);
-            string strParameters = (!string.IsNullOrEmpty(ownerId) ? "ownerId=" + ownerId + "&" : "") + "computerName=" + System.Environment.MachineName
-                + "&username=" + strUserName + "&password=" + strPassword + "&mac=" +
-                string.Join(";", Net.GetMacByNetworkInterface());
+            string strParameters = (!string.IsNullOrEmpty(ownerId) ? "ownerId=" + Uri.EscapeDataString(ownerId) + "&" : "") + "computerName=" + Uri.EscapeDataString(System.Environment.MachineName)
+                + "&username=" + Uri.EscapeDataString(strUserName ?? "") + "&password=" + Uri.EscapeDataString(strPassword ?? "") + "&mac=" +
+                Uri.EscapeDataString(string.Join(";", Net.GetMacByNetworkInterface()));
             string strReturn = HttpMethods.HttpPost(strUrl, strParameters, blnUseToken ? GetBearer() : null, "application/x-www-form-urlencoded");
             API_LoginEntity loginEntity = Json.ToJsonObject<API_LoginEntity>(strReturn);
             if (loginEntity.code == "1")
