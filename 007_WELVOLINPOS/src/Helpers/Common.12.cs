@@ -45,8 +45,8 @@ namespace WELVOLIN.POS.Helpers
 
             try
             {
-                // Each pass re-queries goods still marked SynchrImg=0 and exits only when none are
-                // left or the query itself throws.
+                // Each pass re-queries goods still marked SynchrImg=0 and exits when none are
+                // left, the search fails or the query itself throws.
                 while (true)
                 {
                     try
@@ -54,9 +54,8 @@ namespace WELVOLIN.POS.Helpers
                         var result = bll.Search("SynchrImg=0", null);//未同步图片的商品
                         if (result.Code != Utils.ResultCode.Success)
                         {
-                            // A failed search retries at once with no delay, so a search that
-                            // keeps failing keeps this loop running.
-                            continue;
+                            // A failed search ends this run; a later call starts the sync again.
+                            break;
                         }
                         if (result.Result.Count <= 0)
                         {
