@@ -71,7 +71,7 @@ namespace WELVOLIN.POS.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void m_geckoWebBrowser_NSSError(object sender, Gecko.Events.GeckoNSSErrorEventArgs e)
         {
-            e.Handled = true;
+            e.Handled = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
