@@ -227,7 +227,7 @@ namespace WELVOLIN.POS.Helpers
                     API_Goods goods = APIHelper.DownGoods(intPage, 1000);
 
                     if (goods != null && goods.code != "00000")
-                        continue;
+                        break;
 
                     if (goods == null || goods.data.Count <= 0)
                         break;
