@@ -306,15 +306,15 @@ namespace WELVOLIN.POS.Helpers
 
                 Dictionary<string, string> Dict = new Dictionary<string, string>();
                 
-                // The value written is the opposite of what is found: a missing Run entry records
-                // autorun as "1", an existing one records "0".
+                // The value written matches what is found: a missing Run entry records autorun
+                // as "0", an existing one records "1".
                 if (rk2.GetValue("CfsPosShell") == null)
                 {
-                    Dict["data[autorun]"] =  "1";
+                    Dict["data[autorun]"] =  "0";
                 }
                 else
                 {
-                    Dict["data[autorun]"] = "0";
+                    Dict["data[autorun]"] = "1";
                 }
                 // Only the root key is closed here; rk2 is left open.
                 rk.Close();
