@@ -19,9 +19,11 @@ namespace WELVOLIN.POS.Helpers
             WOrderGoodsEntity orderGoods;
             try
             {
-                // Polls page 1 of 10 confirmed orders until a fetch returns no orders or a
-                // non-3838 code. Orders acknowledged here are expected to leave the confirm list,
-                // so page 1 is fetched again each round rather than paging forward.
+                // Polls page 1 of 10 confirmed orders until a fetch returns no orders, a
+                // non-3838 code, or only orders already handled in this run. Orders acknowledged
+                // here are expected to leave the confirm list, so page 1 is fetched again each
+                // round rather than paging forward.
+                HashSet<string> handledOrders = new HashSet<string>();
                 while (true)
                     try
                     {
@@ -30,8 +32,12 @@ namespace WELVOLIN.POS.Helpers
                         // other code, or an empty list, ends the loop through the break below.
                         if (orderResult.code == Strings.Get(3838) && orderResult.orders.Count > 0)
                         {
+                            bool anyNew = false;
                             foreach (API_WOrderData orderData in orderResult.orders)
                             {
+                                if (!handledOrders.Add(orderData.orderNo))
+                                    continue;
+                                anyNew = true;
                                 try
                                 {
                                     // The order is acknowledged before its slip is printed. If
@@ -74,8 +80,10 @@ namespace WELVOLIN.POS.Helpers
                                     MyLoging.WriteLog("确认订单异常", ex);
                                 }
                             }
-                            // After a non-empty batch, fetch again; only the break below leaves
-                            // the loop.
+                            // After a batch with at least one new order, fetch again; a batch of
+                            // only already-handled orders leaves the loop.
+                            if (!anyNew)
+                                break;
                             continue;
                         }
                         break;
