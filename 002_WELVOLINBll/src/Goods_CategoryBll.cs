@@ -35,7 +35,8 @@ namespace WELVOLIN.Bll
             }
             catch (System.Exception ex)
             {
-                // No rollback is issued here, unlike SaveGoods.
+                // Any failure rolls back the whole batch, as in SaveGoods.
+                m_dalBase.RollbackTran();
                 return ExcuteMessage.ErrorOfException(ex, false);
             }
         }
