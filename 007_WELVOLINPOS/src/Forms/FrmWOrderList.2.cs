@@ -28,6 +28,8 @@ namespace WELVOLIN.POS.Forms
 
                 // Clears the previous order's goods before rebuilding, so switching items never
                 // stacks two orders' goods in the panel.
+                for (int j = pnGoods.Controls.Count - 1; j >= 0; j--)
+                    pnGoods.Controls[j].Dispose();
                 pnGoods.Controls.Clear();
 
                 // When Goods is null, every label and panel below is left as the previous order
