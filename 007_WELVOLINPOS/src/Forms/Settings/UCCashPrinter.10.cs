@@ -85,7 +85,10 @@ namespace WELVOLIN.POS.Forms.Settings
                 }
                 catch (Exception ex)
                 {
-                    FrmTips.ShowTipsError(this.FindForm(), ex.Message);
+                    ControlHelper.ThreadInvokerControl(this, () =>
+                    {
+                        FrmTips.ShowTipsError(this.FindForm(), ex.Message);
+                    });
                 }
             });
         }
