@@ -128,9 +128,15 @@ namespace WELVOLIN.POS.Forms.Settings
                 var portDbConfig = new ch();
                 portDbConfig.pk = mapping;
                 portDbConfig.strIP = (string)fco(HOKMLIHFJJCEKMKGLFBCFOONCAOGBGNGJGPJ);
-                // The port text is converted by fcr before the user name is checked, so a bad port
-                // value is handled there first.
-                portDbConfig.intPort = fcr(fco(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED));
+                // The port text is parsed before the user name is checked, so a bad port value
+                // shows a message and stops the click first.
+                int port;
+                if (!int.TryParse((string)fco(JCHFFACCMOIOLLGHHHIFOEDIELHAGNBABBED), out port))
+                {
+                    feg(this, "输入的端口不正确!");
+                    return;
+                }
+                portDbConfig.intPort = port;
                 portDbConfig.strUserName = (string)fco(JDAPNDEKAIMFLECMIFFHBJCJINIFLBGCCGOD);
                 portDbConfig.strPassword = (string)fco(PJFNHPOPOGMKNKEMFOIDEOGLOJBGIKLEMAML);
                 if (fcq(portDbConfig.strIP))
