@@ -54,6 +54,7 @@ namespace WELVOLIN.Tests
             var tree = (TreeView)Get(form, "NJGHIHGPKNIPDMAEEEMELHBNDHFKPHFEHDBM");
             WaitFor(() => tree.Nodes.Count > 0);
             TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == table);
+            tree.SelectedNode = node; // the table's own node: no column is read from it
             tree.SelectedNode = node.Nodes[0];
             var header = (Panel)Get(form, "NKIKEFLECKPGOOKJAAEJMGBGOGOFDOBPAIGD");
             WaitFor(() => header.Controls.Count >= map.Count);

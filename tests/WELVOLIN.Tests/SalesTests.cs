@@ -133,6 +133,9 @@ namespace WELVOLIN.Tests
             var again = new FrmPay(saved);
             again.Show();
             Assert.Equal("36.50", Field<Label>(again, "lblRemainPrice").Text);
+            // the tendered amount keyed away again shows no change
+            Field<Label>(again, "lblCurrentPay").Text = "";
+            Assert.Equal("0.00", Field<Label>(again, "lblChange").Text);
         }
 
         [Fact]
