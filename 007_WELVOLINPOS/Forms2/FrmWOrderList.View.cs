@@ -226,6 +226,7 @@ namespace WELVOLIN.POS.Forms
             ControlHelper.ThreadInvokerControl(this, () =>
             {
                 // SetSource selects the first card (ItemClick fills pnGoods), so clear before it.
+                if (page == 1) for (int j = this.pnGoods.Controls.Count - 1; j >= 0; j--) this.pnGoods.Controls[j].Dispose();
                 if (page == 1) this.pnGoods.Controls.Clear();
                 this.pageOrderType.SetSource(list, page > 1);
                 if (page == 1 && list.Count == 0)
