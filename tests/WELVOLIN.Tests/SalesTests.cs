@@ -176,6 +176,9 @@ namespace WELVOLIN.Tests
         {
             Pay(Cart(), "100");
             var frm = new FrmOrderList();
+            // 退货 before an order is picked does not open the return screen
+            Call(frm, "btnReturnGoods_BtnClick", null, EventArgs.Empty);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FrmReturnGoods);
             Assert.Equal("1001", ((List<OrderListEntity>)Call(frm, "QueryOrderListing", 5, "")).Single().OrderNo);
             Assert.Empty((List<OrderListEntity>)Call(frm, "QueryOrderListing", 5, "zz"));
         }
