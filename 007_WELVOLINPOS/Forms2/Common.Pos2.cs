@@ -4,8 +4,8 @@ using WELVOLIN.Utils;
 namespace WELVOLIN.POS.Helpers
 {
     /// <summary>
-    /// Pieces of Helpers.Common that only issue 8's forms use (FrmHangUp, FrmWOrderCar); declared
-    /// here, in pos2's folder, so that no other file declares them.
+    /// Pieces of Helpers.Common that only FrmHangUp and FrmWOrderCar use; declared here, so that no
+    /// other file declares them.
     /// </summary>
     public partial class Common
     {

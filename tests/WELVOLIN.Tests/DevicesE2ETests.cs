@@ -18,7 +18,7 @@ namespace WELVOLIN.Tests
     using Common = WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
-    /// Devices as the program joins them (issue 12): the settings stubs/Devices/start.sh writes, read by
+    /// Devices as the program joins them: the settings stubs/Devices/start.sh writes, read by
     /// 007's Common.Init* at start, and the main screen's own loop, against the devices.py stand-ins.
     /// </summary>
     public class DevicesE2ETests : IDisposable

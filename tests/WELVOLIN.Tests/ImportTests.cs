@@ -15,7 +15,7 @@ using Xunit;
 namespace WELVOLIN.Tests
 {
     /// <summary>
-    /// Goods import (issue 9, job I12) through FrmImportGoods: pick the source, read its table, map the
+    /// Goods import through FrmImportGoods: pick the source, read its table, map the
     /// columns, import; the goods reach the cloud API stand-in. The upload's success test compares the
     /// reply code with a hidden string, so the form always ends on its error path after its retries;
     /// the tests check what the cloud received.

@@ -18,7 +18,7 @@ using PosCommon = WELVOLIN.POS.Helpers.Common;
 
 namespace WELVOLIN.Tests
 {
-    /// <summary>The label printer job of issue 9 through 007's UCLabelPrinter page, on a new SQLite file.</summary>
+    /// <summary>The label printer job through 007's UCLabelPrinter page, on a new SQLite file.</summary>
     public class LabelPrinterTests
     {
         static object Get(object o, string name) { return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }

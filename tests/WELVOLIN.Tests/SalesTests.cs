@@ -22,7 +22,7 @@ namespace WELVOLIN.Tests
     using Common = WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
-    /// The selling screen's forms (issue 8) on a new database each: pay, hang up, return, orders,
+    /// The selling screen's forms on a new database each: pay, hang up, return, orders,
     /// cash in/out, shift; members and online orders against the cloud API stand-in.
     /// </summary>
     public class SalesTests : IDisposable
@@ -203,7 +203,7 @@ namespace WELVOLIN.Tests
         {
             var frm = new FrmShift();
             frm.Show();
-            // 对账: the given totals SQL fails on this database (notes/pos2.md); it must not hold the handover's save
+            // 对账: the given totals SQL fails on this database; it must not hold the handover's save
             Call(frm, "btnDuiZhang_BtnClick", frm, EventArgs.Empty);
             Call(frm, "ShiftAction");
             Wait(() => !frm.Visible);

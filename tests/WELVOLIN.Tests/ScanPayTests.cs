@@ -21,7 +21,7 @@ namespace WELVOLIN.Tests
     using Common = WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
-    /// Scan pay (issue 20) against the cloud API stand-in: the network level measured by the main
+    /// Scan pay against the cloud API stand-in: the network level measured by the main
     /// screen's ping timer, then a scanned code on the pay screen charged, polled and either closed
     /// (unpaid) or finished (paid by the test's own mark call).
     /// </summary>

@@ -21,7 +21,7 @@ using PosCommon = WELVOLIN.POS.Helpers.Common;
 namespace WELVOLIN.Tests
 {
     /// <summary>
-    /// The settings jobs of issue 9 through 007's settings pages, each on a new SQLite file, against the
+    /// The settings jobs through 007's settings pages, each on a new SQLite file, against the
     /// device stand-ins of stubs/Devices (devices.py).
     /// </summary>
     public class SettingsTests : IDisposable

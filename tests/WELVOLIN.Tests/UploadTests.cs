@@ -21,7 +21,7 @@ namespace WELVOLIN.Tests
     using Common = WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
-    /// Issue 17: after a QR login (FrmLogin.LoginSuccessed) the program's upload threads send orders, logs and shifts to
+    /// After a QR login (FrmLogin.LoginSuccessed) the program's upload threads send orders, logs and shifts to
     /// the cloud API stand-in and mark them uploaded; the login reply is kept for the pay screen's member check.
     /// </summary>
     public class UploadTests : IDisposable

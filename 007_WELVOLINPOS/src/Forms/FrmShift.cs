@@ -23,7 +23,7 @@ namespace WELVOLIN.POS.Forms
             }
             catch (Exception ex)
             {
-                // The given totals SQL names columns this database has none of (notes/data.md): close the
+                // The given totals SQL names columns this database has none of: close the
                 // transaction Reconciliation opened, so the handover's save is not held in it.
                 EGGIJENOMJNFBDMKBIDIDHKPGPDIGLDMEMLM.m_dalBase.RollbackTran();
                 WELVOLIN.Common.Loger.LogFactory.FileLoger.WriteError("对账", ex);
