@@ -13,7 +13,7 @@ namespace WELVOLIN.POS.Forms
     /// <summary>
     /// The names FrmMain.3–.7/.9/.14 (the cart, code search, payment, hang-up, member and hot-key
     /// parts) use and no built part declares: the obfuscated ones are declared as they stand and
-    /// joined to the main screen's controls (FrmMain.Designer / Views/FrmMain.View.cs); the totals,
+    /// joined to the main screen's controls (FrmMain.Designer / FrmMain.View.cs); the totals,
     /// last-order and "more" controls those parts fill are created here.
     /// </summary>
     public partial class FrmMain
