@@ -30,7 +30,7 @@ namespace WELVOLIN.POS.Properties
         internal static Image LoadingQrcode { get { return Blank(200, 200); } }
         internal static Image FailedQrcode { get { return Blank(200, 200); } }
 
-        // 主界面按钮背景（FrmMain.11）
+        // 主界面按钮背景（FrmMain.StoreSync）
         internal static Image AGOACGKCCNBJOAABGFKNFNCIBIHAOKJFMHKE { get { return Blank(64, 64); } }
         internal static Image PCACBFMIMGDNHOBMDMIKBJALMKFKCJPCABFH { get { return Blank(64, 64); } }
 

@@ -124,7 +124,7 @@ namespace WELVOLIN.Tests
             new GoodsBll().SaveGoods(new List<WELVOLIN_Goods> { new WELVOLIN_Goods { ID = "g1", Code = "6900000000008", Name = "Mango", Category_Id = "c1", Price_unit = 9.9m } });
             using (var frm = new FrmMain())
             {
-                frm.CreateControl(); // a handle for the loop's Invoke (Show would run the order recovery, FrmMain.5)
+                frm.CreateControl(); // a handle for the loop's Invoke (Show would run the order recovery, FrmMain.OrderRecovery)
                 frm.LoadRootClass();
                 Common.InitWeightScale();
                 Common.StartAutoWightResult();

@@ -17,7 +17,7 @@ namespace WELVOLIN.Tests
     using Common = WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
-    /// FrmLogin's QR login when the phone cancels the shown code (FrmLogin.2 CheckScanResult): nobody is signed in and
+    /// FrmLogin's QR login when the phone cancels the shown code (FrmLogin.QrLogin CheckScanResult): nobody is signed in and
     /// FrmLogin asks the cloud API stand-in for a new code. (Confirmed code and missing agreement: PosStartupTests.)
     /// </summary>
     public class LoginTests : IDisposable

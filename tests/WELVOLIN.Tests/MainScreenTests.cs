@@ -19,7 +19,7 @@ namespace WELVOLIN.Tests
     using Common = WELVOLIN.POS.Helpers.Common;
 
     /// <summary>
-    /// The selling screen's own jobs (FrmMain.3–.7/.14) on a new database each: goods by tap and by
+    /// The selling screen's own jobs (FrmMain.GoodsPush/.BarcodeSearch/.OrderRecovery/.ShoppingCart/.Toolbar/.HotActions) on a new database each: goods by tap and by
     /// code, weighed goods from the scale, a quantity step, hang-up, the hot-key map, the empty-cart refusal.
     /// </summary>
     public class MainScreenTests : IDisposable

@@ -4,7 +4,7 @@ using System.Linq.Expressions;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// Builds the "column = 'value'" conditions FrmOrderList.2 passes to OrderBll.SearchOrder (the
+    /// Builds the "column = 'value'" conditions FrmOrderList.OrderDetail passes to OrderBll.SearchOrder (the
     /// Bll's search takes a raw condition string); quotes in the value are doubled, as in the Bll.
     /// </summary>
     public static class CustomFilter

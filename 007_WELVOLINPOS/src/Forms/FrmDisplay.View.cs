@@ -11,7 +11,7 @@ namespace WELVOLIN.POS.Forms
     /// <summary>
     /// FrmDisplay's view: FrmDisplay.cs declares its controls but no copy creates them (the
     /// Designer file builds another version's layout). Left: the customer's cart, totals and
-    /// payment; right: the advert slideshow. Also the names FrmDisplay.2/.3 use for fields that
+    /// payment; right: the advert slideshow. Also the names FrmDisplay.Events/.AdImages use for fields that
     /// FrmDisplay.cs declares under plain names.
     /// </summary>
     public partial class FrmDisplay
@@ -27,7 +27,7 @@ namespace WELVOLIN.POS.Forms
         private Timer JBMCEGKKCLKJEJPCJNNMJBLBFBCJJJFEPIDN { get { return timer1; } }
         private Timer HAOOJCEJHLHBFJDDOENPKKJFNMKJJJMDKLGI { get { return timer2; } }
 
-        /// <summary>RestartAdv's worker: download the adverts and show them (FrmDisplay.3).</summary>
+        /// <summary>RestartAdv's worker: download the adverts and show them (FrmDisplay.AdImages).</summary>
         private void eh()
         {
             DownLoadWmvAndShow();
@@ -165,7 +165,7 @@ namespace WELVOLIN.POS.Forms
             this.panel1.Controls.Add(this.ucSplitLine_H4);
             this.panel1.Controls.Add(this.label10);
 
-            // Adverts (FrmDisplay.3 shows them as this panel's background).
+            // Adverts (FrmDisplay.AdImages shows them as this panel's background).
             this.panel2.Dock = DockStyle.Fill;
             this.panel2.BackColor = Color.FromArgb(235, 240, 245);
             this.panel2.BackgroundImageLayout = ImageLayout.Stretch;
@@ -227,7 +227,7 @@ namespace WELVOLIN.POS.Forms
 
     /// <summary>
     /// The open main form and payment dialog, which the customer screen gives the focus back to
-    /// (FrmDisplay.2 timer2_Tick). They stand in Helpers.Common (FrmMain) and in the open forms.
+    /// (FrmDisplay.Events timer2_Tick). They stand in Helpers.Common (FrmMain) and in the open forms.
     /// </summary>
     internal static class AppStaticObject
     {

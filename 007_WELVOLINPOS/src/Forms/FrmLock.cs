@@ -8,7 +8,7 @@ using WELVOLIN.Controls.Forms;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// Locks the till (FrmMain.7 panLock / hot action 23): a full-screen dialog that closes only
+    /// Locks the till (FrmMain.Toolbar panLock / hot action 23): a full-screen dialog that closes only
     /// when the signed-in cashier's password is typed: WELVOLIN_UserInfo.UsePassword of
     /// Common.LoginUser holds it as the login reply gives it, an MD5 hex.
     /// </summary>

@@ -17,11 +17,11 @@ namespace WELVOLIN.POS.Forms
     /// FrmLogin's view (no InitializeComponent exists in any copy), the names its parts use but
     /// never declare, and the nested task types FrmLogin.cs creates.
     /// QR login is the mode shown first: the password login stops at the hidden result codes of
-    /// FrmLogin.3. F1 (or the mode link) switches between the two.
+    /// FrmLogin.PasswordLogin. F1 (or the mode link) switches between the two.
     /// </summary>
     public partial class FrmLogin
     {
-        // FrmLogin.2's QR-login names: the code picture, the poll timer, the poll counter, the
+        // FrmLogin.QrLogin's QR-login names: the code picture, the poll timer, the poll counter, the
         // "a check is running" flag and the last scan-state reply (JSON).
         private PictureBox JDAKMLJBFNLFIHNIJHOLPHMIDHIFFAILMEJO;
         private System.Windows.Forms.Timer LPGBIDMIINFKGBECGGFAGNKEAKDHOCKFHHNK;
@@ -30,7 +30,7 @@ namespace WELVOLIN.POS.Forms
         private string OEMJGENFAKMHPBMNNKNKFNOMNOHFHKLFFIBM;
         private Label lblLoginType;
 
-        // Names the password login (FrmLogin.3) and the QR login use for controls and fields that
+        // Names the password login (FrmLogin.PasswordLogin) and the QR login use for controls and fields that
         // FrmLogin.cs declares under plain names.
         private UCCheckBox MHNPAAHBFNIICOMJAICPCLAEKNDAEBEALIIM { get { return chkAgree; } }
         private bool PIBFBOMGJIAMIJOAIDNFCLDICKNMCPDNDAIM { get { return isLogining; } set { isLogining = value; } }
@@ -247,7 +247,7 @@ namespace WELVOLIN.POS.Forms
             });
         }
 
-        // Proxy methods the password login's CompleteLogin (FrmLogin.3) calls: compare the reply
+        // Proxy methods the password login's CompleteLogin (FrmLogin.PasswordLogin) calls: compare the reply
         // code, hide the login form and show the main form, or show the reply's message.
         private static bool cvz(string a, string b) { return a == b; }
         private static string cvt(API_LoginEntity entity) { return entity.code; }
@@ -263,7 +263,7 @@ namespace WELVOLIN.POS.Forms
         private static void cvs(string keys) { if (!string.IsNullOrEmpty(keys)) SendKeys.Send(keys); }
         private static void cwc(Label label, string text) { label.Text = text; }
 
-        /// <summary>The password login's worker (FrmLogin.3) holds the form and the typed values.</summary>
+        /// <summary>The password login's worker (FrmLogin.PasswordLogin) holds the form and the typed values.</summary>
         private sealed partial class ak
         {
             public FrmLogin hq;
@@ -272,7 +272,7 @@ namespace WELVOLIN.POS.Forms
             public string strOwnerID;
         }
 
-        /// <summary>Password login started by lblLogin_MouseDown; its work stands in FrmLogin.3 (ak.hs).</summary>
+        /// <summary>Password login started by lblLogin_MouseDown; its work stands in FrmLogin.PasswordLogin (ak.hs).</summary>
         private sealed class LoginTask
         {
             public FrmLogin form;

@@ -15,13 +15,13 @@ using WELVOLIN.Utils;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// More names FrmMain.3/.4/.5/.7/.9/.14 use and no built part declares, joined to the members
+    /// More names FrmMain.GoodsPush/.BarcodeSearch/.OrderRecovery/.Toolbar/.OnlinePay/.HotActions use and no built part declares, joined to the members
     /// that stand under other names (the cart, its pager and lines, the code boxes, the business
     /// objects), and the action buttons and hang-up badge those parts wire, in their plainest form.
     /// </summary>
     public partial class FrmMain
     {
-        // FrmMain.5: the six pay/detail predicates go by these names there; FrmMain.9 holds them.
+        // FrmMain.OrderRecovery: the six pay/detail predicates go by these names there; FrmMain.OnlinePay holds them.
         private static readonly Func<WELVOLIN_Order_PayList, bool> jd = IsCartPay;
         private static readonly Func<WELVOLIN_Order_PayList, bool> je = IsMacthSuccess;
         private static readonly Action<WELVOLIN_Order_Detail> jf = OrderDetailsChange;
@@ -31,10 +31,10 @@ namespace WELVOLIN.POS.Forms
 
         private void ADBBNLGLEADJEBIAKAICDOOHBGOHFJCANGJA(API_VIPUser vip) { SetOrderVip(vip); }
 
-        // FrmMain.3: hot keys act only while this screen has the keyboard.
+        // FrmMain.GoodsPush: hot keys act only while this screen has the keyboard.
         private bool lcFrom { get { return this.ContainsFocus; } }
 
-        // FrmMain.4 / .7 / .14: the cart, its pager and lines, the boxes, the business objects.
+        // FrmMain.BarcodeSearch / .Toolbar / .HotActions: the cart, its pager and lines, the boxes, the business objects.
         private GoodsBll goodsBll { get { return this.GoodsBll; } }
         private Order2Bll order2Bll { get { return this.OrderBll2; } }
         private UCShopingCart ucShopingCart { get { return this.uciShopingCart; } }
@@ -57,7 +57,7 @@ namespace WELVOLIN.POS.Forms
         private int m_intFocusMove;
         private int iCurrentMemberMark;
 
-        /// <summary>The pause timer of the on-screen number keys (FrmMain.7).</summary>
+        /// <summary>The pause timer of the on-screen number keys (FrmMain.Toolbar).</summary>
         private readonly Timer m_keyBorderTimer = new Timer { Interval = 500 };
 
         /// <summary>The list of the lines past the cart's first page: this layout pages the cart instead, so it has no source.</summary>
@@ -113,15 +113,15 @@ namespace WELVOLIN.POS.Forms
             return btn;
         }
 
-        // FrmMain.4
+        // FrmMain.BarcodeSearch
         private void Sl(Control c, bool blnFreeze) { ControlHelper.FreezeControl(c, blnFreeze); }
         private string GetFullTitle() { return "收银  " + (Helpers.Common.LoginUser == null ? "" : Helpers.Common.LoginUser.UseName); }
         private string GetSimpleTitle() { return "收银"; }
 
-        // FrmMain.3: the comma / "3550" inputs are handed on as typed (the body is not in the first commit).
+        // FrmMain.GoodsPush: the comma / "3550" inputs are handed on as typed (the body is not in the first commit).
         private void EmulateInput(TextBox txt) { }
 
-        // FrmMain.7
+        // FrmMain.Toolbar
         private void ShowMessage(string strMsg) { FrmTips.ShowTipsWarning(this, strMsg); }
         private void ShowVipInfo(API_VIPUser vip) { this.VIPUser = vip; }
         private void HideForm(Form frm) { frm.Hide(); }
@@ -144,15 +144,15 @@ namespace WELVOLIN.POS.Forms
             });
         }
 
-        // FrmMain.14
+        // FrmMain.HotActions
         private void ShowMemberManage() { Helpers.Common.OpenForm(new FrmVIP(), this); }
 
-        // FrmMain.9
+        // FrmMain.OnlinePay
         private const string NoCodeGoodsCode = "";
         private const string GoodsPriceFormats = "0.00";
         private void ShowTips(string strMsg) { FrmTips.ShowTipsInfo(this, strMsg); }
 
-        /// <summary>The login reply's success code: a hidden string (as FrmLogin.3's); not decoded, so no reply matches it.</summary>
+        /// <summary>The login reply's success code: a hidden string (as FrmLogin.PasswordLogin's); not decoded, so no reply matches it.</summary>
         private static readonly string LoginSuccessCode = null;
 
         /// <summary>Online-pay listener (stand-in: a payment service, not rebuilt; nothing listens).</summary>
@@ -167,7 +167,7 @@ namespace WELVOLIN.POS.Forms
         }
     }
 
-    /// <summary>The cart's row moves and quantity steps as FrmMain.14 calls them.</summary>
+    /// <summary>The cart's row moves and quantity steps as FrmMain.HotActions calls them.</summary>
     internal static class CartRowExt
     {
         public static void SelectPrevRow(this UCShopingCart cart) { cart.Last(); }
@@ -203,7 +203,7 @@ namespace WELVOLIN.POS.Helpers
 {
     public partial class Common
     {
-        /// <summary>Opens a form from the selling screen (FrmMain.14's hot-key map), modal over its owner.</summary>
+        /// <summary>Opens a form from the selling screen (FrmMain.HotActions's hot-key map), modal over its owner.</summary>
         public static void OpenForm(System.Windows.Forms.Form frm, System.Windows.Forms.Form owner)
         {
             frm.ShowDialog(owner);
@@ -212,7 +212,7 @@ namespace WELVOLIN.POS.Helpers
         /// <summary>Stops the online-pay listener (stand-in: none runs, see FrmMain.RunOnlinePay).</summary>
         public static void StopOnlinePay() { }
 
-        /// <summary>A new goods id (FrmMain.3's pushed goods).</summary>
+        /// <summary>A new goods id (FrmMain.GoodsPush's pushed goods).</summary>
         public static string GetGoodId()
         {
             return Guid.NewGuid().ToString("N");

@@ -11,7 +11,7 @@ using WELVOLIN.POS.Helpers;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// The names FrmMain.3–.7/.9/.14 (the cart, code search, payment, hang-up, member and hot-key
+    /// The names FrmMain.GoodsPush/.BarcodeSearch/.OrderRecovery/.ShoppingCart/.Toolbar/.OnlinePay/.HotActions (the cart, code search, payment, hang-up, member and hot-key
     /// parts) use and no built part declares: the obfuscated ones are declared as they stand and
     /// joined to the main screen's controls (FrmMain.Designer / FrmMain.View.cs); the totals,
     /// last-order and "more" controls those parts fill are created here.
@@ -51,7 +51,7 @@ namespace WELVOLIN.POS.Forms
         /// <summary>Set while the screen is locked; hot keys are ignored then.</summary>
         private bool FBGEJKGJBOOFJBEHLBJOLMIICAGLMKJALEEM;
 
-        /// <summary>The focus timer (FrmMain.5 timer1_Tick).</summary>
+        /// <summary>The focus timer (FrmMain.OrderRecovery timer1_Tick).</summary>
         private Timer JBMCEGKKCLKJEJPCJNNMJBLBFBCJJJFEPIDN;
 
         private object NLADMAEPGMBJGKNNJHNCFPHAPPOMHHLJJPMH;
@@ -163,7 +163,7 @@ namespace WELVOLIN.POS.Forms
 
 namespace WELVOLIN.POS.Properties.Language
 {
-    /// <summary>The main screen's message texts that FrmMain.6 reads by name.</summary>
+    /// <summary>The main screen's message texts that FrmMain.ShoppingCart reads by name.</summary>
     internal static class Strings
     {
         public const string CleanUpInformation = "清空购物车";

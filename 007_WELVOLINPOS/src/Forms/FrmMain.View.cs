@@ -18,7 +18,7 @@ namespace WELVOLIN.POS.Forms
 
     /// <summary>
     /// FrmMain's view: FrmMain.Designer.cs builds another layout (side buttons, cart, input box);
-    /// the controls that FrmMain.cs and FrmMain.2 declare, wire and fill (category bar, goods
+    /// the controls that FrmMain.cs and FrmMain.GoodsGrid declare, wire and fill (category bar, goods
     /// grid, pagers, code and search boxes, status labels) are created here and placed on it.
     /// </summary>
     public partial class FrmMain
@@ -123,7 +123,7 @@ namespace WELVOLIN.POS.Forms
         }
 
         /// <summary>
-        /// 加载一级分类到分类栏，并选中第一个（FrmMain.5 显示窗体时调用）
+        /// 加载一级分类到分类栏，并选中第一个（FrmMain.OrderRecovery 显示窗体时调用）
         /// </summary>
         public void LoadRootClass()
         {
@@ -150,7 +150,7 @@ namespace WELVOLIN.POS.Forms
                 var result = Common.GetWightResult(false);
                 if (result != null && result.IsStable && result.Weight > 0)
                 {
-                    // As the weigh dialog's path (FrmMain.2): the promotion price while it runs.
+                    // As the weigh dialog's path (FrmMain.GoodsGrid): the promotion price while it runs.
                     decimal price = (goods.Is_promotion == 1 && goods.Promotion_endtime.ToDateOrNull() > DateTime.Now) ? (goods.Promotion_price ?? 0) : (goods.Price_unit ?? 0);
                     ShopingCartItemEntity item = new ShopingCartItemEntity();
                     item.GoodsId = goods.ID;

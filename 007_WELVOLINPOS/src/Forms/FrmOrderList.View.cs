@@ -9,7 +9,7 @@ using WELVOLIN.Models;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// The order list's view (FrmOrderList.2.Designer only sizes the form): the search box, the
+    /// The order list's view (FrmOrderList.OrderDetail.Designer only sizes the form): the search box, the
     /// order rows (pgrList), the goods and pays of the chosen order, and the print and return
     /// buttons; plus the listing FrmOrderList.cs's Search asks for (today's orders, or those whose
     /// number holds the typed text) and its binding to the rows.

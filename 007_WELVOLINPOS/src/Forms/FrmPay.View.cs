@@ -9,8 +9,8 @@ namespace WELVOLIN.POS.Forms
 {
     /// <summary>
     /// The pay screen's view (no copy of FrmPay has an InitializeComponent): the amounts, the pay
-    /// types, the scan-code box, the pay list and the pay keypad that FrmPay.cs/.2/.3 use. The names
-    /// FrmPay.3 uses are declared here as they stand and joined to the controls of FrmPay.cs.
+    /// types, the scan-code box, the pay list and the pay keypad that FrmPay.cs/.Keypad/.PayOptions use. The names
+    /// FrmPay.PayOptions uses are declared here as they stand and joined to the controls of FrmPay.cs.
     /// </summary>
     public partial class FrmPay
     {
@@ -167,7 +167,7 @@ namespace WELVOLIN.POS.Forms
             this.Load += new EventHandler(this.FrmPay_Load);
             this.VisibleChanged += new EventHandler(this.FrmPay_VisibleChanged);
 
-            // FrmPay.3's names, joined to the controls above
+            // FrmPay.PayOptions's names, joined to the controls above
             this.textBox1 = this.txtCode;
             this.BGOLMBCIGNADEIHIOKILIPAELJEKFCKOGMAO = this.lblCurrentPay;
             this.JJCLJEHMENHGEJNAOMHAJGLOMCHGHFBECDHA = this.lblRemainPrice;

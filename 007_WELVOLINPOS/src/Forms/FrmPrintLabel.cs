@@ -12,7 +12,7 @@ using WELVOLIN.Utils;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// Prints goods labels (UCMore "打印标签" / hot action 06 with no goods; FrmMain.7 with the cart's
+    /// Prints goods labels (UCMore "打印标签" / hot action 06 with no goods; FrmMain.Toolbar with the cart's
     /// lines): a goods code is typed or taken from the lines, each with a label count; 打印 sends the
     /// labels through Common.GetLabelPrintItem and the label printer (Common.CurrentLabelPrinter).
     /// </summary>

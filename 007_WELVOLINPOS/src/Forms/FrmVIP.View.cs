@@ -7,7 +7,7 @@ namespace WELVOLIN.POS.Forms
 {
     /// <summary>
     /// The member screen's view (no copy of FrmVIP has an InitializeComponent): the search box, the
-    /// member's data (FrmVIP.2 QueryVip fills the lbl* labels) and the member buttons.
+    /// member's data (FrmVIP.CardQuery QueryVip fills the lbl* labels) and the member buttons.
     /// </summary>
     public partial class FrmVIP
     {
@@ -18,7 +18,7 @@ namespace WELVOLIN.POS.Forms
         private Label lblBirthday;
         private Label lblIntegral;
         private Label lblTotalIntegral;
-        // used by FrmVIP.3 (the member-number dialog); kept hidden
+        // used by FrmVIP.QueryErrors (the member-number dialog); kept hidden
         private TextBox txtVIPNo;
         private Panel grpVIP;
         private UCTextBoxEx txtDiscountAmount;

@@ -8,7 +8,7 @@ namespace WELVOLIN.POS.Forms
 {
     /// <summary>
     /// FrmWOrderCar's missing pieces: InitForm (called by the constructor after the designer's
-    /// InitializeComponent) joins the names FrmWOrderCar.cs and FrmWOrderCar.2/.3 use to the
+    /// InitializeComponent) joins the names FrmWOrderCar.cs and FrmWOrderCar.CartCheckout/.CartPaging use to the
     /// designer's controls (cart, pager, pay button, totals), and CheckKeysValid.
     /// </summary>
     public partial class FrmWOrderCar
@@ -55,7 +55,7 @@ namespace WELVOLIN.POS.Forms
     }
 
     /// <summary>
-    /// The online order FrmWOrderCar.2 picks and delivers, under the names it reads (the order
+    /// The online order FrmWOrderCar.CartCheckout picks and delivers, under the names it reads (the order
     /// number, the shop, the amount the customer paid, the order remark and invoice data); filled from
     /// the WOrderEntity the order list hands over (which carries no remark or invoice data).
     /// </summary>

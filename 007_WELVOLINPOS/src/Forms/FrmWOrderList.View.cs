@@ -15,8 +15,8 @@ namespace WELVOLIN.POS.Forms
     /// <summary>
     /// The online-order screen's view (FrmWOrderList has no InitializeComponent): the status tree
     /// (FrmWOrderList.cs's Menu1..Menu5 nodes, Page1..Page5 links), the order cards
-    /// (pageOrderType), the chosen order's detail (the labels and panels FrmWOrderList.2 fills) and
-    /// the action buttons of each status; plus the members FrmWOrderList.2 calls and the page
+    /// (pageOrderType), the chosen order's detail (the labels and panels FrmWOrderList.OrderActions fills) and
+    /// the action buttons of each status; plus the members FrmWOrderList.OrderActions calls and the page
     /// loading that UCWOrderList.GetOrderByType asks for (cloud API stallOrder/list).
     /// </summary>
     public partial class FrmWOrderList

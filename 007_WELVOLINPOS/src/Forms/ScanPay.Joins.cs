@@ -9,8 +9,8 @@ using WELVOLIN.POS.Helpers;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// Names the scan-pay charge (FrmPay.6 DoSaveOrder) uses that no built part declares, joined to
-    /// the pay screen's own members; and the network level that FrmPay.2's Pay and FrmMain.5's
+    /// Names the scan-pay charge (FrmPay.OrderSaving DoSaveOrder) uses that no built part declares, joined to
+    /// the pay screen's own members; and the network level that FrmPay.Keypad's Pay and FrmMain.OrderRecovery's
     /// order recovery read, measured on FrmMain's designer timer.
     /// </summary>
     public partial class FrmPay

@@ -3,7 +3,7 @@ using WELVOLIN.POS.Helpers;
 namespace WELVOLIN.POS.Forms
 {
     /// <summary>
-    /// The online-order actions FrmWOrderList.2 calls: each sets the order's state through the cloud
+    /// The online-order actions FrmWOrderList.OrderActions calls: each sets the order's state through the cloud
     /// API (APIHelper.UpdateWOrderState, stallOrder/state), whose callers take "0000" as success.
     /// </summary>
     public static class B_Order

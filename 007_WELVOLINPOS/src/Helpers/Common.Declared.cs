@@ -5,7 +5,7 @@ namespace WELVOLIN.POS.Helpers
 {
     /// <summary>
     /// Names the Common parts use but never declare. Most stand in Common.cs under another name
-    /// (the static constructor in Common.9 sets them in the order Common.cs declares its fields),
+    /// (the static constructor in Common.WebOrders sets them in the order Common.cs declares its fields),
     /// so they are joined to those fields; the event backing fields are passed by ref and are
     /// declared as fields.
     /// </summary>

@@ -9,8 +9,8 @@ using WELVOLIN.Utils;
 namespace WELVOLIN.POS.Helpers
 {
     /// <summary>
-    /// The background threads that Common.5 and Common.7 start under these names; their bodies
-    /// stand in Common.8 under other names (慢速上传, 快速上传, 上传班次).
+    /// The background threads that Common.PickupPrint and Common.OrderEvents start under these names; their bodies
+    /// stand in Common.CloudUpload under other names (慢速上传, 快速上传, 上传班次).
     /// </summary>
     public partial class Common
     {

@@ -7,7 +7,7 @@ namespace WELVOLIN.POS.Forms.Settings
 {
     /// <summary>
     /// Enum member names and their [Description] texts, the brand lists of the scale settings
-    /// (FrmWeightEdit, UCPeripheral.2): Key = member name (what Enum.Parse reads back), Value = text.
+    /// (FrmWeightEdit, UCPeripheral.DeviceOptions): Key = member name (what Enum.Parse reads back), Value = text.
     /// </summary>
     public static class ClassHelper
     {

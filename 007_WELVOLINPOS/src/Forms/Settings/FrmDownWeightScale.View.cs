@@ -6,7 +6,7 @@ using WELVOLIN.Controls.Controls;
 namespace WELVOLIN.POS.Forms.Settings
 {
     // The view of FrmDownWeightScale, which the first commit lacks (no InitializeComponent in any
-    // copy): category tree on the left, goods grid, and the buttons the handlers of .cs/.2/.3 serve.
+    // copy): category tree on the left, goods grid, and the buttons the handlers of .cs/.GoodsDownload/.ToolButtons serve.
     public partial class FrmDownWeightScale
     {
         private Label lblLoadedCount;

@@ -18,8 +18,8 @@ namespace WELVOLIN.POS.Forms.Settings
 {
     // The parts of FrmImportGoods that its files call and the first commit does not hold: the
     // obfuscator's one-line proxies (feg, fco … ma–mg) and the closure classes whose bodies are missing
-    // (bp–bw, cf–cl, the table readers of .4), written from their callers and from the files beside
-    // them (.19/.20 read a table and send it in batches; .21 reads Excel; .22 turns a row into an upload
+    // (bp–bw, cf–cl, the table readers of .ColumnMapping), written from their callers and from the files beside
+    // them (.MySqlImport/.SqliteImport read a table and send it in batches; .21 reads Excel; .22 turns a row into an upload
     // item). Obfuscated names are declared as they stand.
     public partial class FrmImportGoods
     {
@@ -173,7 +173,7 @@ namespace WELVOLIN.POS.Forms.Settings
         private static string QuoteSql(string name) { return "[" + (name ?? "").Replace("]", "]]") + "]"; }
         private static string QuoteSqlite(string name) { return "\"" + (name ?? "").Replace("\"", "\"\"") + "\""; }
 
-        /// <summary>Reads a source table in batches of 20 and sends each batch (as .19/.20 do); progress on the form.</summary>
+        /// <summary>Reads a source table in batches of 20 and sends each batch (as .MySqlImport/.SqliteImport do); progress on the form.</summary>
         private static void ImportRows(cf map, IEnumerable<Func<string, string>> rows, int count)
         {
             ControlHelper.ThreadInvokerControl(map.pb, () =>

@@ -7,8 +7,8 @@ using WELVOLIN.Controls.Controls;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
-    // The view of FrmImportGoods, which the first commit lacks: .2.Designer's InitializeComponent
-    // only sets a few properties of three controls and creates none. The handlers of .cs/.2–.5 name
+    // The view of FrmImportGoods, which the first commit lacks: .SourceOptions.Designer's InitializeComponent
+    // only sets a few properties of three controls and creates none. The handlers of .cs/.SourceOptions/.SourceChecks/.ColumnMapping/.ImportUpload name
     // the same controls twice, readable in .cs and obfuscated in the others; each pair is one
     // control here (declared as they are, both names kept).
     public partial class FrmImportGoods
@@ -57,7 +57,7 @@ namespace WELVOLIN.POS.Forms.Settings
         private ImportJsonEntity HFCBFEDFJFBMBPBLJPFBNOLCLDDLJBPOPBLN;
         private bool isControl;
 
-        // .19 names the progress bar and its label so.
+        // .MySqlImport names the progress bar and its label so.
         private ProcessExt ProcessExt { get { return DINAJADDAPIOKMGHKHLKGINGHLKDEAMCHAHK; } }
         private Label LblProcess { get { return OPJEGEDEFDCMOFCGABHMPLCIPHAHIFEHGIHK; } }
 

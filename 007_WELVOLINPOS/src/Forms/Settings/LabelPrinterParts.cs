@@ -8,7 +8,7 @@ using WELVOLIN.Controls.Controls;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
-    // The helpers UCLabelPrinter.4 calls and that exist nowhere in the first commit, with only the
+    // The helpers UCLabelPrinter.LabelSettings calls and that exist nowhere in the first commit, with only the
     // members it calls. They join its calls to what 003 and the other settings pages use: the page's
     // settings are SystemParas.LabelPrint_* rows, saved through Helpers.Common.UpdateParameters.
 

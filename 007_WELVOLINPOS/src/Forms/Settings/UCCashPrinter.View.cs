@@ -14,9 +14,9 @@ using static WELVOLIN.POS.Forms.Settings.SettingsView;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
-    // The view of UCCashPrinter's kept parts (.cs .3 .5, the handlers of .Designer and .2), which no
-    // designer of the first commit creates (.2.Designer builds another product's cash-mark layout): printer type and port, check state, cutting, paper
-    // width, ticket texts and flags, preview and test print. The obfuscated names of .2 are declared
+    // The view of UCCashPrinter's kept parts (.cs .ReceiptPreview .ReceiptContent, the handlers of .Designer and .Connections), which no
+    // designer of the first commit creates (.Connections.Designer builds another product's cash-mark layout): printer type and port, check state, cutting, paper
+    // width, ticket texts and flags, preview and test print. The obfuscated names of .Connections are declared
     // as they are; where one names the same control as a plain name, it refers to that control.
     public partial class UCCashPrinter
     {
@@ -124,7 +124,7 @@ namespace WELVOLIN.POS.Forms.Settings
             printerrdo1.CheckedChangeEvent += printerrdo1_CheckedChanged;
             printerrdo2.CheckedChangeEvent += printerrdo2_CheckedChanged;
             printerrdo3.CheckedChangeEvent += printerrdo3_CheckedChanged;
-            // Each type shows its own port panel (.2's handler does so for USB).
+            // Each type shows its own port panel (.Connections's handler does so for USB).
             var panels = new Control[] { BKEMPFMJLEOLKGMIBMFECEBHCHOKEGFNHNAJ, NLHDKFDINNKFKNNAKOLBOKAIFKBIEIEFHOJG, NMKGLDKMHJFBPALNPFBMJMPJNCHFAALADBMJ, KLFDMLMBFNOFKAPEAPIEHCENFPPHEMBFLAEF };
             var radios = new[] { printerrdo1, printerrdo2, printerrdo3 };
             for (int i = 0; i < radios.Length; i++)

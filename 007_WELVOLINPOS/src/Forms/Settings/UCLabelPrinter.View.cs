@@ -9,9 +9,9 @@ using static WELVOLIN.POS.Forms.Settings.SettingsView;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
-    // The view of UCLabelPrinter's kept parts (.4 settings, .5 test print), which no copy of the first
+    // The view of UCLabelPrinter's kept parts (.LabelSettings settings, .SamplePrint test print), which no copy of the first
     // commit creates: printer kind and connection, label direction, sizes and gaps, the fields of the
-    // two label layouts (常规 / 条码), save and test print. Where two names of .4 stand for one field
+    // two label layouts (常规 / 条码), save and test print. Where two names of .LabelSettings stand for one field
     // (chkBarcode_1_1 loaded, chkLabelBarcode_1_1 saved, …), they name the same control.
     public partial class UCLabelPrinter
     {
@@ -59,7 +59,7 @@ namespace WELVOLIN.POS.Forms.Settings
             txtPort = Text(g, "端口", 80);
             cboPrinters = Combo(g, "驱动打印机", null);
             cboUSB = Combo(g, "USB", null);
-            // .4 keeps the serial port in the box's Text and the baud in its shown value.
+            // .LabelSettings keeps the serial port in the box's Text and the baud in its shown value.
             cboSerial = Combo(g, "串口波特率", Pairs("9600", "19200", "38400", "115200"));
             cboDPI = Combo(g, "DPI", Pairs("203", "300"));
             chkChechState = Check(g, "检测打印机状态");
@@ -111,7 +111,7 @@ namespace WELVOLIN.POS.Forms.Settings
             chkPeople_1_1 = chkLabelPeople_1_1 = fields[0][8]; chkPeople_1_2 = chkLabelPeople_1_2 = fields[1][8];
             chkGAP_1_1 = fields[0][9]; chkGAP_1_2 = fields[1][9];
 
-            // Created for .4's handlers, which keep them hidden (custom texts, alignment).
+            // Created for .LabelSettings' handlers, which keep them hidden (custom texts, alignment).
             cboCompetence = new UCComboBox();
             cboAlignment = new UCComboBox();
             cboLabelSize_1_1 = new UCComboBox();

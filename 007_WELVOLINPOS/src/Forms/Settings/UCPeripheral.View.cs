@@ -14,10 +14,10 @@ using static WELVOLIN.POS.Forms.Settings.SettingsView;
 
 namespace WELVOLIN.POS.Forms.Settings
 {
-    // The view and constructor of UCPeripheral (version A: .2 .3 .4 .5), which the first commit lacks
+    // The view and constructor of UCPeripheral (version A: .DeviceOptions .BarcodeScales .WeighingScale .StoredSettings), which the first commit lacks
     // (its .cs/.Designer belong to other layouts): cash drawer, customer display, scale barcode format,
-    // serial scale and networked barcode scales. The obfuscated names of .2/.4 are declared as they
-    // are; where one names the same control as a plain name of .3/.5, it refers to that control.
+    // serial scale and networked barcode scales. The obfuscated names of .DeviceOptions/.WeighingScale are declared as they
+    // are; where one names the same control as a plain name of .BarcodeScales/.StoredSettings, it refers to that control.
     public partial class UCPeripheral
     {
         private System.ComponentModel.IContainer OPLKKPFMELNKCNBBADBFFJIFNGFEGLFBEHFC;

@@ -1,4 +1,4 @@
-// Kept out of the build: first-commit lines 144-164, 191-217 and 220-229 of FrmDownWeightScale.2.cs (AutoDownToScale and btnDown_BtnClick; see README).
+// Kept out of the build: first-commit lines 144-164, 191-217 and 220-229 of FrmDownWeightScale.GoodsDownload.cs (AutoDownToScale and btnDown_BtnClick; see README).
                                     // Shelf life in whole days from now: a deadline 2.6 days away
                                     // gives about 3 (Ext.ToInt), and a missing deadline counts as
                                     // 1 day.

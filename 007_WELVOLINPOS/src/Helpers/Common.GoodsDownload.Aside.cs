@@ -1,4 +1,4 @@
-// Aside, out of the build: first-commit lines 254-263 of Common.6.cs (DownGoods, a cloud goods entry's creation time, picture name and price-type-5 unit). WELVOLIN_Goods has no Goods_createtime, GoodsImgNoSuffixName, PriceType, Unit or Unit_Old, and API_Goods.GoodsEntity no GoodsImgNoSuffixName.
+// Aside, out of the build: first-commit lines 254-263 of Common.GoodsDownload.cs (DownGoods, a cloud goods entry's creation time, picture name and price-type-5 unit). WELVOLIN_Goods has no Goods_createtime, GoodsImgNoSuffixName, PriceType, Unit or Unit_Old, and API_Goods.GoodsEntity no GoodsImgNoSuffixName.
                             p.Goods_createtime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                             p.GoodsImgNoSuffixName = api.GoodsImgNoSuffixName;
                             // For price type 5, the unit price is converted to a per-斤 price and

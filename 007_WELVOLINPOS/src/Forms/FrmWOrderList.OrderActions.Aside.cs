@@ -1,4 +1,4 @@
-// Aside, out of the build: first-commit lines 205-211 of FrmWOrderList.2.cs (the big-screen switch between the company-order and goods-operation areas). Config.IsBigScreen, pnDeinstall, pnGoodsOperation and WOrderEntity's IsCompany exist nowhere.
+// Aside, out of the build: first-commit lines 205-211 of FrmWOrderList.OrderActions.cs (the big-screen switch between the company-order and goods-operation areas). Config.IsBigScreen, pnDeinstall, pnGoodsOperation and WOrderEntity's IsCompany exist nowhere.
                 if (Config.IsBigScreen)
                 {
                     // On the big screen a company order swaps the goods-operation area for

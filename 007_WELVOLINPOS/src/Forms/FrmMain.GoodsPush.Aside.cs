@@ -1,4 +1,4 @@
-// Aside, out of the build: first-commit lines 62-69, 105-107 and 112-116 of FrmMain.3.cs (Common_IMMessageEvent, save_goods). WELVOLIN_Goods has no Supplier_info_id, IsKeep, Price_type, Image, Image_descript, AD_image, Barcode or Create_date, and API_Goods.GoodsEntity no supplierId, keepGoods, weightStatus, image, imgAd or barcode.
+// Aside, out of the build: first-commit lines 62-69, 105-107 and 112-116 of FrmMain.GoodsPush.cs (Common_IMMessageEvent, save_goods). WELVOLIN_Goods has no Supplier_info_id, IsKeep, Price_type, Image, Image_descript, AD_image, Barcode or Create_date, and API_Goods.GoodsEntity no supplierId, keepGoods, weightStatus, image, imgAd or barcode.
                     good.Supplier_info_id = sg.supplierId;
                     good.IsKeep = sg.keepGoods;
                     good.Price_type = sg.weightStatus;

@@ -1,4 +1,4 @@
-// Kept out of the build: first-commit lines 308-385, 398-401 and 408 of UCLabelPrinter.4.cs (SaveSetPara's label-field settings; lines 386-396 and 403-405 are back in place; see README).
+// Kept out of the build: first-commit lines 308-385, 398-401 and 408 of UCLabelPrinter.LabelSettings.cs (SaveSetPara's label-field settings; lines 386-396 and 403-405 are back in place; see README).
             //词牌
             if (chkLabelName_1_1.Checked == true)
             {

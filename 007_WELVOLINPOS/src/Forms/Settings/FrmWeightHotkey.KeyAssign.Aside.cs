@@ -1,4 +1,4 @@
-// Kept out of the build: first-commit lines 76-80 and 88-120 of FrmWeightHotkey.2.cs (btnDown_BtnClick; see README).
+// Kept out of the build: first-commit lines 76-80 and 88-120 of FrmWeightHotkey.KeyAssign.cs (btnDown_BtnClick; see README).
             string[] args = weightScale.KeySetting.Split('*');
             // KeySetting must hold two integers separated by '*', columns first, else Convert or
             // indexing throws.

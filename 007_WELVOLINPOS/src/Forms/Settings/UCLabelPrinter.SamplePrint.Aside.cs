@@ -1,4 +1,4 @@
-// Kept out of the build: first-commit lines 36-40, 45-51 and 56-60 of UCLabelPrinter.5.cs (btnPrint_Click's sample label items; see README).
+// Kept out of the build: first-commit lines 36-40, 45-51 and 56-60 of UCLabelPrinter.SamplePrint.cs (btnPrint_Click's sample label items; see README).
                 Type = LabelPrintType.Line,
                 PrintX = 10,
                 PrintY = 25,
