@@ -62,8 +62,12 @@ namespace WELVOLIN.Tests
             {
                 box.SelectedValue = map.TryGetValue((string)box.Tag, out string field) ? field : "(空)";
             }
+            var tips = Application.OpenForms.OfType<WELVOLIN.Controls.Forms.FrmTips>().ToList();
             Call(form, "btnImportGoods_BtnClick");
             WaitFor(arrived);
+            // the upload's success test compares with a hidden string, so it resends for some seconds and then
+            // shows its error: wait for that, so that no resend reaches the next test's cloud server
+            WaitFor(() => Application.OpenForms.OfType<WELVOLIN.Controls.Forms.FrmTips>().Any(t => !tips.Contains(t) && t.Text.StartsWith("导入失败")), 15);
         }
 
         [Fact]
