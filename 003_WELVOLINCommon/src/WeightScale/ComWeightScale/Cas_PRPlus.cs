@@ -46,7 +46,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         void m_serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             //初始化结果
-            m_result = new WeightResult();
+            WeightResult result = new WeightResult();
 
             // ReadExisting can return more than one frame. The weight is the six characters
             // starting 23 from the end, so only the newest frame counts. A read that is too short
@@ -64,19 +64,19 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 double difference = Convert.ToDouble(weight - PrWeight);
                 if (weight == PrWeight)
                 {
-                    m_result.IsStable = true;
+                    result.IsStable = true;
                 }
                 else if (difference == 0.002)
                 {
-                    m_result.IsStable = true;
+                    result.IsStable = true;
                 }
                 else if (difference == -0.002)
                 {
-                    m_result.IsStable = true;
+                    result.IsStable = true;
                 }
                 else
                 {
-                    m_result.IsStable = false;
+                    result.IsStable = false;
                 }
 
                 // This is stored after the check so the next frame is compared against this
@@ -84,10 +84,11 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 PrWeight = weight;
 
                 //修改【结果】
-                m_result.Weight = weight;
+                result.Weight = weight;
 
             }
             catch { }
+            m_result = result;
         }
 
         #endregion

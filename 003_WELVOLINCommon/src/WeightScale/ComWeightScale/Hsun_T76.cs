@@ -48,26 +48,27 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         private void m_serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Each event replaces the stored result, so GetResult returns the last frame read.
-            m_result = new WeightResult();
+            WeightResult result = new WeightResult();
             string readData = m_serialPort.ReadExisting();
             decimal weight;
             if (readData.Trim() != "" && readData.Length >= 8 && decimal.TryParse(readData.Substring(2, 6), out weight))
             {
                 //雄菱海尚T76称重显示仪表
-                m_result.Weight = weight;
+                result.Weight = weight;
                 // Any non-blank frame is marked stable; no stability flag is read from the data.
-                m_result.IsStable = true;
+                result.IsStable = true;
                 // The indicator reports the reading divided by 1000 to get tonnes, so a field of
                 // "012345" gives 12.345.
-                m_result.Weight = m_result.Weight / 1000;
+                result.Weight = result.Weight / 1000;
             }
             else
             {
                 // A blank or unreadable read is reported as zero weight and not stable.
-                m_result.Weight = 0;
-                m_result.IsStable = false;
+                result.Weight = 0;
+                result.IsStable = false;
             }
-            m_result.IsZero = m_result.Weight == 0;
+            result.IsZero = result.Weight == 0;
+            m_result = result;
         }
 
         /// <summary>

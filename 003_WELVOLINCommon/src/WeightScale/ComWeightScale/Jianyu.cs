@@ -41,7 +41,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
         private void m_serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // A fresh result for each event, so fields this frame doesn't set keep their defaults.
-            m_result = new WeightResult();
+            WeightResult weightResult = new WeightResult();
             string hc = string.Empty;
             string buffer = m_serialPort.ReadExisting();
             string[] ss;
@@ -49,10 +49,13 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
             string result;
 
             if (buffer == null)
+            {
+                m_result = weightResult;
                 return;
+            }
 
             //过载
-            m_result.IsOverLoad = buffer.Contains("O.L") || buffer.Contains("ST,OL,");
+            weightResult.IsOverLoad = buffer.Contains("O.L") || buffer.Contains("ST,OL,");
 
             if (buffer.Contains("="))//等号
             {
@@ -70,7 +73,7 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                     Array.Reverse(c);
                     result = new string(c);
                     if (result.Length >= 8)
-                        m_result.Weight = Convert.ToDecimal(result.Substring(0, 8));
+                        weightResult.Weight = Convert.ToDecimal(result.Substring(0, 8));
                 }
             }
             else if (buffer.Contains("$"))//开始
@@ -84,11 +87,11 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                     if (hc.Contains("."))//小数点
                     {
                         hc = hc.Replace("kg", "");
-                        m_result.Weight = Convert.ToDecimal(hc.Substring(0, 6));
+                        weightResult.Weight = Convert.ToDecimal(hc.Substring(0, 6));
                     }
                     else
                     {
-                        m_result.Weight = Convert.ToDecimal(hc.Substring(0, 7));
+                        weightResult.Weight = Convert.ToDecimal(hc.Substring(0, 7));
                     }
                 }
             }
@@ -103,11 +106,12 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 // Compares the last stored reading with the one three entries before it; the
                 // current reading is added only afterwards, so it takes part from the next frame
                 // on.
-                m_result.IsStable = (ReceieveBuffer[ReceieveBuffer.Count - 4] == ReceieveBuffer[ReceieveBuffer.Count - 1]);
+                weightResult.IsStable = (ReceieveBuffer[ReceieveBuffer.Count - 4] == ReceieveBuffer[ReceieveBuffer.Count - 1]);
             }
 
-            ReceieveBuffer.Add(m_result.Weight.ToString());
-            m_result.IsZero = (m_result.Weight == 0);
+            ReceieveBuffer.Add(weightResult.Weight.ToString());
+            weightResult.IsZero = (weightResult.Weight == 0);
+            m_result = weightResult;
         }
 
         public override void Zero()

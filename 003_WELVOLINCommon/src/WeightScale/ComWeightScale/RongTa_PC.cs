@@ -76,7 +76,7 @@ void m_serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Every event starts a fresh result, so values from an earlier frame never remain
             // after a failed or unmatched read.
-            m_result = new WeightResult();
+            WeightResult result = new WeightResult();
             
 string strRec = m_serialPort.ReadExisting();
             
@@ -104,17 +104,17 @@ if (!string.IsNullOrWhiteSpace(strData))
                         // below.
                         weightStr = weightStr.Insert(3, ".");
 
-                        m_result.Weight = Convert.ToDecimal(weightStr);
+                        result.Weight = Convert.ToDecimal(weightStr);
 
                         // The status code is the two characters at offset 15: "01", "03", "05" and
                         // "07" all count as stable, "05" also as overload, and "03" or "07" also
                         // as zero.
-                        m_result.IsStable = string.Equals(strData.Substring(15, 2), "01") ||
+                        result.IsStable = string.Equals(strData.Substring(15, 2), "01") ||
                                  string.Equals(strData.Substring(15, 2), "03") ||
                                  string.Equals(strData.Substring(15, 2), "05") ||
                                  string.Equals(strData.Substring(15, 2), "07");
-                        m_result.IsOverLoad = string.Equals(strData.Substring(15, 2), "05");
-                        m_result.IsZero = string.Equals(strData.Substring(15, 2), "03") ||
+                        result.IsOverLoad = string.Equals(strData.Substring(15, 2), "05");
+                        result.IsZero = string.Equals(strData.Substring(15, 2), "03") ||
                                           string.Equals(strData.Substring(15, 2), "07");
                     }
                 }
@@ -123,8 +123,9 @@ if (!string.IsNullOrWhiteSpace(strData))
 catch (Exception ex)
             {
                 // Only the message is kept; the weight and flags keep their defaults.
-                m_result.ErrMsg = ex.Message;
+                result.ErrMsg = ex.Message;
             }
+            m_result = result;
         }
 
         /// <summary>
