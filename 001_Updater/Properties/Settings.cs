@@ -4,7 +4,7 @@ namespace Updater.Properties
     {
         public static Settings Default { get; } = new Settings();
 
-        /// <summary>Prefix of the list URL that CheckIsXP rewrites on Windows XP.</summary>
+        /// <summary>Prefix of the list URL for which CheckIsXP turns on TLS 1.2 on Windows XP.</summary>
         public string UpdateXPUrl => "https://updates.example";
     }
 }

@@ -45,7 +45,7 @@ namespace Updater
             {
                 if (strUrl.StartsWith(Settings.Default.UpdateXPUrl))
                 {
-                    strUrl = "http://updates.example" + strUrl.Substring(5);
+                    System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls12;
                 }
             }
             return strUrl;

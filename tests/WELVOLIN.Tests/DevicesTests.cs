@@ -58,8 +58,12 @@ namespace WELVOLIN.Tests
                 Assert.Equal(1.234m, scale.GetResult().Weight);
                 scale.CloseMyScale();
             }
-            // the stand-ins report the state the SDK gives; Biz and DiGi read it
+            // the stand-ins report the state the SDK gives; Biz, DiGi and AnShiDa 1500 read it
             File.WriteAllText(weight, "2.5 U");
+            var anShiDa = ComWeightScaleFactory.CreateWeightScale(ComWeightScaleBrand.AnShiDa_1500);
+            anShiDa.Setting = new ComWeightScaleSetting { Com = "COM3", BaudRate = 9600 };
+            anShiDa.OpenMyScale();
+            Assert.False(anShiDa.GetResult().IsStable);
             Assert.False(ComWeightScaleFactory.CreateWeightScale(ComWeightScaleBrand.Biz).GetResult().IsStable);
             Assert.False(ComWeightScaleFactory.CreateWeightScale(ComWeightScaleBrand.DiGi_RM5800).GetResult().IsStable);
         }

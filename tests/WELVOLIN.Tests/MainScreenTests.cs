@@ -76,6 +76,12 @@ namespace WELVOLIN.Tests
             Assert.Equal(3m, Order.OrderMoney);
             Assert.Single(Get<UCShopingCart>("ucShopingCart").Source);
             Assert.Equal("", Get<TextBox>("txtSearch").Text);
+            // a money-coded scale barcode (11.40) of goods whose promotion has ended is counted at the ordinary price
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "BalanceCodeType", "FFWWWWWEEEEEC" } });
+            new GoodsBll().SaveGoods(new List<WELVOLIN_Goods> { new WELVOLIN_Goods { ID = "g003", Code = "10003", Name = "Banana", Price_unit = 3.8m, Is_promotion = 1, Promotion_price = 3m, Promotion_endtime = "2020-01-01 00:00:00" } });
+            Scan("2010003011400");
+            SystemParas.Instance.SetPara(new Dictionary<string, string> { { "BalanceCodeType", "" } });
+            Assert.Equal(3m, Order.LstDetails.Last().SaleNum);
         }
 
         [Fact]
@@ -86,6 +92,14 @@ namespace WELVOLIN.Tests
             Get<UCShopingCart>("ucShopingCart").ItemControls.First().NumAddClick();
             Assert.Equal(2m, Order.LstDetails.Single().SaleNum);
             Assert.Equal(19.8m, Order.OrderMoney);
+            // a category with goods that have no price, or a promotion that has ended, lists them at their own price
+            new GoodsBll().SaveGoods(new List<WELVOLIN_Goods> {
+                new WELVOLIN_Goods { ID = "g009", Code = "6900000000009", Name = "Lemon", Category_Id = "c1" },
+                new WELVOLIN_Goods { ID = "g010", Code = "6900000000010", Name = "Kiwi", Category_Id = "c1", Price_unit = 1.5m, Is_promotion = 1, Promotion_price = 1m, Promotion_endtime = "2020-01-01 00:00:00" } });
+            Call("ucCategory1_SelectedItemEvent", new UCHorizontalListItem { DataSource = new KeyValuePair<string, string>("c1", "Fruit") }, EventArgs.Empty);
+            var tiles = Get<List<object>>("listRightSource").Cast<GoodsListItemEntity>().ToList();
+            Assert.Equal(3, tiles.Count);
+            Assert.Equal(1.5m.ToString("C"), tiles.Single(g => g.GoodName == "Kiwi").CurUnitPrice);
         }
 
         [Fact]

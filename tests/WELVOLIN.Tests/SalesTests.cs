@@ -122,6 +122,19 @@ namespace WELVOLIN.Tests
             // the ticket went to the receipt printer
             Assert.Contains(m_printed, l => l.Contains("总计:86.50"));
             Assert.Contains(m_printed, l => l.Contains("找零:13.50"));
+            // an order whose number is taken fails to save: the pay screen stays open and says so
+            string said = null;
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) => Application.OpenForms.OfType<FrmDialog>().ToList().ForEach(f => { said = f.Controls.Find("lblMsg", true)[0].Text; f.Close(); });
+            t.Start();
+            var frm = new FrmPay(Cart());
+            frm.Show();
+            Field<Label>(frm, "lblCurrentPay").Text = "100";
+            Call(frm, "Pay", new object[] { null });
+            Wait(() => said != null);
+            t.Stop();
+            Assert.StartsWith("单据保存失败", said);
+            Assert.True(frm.Visible);
         }
 
         [Fact]

@@ -70,8 +70,8 @@ namespace WELVOLIN.POS.Forms
             {
               // Selects the row that sits the field's value away from the previous selection. For
               // example, with the previous item at index 2 and a value of 1, the row for index 3
-              // is chosen.
-              if (((UCShopingCartItemBase) control).DataSource == this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[index + this.NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM])
+              // is chosen; at either end of the page the previous item stays selected.
+              if (((UCShopingCartItemBase) control).DataSource == this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[Math.Min(Math.Max(index + this.NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM, 0), this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count - 1)])
               {
                 this.OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SetSelectItem((UCShopingCartItemBase) control);
                 break;

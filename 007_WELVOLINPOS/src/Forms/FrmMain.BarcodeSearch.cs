@@ -99,9 +99,8 @@ namespace WELVOLIN.POS.Forms
                 decimal money = Convert.ToDecimal(strValue.Substring(7, 5).Insert(3, "."));
                 shopCartEn.SetMoney(money.ToString("0.00"));
                 decimal unitPrice;
-                // Unlike the other branches, this one uses the promotion price without checking
-                // the promotion's end time.
-                if (resultST.Result.Is_promotion == 1 && resultST.Result.Promotion_price.HasValue)
+                // The promotion price applies only while the promotion runs, as for the price shown.
+                if (resultST.Result.Is_promotion == 1 && resultST.Result.Promotion_endtime.ToDateOrNull() > DateTime.Now && resultST.Result.Promotion_price.HasValue)
                 {
                     unitPrice = resultST.Result.Promotion_price.Value;
                 }

@@ -152,11 +152,11 @@ namespace WELVOLIN.POS.Forms
                 GoodsListItemEntity glItem = new GoodsListItemEntity();
                 glItem.GoodName = goods.Name;
                 glItem.TypeOfUsing = goods.TypeOfUsing();
-                glItem.UnitPrice = goods.Price_unit.Value.ToString("C");
+                glItem.UnitPrice = (goods.Price_unit ?? 0).ToString("C");
                 glItem.CurGoods = goods;
                 decimal curPrice = goods.Price_unit.HasValue ? goods.Price_unit.Value : 0;
                 if (goods.Is_promotion == 1
-                    && (goods.Promotion_endtime.ToDateOrNull().HasValue || goods.Promotion_endtime.ToDateOrNull().GetValueOrDefault() > DateTime.Now)
+                    && (goods.Promotion_endtime.ToDateOrNull().HasValue && goods.Promotion_endtime.ToDateOrNull().GetValueOrDefault() > DateTime.Now)
                     && goods.Promotion_price > 0)
                 {
                     curPrice = goods.Promotion_price.Value;

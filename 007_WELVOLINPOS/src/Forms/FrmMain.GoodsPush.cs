@@ -87,11 +87,11 @@ namespace WELVOLIN.POS.Forms
                         goods.DownImg = 1;
                         new GoodsBll().Update(goods);
                         // An existing record is always updated in place. It joins the save and
-                        // scale list only when isDown is not 5, so with isDown 5 the list can stay
-                        // empty.
+                        // scale list, under its own id, only when isDown is not 5, so with isDown
+                        // 5 the list can stay empty.
                         if (sg.status != 5)
                         {
-                            goods.ID = Helpers.Common.GetGoodId();
+                            goods.ID = good.ID;
                             notSaveGoods.Add(goods);
                         }
                     }

@@ -104,9 +104,9 @@ namespace WELVOLIN.POS.Forms
                         break;
                     if (dgvOrderForms.Source.Count <= 0)
                         break;
-                    // This compares the selected row with the first grid row, not the last one. As
-                    // long as the selection is not on row 0, the action moves down; once it is, it
-                    // selects the barcode text instead.
+                    // Controls[0] is the bottom row of the page (the cart adds each row in front,
+                    // and Next moves toward index 0). As long as the selection is not on it, the
+                    // action moves down; once it is, it selects the barcode text instead.
                     if (dgvOrderForms.SelectRow != dgvOrderForms.Controls[0])
                     {
                         dgvOrderForms.SelectNextRow();

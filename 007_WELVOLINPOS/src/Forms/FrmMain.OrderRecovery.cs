@@ -138,9 +138,9 @@ namespace WELVOLIN.POS.Forms
                                 // The selected control is matched at an offset from the old
                                 // entity's position. That offset is
                                 // NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM, so the selection moves one
-                                // row in the paging direction. If the offset pushes the index past
-                                // either end of Source, this throws.
-                                if (item.DataSource == OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[i + NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM]){
+                                // row in the paging direction. At either end of Source the old
+                                // entity stays selected.
+                                if (item.DataSource == OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[Math.Min(Math.Max(i + NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM, 0), OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count - 1)]){
                                     OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SetSelectItem(item);
                                     break;
                                 }

@@ -91,6 +91,12 @@ namespace WELVOLIN.POS.Forms
                 }
                 order.IsFinish = blnFinish ? 1 : 0;
                 var exec3 = order_bll.SaveOrder(order);
+                if (exec3.Code != ResultCode.Success)
+                {
+                    // A failed save keeps the pay screen open and says why, as a failed scan-pay save does.
+                    this.Invoke(new Action(() => FrmDialog.ShowDialog(this, "单据保存失败\n" + exec3.ErrorMsg)));
+                    return;
+                }
                 if (exec3.Code == ResultCode.Success && blnFinish)
                 {
                     // printed on the UI thread: PrintOrder reports a printer fault with a message box

@@ -57,6 +57,8 @@ namespace WELVOLIN.POS.Forms
                 // The cache entry is deleted on success, on failure and in the exception handler.
                 Helpers.Common.CacheOrder(currentOrder);
                 result = OrderPOS.SaveOrder(_order);
+                // A failed save charges nothing: its error is shown below.
+                if (result.Code == ResultCode.Successful)
                 try
                 {
                     // The result is preset to failed so that every exit without a confirmed charge

@@ -122,7 +122,7 @@ namespace WELVOLIN.POS.Forms
                         {
                             foreach (UCReturnOrderItem r in this.uCReturnOrderList1.Controls)
                             {
-                                if (r.DataSource == this.uCReturnOrderList1.Source[i + this.OperateRowIndex])
+                                if (r.DataSource == this.uCReturnOrderList1.Source[Math.Min(Math.Max(i + this.OperateRowIndex, 0), this.uCReturnOrderList1.Source.Count - 1)])
                                 {
                                     this.uCReturnOrderList1.SetSelectItem(r);
                                     break;

@@ -27,16 +27,16 @@ namespace WELVOLIN.POS.Forms
                     this.btnRead_BtnClick(null, null);
                     return;
                 case "编辑":
-                    this.btnAdd_BtnClick(null, null);
-                    return;
-                case "读卡":
                     this.btnEdit_BtnClick(null, null);
                     return;
+                case "读卡":
+                    this.btnRead_BtnClick(null, null);
+                    return;
                 case "撤销":
-                    this.btnApped_BtnClick(null, null);
+                    this.btnCancelVip_BtnClick(null, null);
                     return;
                 case "新增":
-                    this.btnCancelVip_BtnClick(null, null);
+                    this.btnAdd_BtnClick(null, null);
                     return;
                 // Lists the same five action names used above, each anchored to the right-centre
                 // of the button it triggers, so the tips match what the keys do.
@@ -46,10 +46,10 @@ namespace WELVOLIN.POS.Forms
                         // Rectangles are taken in screen coordinates because the tips are
                         // positioned over the buttons on screen, not within this form.
                         entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "查卡" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnRead.RectangleToScreen(this.btnRead.ClientRectangle) });
-                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "编辑" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnAdd.RectangleToScreen(this.btnAdd.ClientRectangle) });
-                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "读卡" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnEdit.RectangleToScreen(this.btnEdit.ClientRectangle) });
-                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "撤销" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnApped.RectangleToScreen(this.btnApped.ClientRectangle) });
-                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "新增" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnCancelVip.RectangleToScreen(this.btnCancelVip.ClientRectangle) });
+                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "编辑" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnEdit.RectangleToScreen(this.btnEdit.ClientRectangle) });
+                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "读卡" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnRead.RectangleToScreen(this.btnRead.ClientRectangle) });
+                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "撤销" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnCancelVip.RectangleToScreen(this.btnCancelVip.ClientRectangle) });
+                        entity.Add(new HotKeyTipsEntity { Keys = new List<string> { "新增" }, TipLocation = AnchorTipsLocation.CenterRight, Rect = this.btnAdd.RectangleToScreen(this.btnAdd.ClientRectangle) });
                         Helpers.Common.ShowHotkeyHelper(entity, "");
                         return;
                     }

@@ -49,9 +49,8 @@ namespace WELVOLIN.POS.Forms
                                 // Picks the control for the entry offset by
                                 // NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM from the previous
                                 // selection, so a value of 1 moves one line down and -1 one line
-                                // up. The loop has no bounds check, so the index i plus that value
-                                // must stay inside Source.
-                                if (item.DataSource == OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[i + NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM])
+                                // up. At either end of Source the old item stays selected.
+                                if (item.DataSource == OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source[Math.Min(Math.Max(i + NKMAHEMHICHJLEKCIBOLLFGABIKFCHBEOAOM, 0), OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.Source.Count - 1)])
                                 {
                                     OLLEDPCDHIHPMIEGIELPFLANEGOPCLJJLIBO.SetSelectItem(item);
                                     break;

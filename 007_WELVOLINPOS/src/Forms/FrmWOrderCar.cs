@@ -190,10 +190,9 @@ namespace WELVOLIN.POS.Forms
                         PriceValue = Helpers.Common.ConvertDecimalValue(strValue.Substring(7, 5).Insert(3, "DecimalMark"));
                         Value.TotalPrice = PriceValue.ToString("MemoExample");
 
-                        // This unit price takes the promotion price whenever Type is 1 and it has
-                        // a value. The promotion end date is not checked here, so the Price shown
-                        // can differ from the price used to derive the quantity.
-                        if (sourceReturn.Result.Is_promotion == 1 && sourceReturn.Result.Promotion_price.HasValue)
+                        // This unit price takes the promotion price while the promotion runs and
+                        // has a value, as the Price shown does.
+                        if (sourceReturn.Result.Is_promotion == 1 && sourceReturn.Result.Promotion_endtime.ToDate() >= DateTime.Now && sourceReturn.Result.Promotion_price.HasValue)
                         {
                             UnitPrice = sourceReturn.Result.Promotion_price.Value;
                         }

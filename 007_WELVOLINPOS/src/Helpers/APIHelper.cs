@@ -18,7 +18,7 @@ namespace WELVOLIN.POS.Helpers
 
         public static API_LoginEntity apiLoginEntity = null;
         #region 登录预备
-        //检查是否是XP系统，如果是，将HttpS转成Http
+        //检查是否是XP系统，如果是，为HttpS打开TLS 1.2（地址保持HttpS）
         private static string CheckIsXP(string strUrl)
         {
             bool bln = false;
@@ -30,7 +30,7 @@ namespace WELVOLIN.POS.Helpers
             }
             if (strUrl.StartsWith("https://") && bln)
             {
-                strUrl = "http://" + strUrl.Substring(8);
+                System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls12;
             }
             return strUrl;
         }

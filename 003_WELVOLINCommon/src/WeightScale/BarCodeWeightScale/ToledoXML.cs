@@ -345,6 +345,7 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
                     sb.AppendLine(@"</MTScaleRecord>");
                 }
             }
+            sb.AppendLine(@"</MTScaleData>");
             sb.AppendLine(@"</MTScale>");
 
             String strFilePath = Path.Combine(strExePath, "tldData.xml");
@@ -575,6 +576,10 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
                     sb.AppendLine(@"</MTScaleRecord>");
                 }
             }
+            sb.AppendLine(@"</MTScaleRow>");
+            sb.AppendLine(@"</MTScalePage>");
+            sb.AppendLine(@"</MTScaleTable>");
+            sb.AppendLine(@"</MTScaleRecord>");
             sb.AppendLine(@"</MTScaleData>");
             sb.AppendLine(@"</MTScale>");
 

@@ -122,7 +122,8 @@ namespace WELVOLIN.Common.WeightScale.ComWeightScale
                 return m_result;
             }
             m_result.Weight = Convert.ToDecimal(weight);
-            m_result.IsStable = "安士达1500电子秤：".Contains(weightStatus.ToString());
+            // Status 1 is stable, 0 unstable.
+            m_result.IsStable = weightStatus == 1;
             // The zero flag is an exact comparison with 0 of the value converted from the double.
             m_result.IsZero = m_result.Weight == 0;
             return m_result;

@@ -235,8 +235,9 @@ namespace WELVOLIN.POS.Forms.Settings
 
 		private void ucTbxSqliteWal_Scroll(object sender, EventArgs e)
 		{
-			// Each Scroll event multiplies the current value by 1000. For example, 5 becomes 5000.
-			ucTbxSqliteWal.Value = (ucTbxSqliteWal.Value * 1000);
+			// Each Scroll event rounds the current value down to whole thousands. For example,
+			// 5400 becomes 5000.
+			ucTbxSqliteWal.Value = (ucTbxSqliteWal.Value / 1000 * 1000);
 		}
 
 		private void ucTbxSqliteWal_TrackBarValueChanged(object sender, EventArgs e)

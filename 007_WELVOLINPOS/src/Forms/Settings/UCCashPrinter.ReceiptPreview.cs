@@ -28,7 +28,7 @@ namespace WELVOLIN.POS.Forms.Settings
                 lstPrintItems = new List<KeyValuePair<String, PrintItem>>();
                 // Any stored page size other than 58 is drawn as 80, so an empty or unexpected
                 // value still gives an 80 mm preview.
-                PrintFormat.GetPrintStrPart(null, lstPrintItems, Convert.ToInt32(SystemParas.Instance.Print_PaperSize) == 58 ? 58 : 80, "PREVIEW_TEXT");
+                PrintFormat.GetPrintStrPart(null, lstPrintItems, WELVOLIN.Utils.Ext.ToInt(SystemParas.Instance.Print_PaperSize) == 58 ? 58 : 80, "PREVIEW_TEXT");
                 g.Clear(Color.White);
                 float yy = 0;
                 float xx = 0;
