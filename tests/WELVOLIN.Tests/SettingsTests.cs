@@ -102,6 +102,14 @@ namespace WELVOLIN.Tests
         public void CashPrinter_NetworkPrinterPrintsTheTestTicket()
         {
             string received = Device("tcp", out int port, out _);
+            // a stored paper size that is no number draws the page's preview at 80 mm
+            PosCommon.UpdateParameters(new Dictionary<string, string> { { nameof(SystemParas.Print_PaperSize), "" } });
+            using (var preview = new UCCashPrinter())
+            using (var form = new Form { Controls = { preview } })
+            {
+                form.Show();
+                Assert.NotNull(((Panel)Get(preview, "pnlPrintPreview")).BackgroundImage);
+            }
             PosCommon.UpdateParameters(new Dictionary<string, string> { { nameof(SystemParas.Print_NetPort), port.ToString() }, { nameof(SystemParas.Print_PaperSize), "58" },
                 { nameof(SystemParas.Print_Columon_GoodsNameWidth_58), "14" }, { nameof(SystemParas.Print_Columon_PriceWidth_58), "6" }, { nameof(SystemParas.Print_Columon_NumWidth_58), "6" }, { nameof(SystemParas.Print_Columon_SubWidth_58), "6" } });
             var page = new UCCashPrinter();
