@@ -79,11 +79,11 @@ namespace WELVOLIN.Tests
         static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
-        /// <summary>Closes the message boxes (FrmDialog) a job shows once it is done.</summary>
-        static System.Windows.Forms.Timer CloseDialogs()
+        /// <summary>Closes the message boxes (FrmDialog) a job shows once it is done, handing each message to said.</summary>
+        internal static System.Windows.Forms.Timer CloseDialogs(Action<string> said = null)
         {
             var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) => Application.OpenForms.OfType<FrmDialog>().ToList().ForEach(f => f.Close());
+            t.Tick += (s, e) => Application.OpenForms.OfType<FrmDialog>().ToList().ForEach(f => { said?.Invoke(f.Controls.Find("lblMsg", true)[0].Text); f.Close(); });
             t.Start();
             return t;
         }
@@ -124,15 +124,14 @@ namespace WELVOLIN.Tests
             Assert.Contains(m_printed, l => l.Contains("找零:13.50"));
             // an order whose number is taken fails to save: the pay screen stays open and says so
             string said = null;
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) => Application.OpenForms.OfType<FrmDialog>().ToList().ForEach(f => { said = f.Controls.Find("lblMsg", true)[0].Text; f.Close(); });
-            t.Start();
             var frm = new FrmPay(Cart());
             frm.Show();
             Field<Label>(frm, "lblCurrentPay").Text = "100";
-            Call(frm, "Pay", new object[] { null });
-            Wait(() => said != null);
-            t.Stop();
+            using (CloseDialogs(m => said = m))
+            {
+                Call(frm, "Pay", new object[] { null });
+                Wait(() => said != null);
+            }
             Assert.StartsWith("单据保存失败", said);
             Assert.True(frm.Visible);
         }

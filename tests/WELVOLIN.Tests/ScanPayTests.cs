@@ -150,12 +150,11 @@ namespace WELVOLIN.Tests
             Assert.Contains(m_printed, l => l.Contains("总计:86.50"));
             // a scan for an order whose number is taken fails to save and charges nothing
             string said = null;
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) => Application.OpenForms.OfType<FrmDialog>().ToList().ForEach(f => { said = f.Controls.Find("lblMsg", true)[0].Text; f.Close(); });
-            t.Start();
-            Scan(Cart());
-            Wait(() => said != null);
-            t.Stop();
+            using (SalesTests.CloseDialogs(m => said = m))
+            {
+                Scan(Cart());
+                Wait(() => said != null);
+            }
             Assert.StartsWith("单据保存失败", said);
             Assert.Single((JArray)JObject.Parse(File.ReadAllText(m_api.DataFile))["payments"]);
         }

@@ -97,7 +97,7 @@ namespace WELVOLIN.POS.Forms
                     this.Invoke(new Action(() => FrmDialog.ShowDialog(this, "单据保存失败\n" + exec3.ErrorMsg)));
                     return;
                 }
-                if (exec3.Code == ResultCode.Success && blnFinish)
+                if (blnFinish)
                 {
                     // printed on the UI thread: PrintOrder reports a printer fault with a message box
                     this.Invoke(new Action(() => WELVOLIN.POS.Helpers.Common.PrintOrder(exec3.Result, "购物小票")));
