@@ -220,5 +220,26 @@ namespace WELVOLIN.Tests
                 Assert.StartsWith("P40001Y10000123001250a1", frames[1].TrimStart());
             }
         }
+
+        [Fact]
+        public void ToledoScale_TaskFilesAreValidXmlWithAPlainPriceAndANumericWait()
+        {
+            var scale = BarCodeWeightScaleFactory.CreateWeightScale(BarCodeWeightScaleBrand.Toledo_RL00);
+            const System.Reflection.BindingFlags b = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var goods = new List<DownSourceEntity> { new DownSourceEntity { ItemCode = "10001", Name1 = "Fish & Chips", Price = 1234.5f } };
+            scale.GetType().GetMethod("CreatePLUFile", b).Invoke(scale, new object[] { goods });
+            scale.GetType().GetMethod("CreateCommonFile", b).Invoke(scale, new object[] { "18", "Update", false, "tldData.xml" });
+            var data = new System.Xml.XmlDocument();
+            var task = new System.Xml.XmlDocument();
+            try
+            {
+                data.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tldData.xml"));
+                task.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tldConfig.xml"));
+            }
+            finally { scale.GetType().GetMethod("DeleteConfig", b).Invoke(scale, null); }
+            Assert.Equal("Fish & Chips", data.SelectSingleNode("//MTField[@ID='19']").InnerText);
+            Assert.Equal("1234.50", data.SelectSingleNode("//MTField[@ID='88']").InnerText);
+            Assert.True(int.TryParse(task.SelectSingleNode("//MTScaleWaitTimeOut").InnerText, out _));
+        }
     }
 }

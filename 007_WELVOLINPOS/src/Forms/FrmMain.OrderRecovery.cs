@@ -304,10 +304,9 @@ namespace WELVOLIN.POS.Forms
                                 ShopingCartItemEntity entity = new ShopingCartItemEntity { BarCode = item.GoodsCode, GoodsID = item.GoodsId, Name = item.GoodsName, Unit = item.GoodsUnit, };
                                 entity.nudNum = item.SaleNum.ToString("F" + DecimalManager.DecimalPlaces);
                                 entity.nudSaleNum = item.SaleNum.ToString("F" + DecimalManager.DecimalPlaces);
-                                // The sale price falls back to a quantity when GoodsMoney is null
-                                // or 0. RealCount is used if it is positive, otherwise
-                                // GoodsNumber.
-                                entity.nudSalePrice = ((item.GoodsMoney ?? 0) == 0 ? (item.SaleNum > 0 ? item.SaleNum : item.SaleNum).ToString("F" + DecimalManager.DecimalPlaces) : item.GoodsMoney.Value.ToString("F" + DecimalManager.DecimalPlaces));
+                                // The sale price falls back to a price when GoodsMoney is null or
+                                // 0: ActualPrice if it is positive, otherwise GoodsPrice.
+                                entity.nudSalePrice = ((item.GoodsMoney ?? 0) == 0 ? (item.ActualPrice > 0 ? item.ActualPrice : item.GoodsPrice).ToString("F" + DecimalManager.DecimalPlaces) : item.GoodsMoney.Value.ToString("F" + DecimalManager.DecimalPlaces));
                                 // Each line is numbered one after the current detail count before
                                 // AddGoods adds it.
                                 entity.ItemSort = m_currentOrder.LstDetails.Count+1;

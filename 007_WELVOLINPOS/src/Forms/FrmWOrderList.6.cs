@@ -119,7 +119,7 @@ namespace WELVOLIN.POS.Forms
 
                             PayType = GetPayType(item.moneyChannel.ToInt()).ToString(),
                             PayTime = item.payTime,
-                            diffMoney = item.moneyChannel.ToDecimal(),
+                            diffMoney = item.diffMoney.ToDecimal(),
                             diffPayTime = item.diffPayTime,
                             ticketMoney = 0,
                             status = item.status,

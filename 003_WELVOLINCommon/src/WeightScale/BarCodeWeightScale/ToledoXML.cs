@@ -324,20 +324,18 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
                 foreach (var item in lstSource)
                 {
                     sb.AppendLine(@"<MTScaleRecord  ID=""10"">");
-                    // Item code and name are concatenated without XML escaping. A name containing
-                    // &, < or > produces text that an XML reader will reject.
+                    // The name is XML-escaped, so a name holding &, < or > still gives a valid file.
                     sb.AppendLine(@"<MTField ID=""" + strItemcode + @""">" + item.ItemCode + @"</MTField>");
                     sb.AppendLine(@"<MTField ID=""48"">1</MTField>");
                     sb.AppendLine(@"<MTField ID=""2"">" + item.ItemCode + @"</MTField>");
                     sb.AppendLine(@"<MTField ID=""3"">1</MTField>");
                     sb.AppendLine(@"<MTField ID=""4"">1</MTField>");
-                    sb.AppendLine(@"<MTField ID=""" + strItemname + @""">" + item.Name1 + @"</MTField>");
+                    sb.AppendLine(@"<MTField ID=""" + strItemname + @""">" + System.Security.SecurityElement.Escape(item.Name1) + @"</MTField>");
                     sb.AppendLine(@"<MTField ID=""26"">0</MTField>");
                     sb.AppendLine(@"<MTField ID=""23"">10</MTField>");
-                    // N2 formats with the current culture: two decimals plus group separators. For
-                    // example, 1234.5 gives "1,234.50" in an en-US culture. Other cultures may use
-                    // a comma as the decimal mark.
-                    sb.AppendLine(@"<MTField ID=""" + strUInternPrice + @""">" + item.Price.ToString(@"N2") + @"</MTField>");
+                    // Two decimals with a point and no group separators in every culture, e.g.
+                    // 1234.5 gives "1234.50".
+                    sb.AppendLine(@"<MTField ID=""" + strUInternPrice + @""">" + item.Price.ToString(@"0.00", System.Globalization.CultureInfo.InvariantCulture) + @"</MTField>");
                     sb.AppendLine(@"");
                     sb.AppendLine(@"");
                     sb.AppendLine(@"");
@@ -371,9 +369,8 @@ namespace WELVOLIN.Common.WeightScale.BarCodeWeightScale
             sb.AppendLine(@"<MTScaleTask>");
             sb.AppendLine(@"");
             sb.AppendLine(@"<MTScaleCommandText ExitCode=""0"">" + strCommandText + @"</MTScaleCommandText>");
-            // The wait-timeout element receives a fresh Guid string on every call rather than a
-            // number.
-            sb.AppendLine(@"<MTScaleWaitTimeOut>" + Guid.NewGuid().ToString() + @"</MTScaleWaitTimeOut>");
+            // The wait timeout is the same 3000 as the device timeout in CreateDeviceFile.
+            sb.AppendLine(@"<MTScaleWaitTimeOut>3000</MTScaleWaitTimeOut>");
             sb.AppendLine(@"<MTScaleCommand ExitCode=""0"">" + strControl + @"</MTScaleCommand>");
             //清除全部数据
             sb.AppendLine(@"<MTScaleFeatures>" + blnClear.ToString().ToLower() + @"</MTScaleFeatures>");

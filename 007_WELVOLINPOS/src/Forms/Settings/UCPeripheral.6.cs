@@ -312,9 +312,10 @@ namespace WELVOLIN.POS.Forms.Settings
 
                 //获取本机名称作为主键
                 string printName = cboPrinter.SelectedItem as string;
-                // SelectedItem is null for a typed name and empty for the blank entry; both stop
-                // the save. The app-setting flags above are still assigned before this check.
-                if (string.IsNullOrEmpty(printName))
+                // SelectedItem is null for a typed name, which stops the save; the blank entry
+                // (index 0) is the network printer and is saved. The app-setting flags above are
+                // still assigned before this check.
+                if (string.IsNullOrEmpty(printName) && cboPrinter.SelectedIndex != 0)
                 {
                     XMessageBox.Show("未选择打印机");
                     return;
